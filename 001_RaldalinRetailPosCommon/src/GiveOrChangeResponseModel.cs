@@ -1,0 +1,9 @@
+namespace Raldalin.RetailPos.Common
+{
+    /// <summary>
+    /// 促销赠送信息
+    /// </summary>
+    public class GiveOrChangeResponseModel : BaseResponseModel
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Raldalin.RetailPos.Common.Models
+{
+    /// <summary>
+    /// Internal to this assembly and has no members.
+    /// </summary>
+    class PayMethodViewModel
+    {
+
+    }
+}

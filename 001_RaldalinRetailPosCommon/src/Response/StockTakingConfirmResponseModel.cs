@@ -1,0 +1,12 @@
+using Raldalin.RetailPos.Common.Base;
+
+namespace Raldalin.RetailPos.Common.Response
+{
+    public class StockTakingConfirmResponseModel: BaseResponseModel
+    {
+        /// <summary>
+        /// Success only when code is exactly the string 200.
+        /// </summary>
+        public bool IsOk => code == "200" ? true : false;
+    }
+}

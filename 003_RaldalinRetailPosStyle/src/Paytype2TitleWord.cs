@@ -1,0 +1,39 @@
+using Raldalin.RetailPos.Common.Enums;
+using System;
+using System.Globalization;
+using System.Windows.Data;
+
+namespace Raldalin.RetailPos.Style
+{
+    /// <summary>
+    /// Gives the payment-screen title for a PayType, the short label from Paytype2Word followed by
+    /// "收款".
+    /// </summary>
+    public class Paytype2TitleWord : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // A null or non-PayType value throws on unboxing.
+            switch ((PayType)value)
+            {
+                case PayType.ALIPAY: return "支付宝收款";
+                case PayType.WX: return "微信收款";
+                case PayType.UNIONPAY: return "银行卡收款";
+                case PayType.CASH: return "现金收款";
+                case PayType.GIFT_CARD: return "购物卡收款";
+                case PayType.GIFT_VOUCHER: return "抵用券收款";
+                case PayType.MEMBER_PAY: return "电子会员收款";
+                case PayType.UNION_QR_PAY: return "银联码收款";
+                // Unlisted pay types show the cash title, so a new PayType needs its own case
+                // here.
+                default: return "现金收款";
+            }
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // Titles cannot be mapped back to a PayType, so this binding must stay one-way.
+            throw new NotSupportedException();
+        }
+    }
+}

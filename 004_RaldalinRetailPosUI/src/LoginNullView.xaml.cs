@@ -1,0 +1,36 @@
+using System.Diagnostics;
+using System.Reflection;
+using System.Windows.Controls;
+using Raldalin.RetailPos.Interface;
+
+namespace Raldalin.RetailPos.UI
+{
+    /// <summary>
+    /// LoginNullView.xaml 的交互逻辑
+    /// </summary>
+	public partial class LoginNullView : UserControl
+    {
+        public LoginNullView()
+        {
+            this.InitializeComponent();
+        }
+        public static object[] GetViews()
+        {
+            return new object[]
+            {
+                new RegionView<LoginLayout>(Regions.LoginRegion,"LoginLayout"),
+                CurrentView()
+            };
+        }
+
+        public static object CurrentView()
+        {
+            StackTrace st = new StackTrace();
+            // Frame 1 is the calling method, so the view is named after the caller's type; from
+            // GetViews that name is LoginNullView.
+            StackFrame stf = st.GetFrame(1);
+            MethodBase mb = stf.GetMethod();
+            return new RegionView<LoginNullView>(Regions.LoginContent,mb.ReflectedType.Name);
+        }
+    }
+}

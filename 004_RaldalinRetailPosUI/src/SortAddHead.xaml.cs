@@ -1,0 +1,21 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Raldalin.RetailPos.UI
+{
+    /// <summary>
+    /// SortAddHead.xaml 的交互逻辑
+    /// </summary>
+    public partial class SortAddHead : UserControl
+    {
+        #region 构造
+        /// <summary>
+        /// Header with no logic of its own; its layout lives in the XAML.
+        /// </summary>
+        public SortAddHead()
+        {
+            InitializeComponent();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,79 @@
+using GalaSoft.MvvmLight;
+using GalaSoft.MvvmLight.Command;
+using Raldalin.Pay;
+using Raldalin.RetailPos.Common;
+using Raldalin.RetailPos.UI.ViewModels;
+using System.Windows.Input;
+using System.Xml.Serialization;
+
+namespace Raldalin.RetailPos.UI.ViewModels
+{
+    public class PayMethodViewModel : ViewModelBase
+    {
+        private string scanCode = "";
+
+        public PayMethodViewModel()
+        {
+            PayQCodeCommand = new RelayCommand(DoPayQCode);
+           
+        }
+
+        private void DoPayQCode()
+        {
+            if (scanCode.Length != 18)
+            {
+            }
+        }
+
+        public string ScanCode
+        {
+            // The field keeps the raw code; only the getter adds the spacing, and an empty code is
+            // returned as is.
+            get { return scanCode == "" ? "" : ReFormatScanCode(scanCode); }
+            set { Set(ref scanCode, value); }
+        }
+
+        /// <summary>
+        /// 重新格式化标准化底扫码的格式
+        /// </summary>
+        /// <param name="str"></param>
+        /// <returns></returns>
+        public string ReFormatScanCode(string str)
+        {
+            if (str.Length <= 4)
+            {
+                return str;
+            }
+            else if (str.Length > 4 && str.Length <= 8)
+            {
+                string strTemp1 = str.Substring(0, 4);
+                string strTemp2 = str.Substring(4, str.Length - 4);
+                // Groups are separated by two spaces.
+                return strTemp1 + "  " + strTemp2;
+            }
+            else if (str.Length > 8 && str.Length <= 12)
+            {
+                string strTemp1 = str.Substring(0, 4);
+                string strTemp2 = str.Substring(4, 4);
+                string strTemp3 = str.Substring(8, str.Length - 8);
+                return strTemp1 + "  " + strTemp2 + "  " + strTemp3;
+            }
+            else
+            {
+                // Only the first three groups are fixed at four; everything past twelve characters
+                // stays in the last group. For example, an 18-character code gives 4, 4, 4 and 6.
+                string strTemp1 = str.Substring(0, 4);
+                string strTemp2 = str.Substring(4, 4);
+                string strTemp3 = str.Substring(8, 4);
+                string strTemp4 = str.Substring(12, str.Length - 12);
+                return strTemp1 + "  " + strTemp2 + "  " + strTemp3 + "  " + strTemp4;
+            }
+        }
+
+
+        public ICommand PayQCodeCommand { get; set; }
+
+        public ICommand BackCommand { get; set; }
+
+    }
+}
