@@ -1,4 +1,3 @@
-using Raldalin.RetailPos.Common.Enum;
 using System;
 
 namespace Raldalin.RetailPos.Common

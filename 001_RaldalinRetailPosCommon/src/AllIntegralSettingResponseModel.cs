@@ -1,4 +1,3 @@
-using Raldalin.RetailPos.Common.Enum;
 
 namespace Raldalin.RetailPos.Common
 {

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Raldalin.RetailPos.Common.Base;
 using System.Collections.Generic;
 
 namespace Raldalin.RetailPos.Common.Response

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Raldalin.RetailPos.Common.AppRequestModel;
 
 namespace Raldalin.RetailPos.Common.Response
 {

@@ -1,4 +1,3 @@
-using Raldalin.RetailPos.Common.Base;
 
 namespace Raldalin.RetailPos.Common.Response
 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Raldalin.RetailPos.Common.Base;
 using System.Collections.Generic;
 
 namespace Raldalin.RetailPos.Common.Response

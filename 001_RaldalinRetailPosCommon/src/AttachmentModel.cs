@@ -1,0 +1,9 @@
+namespace Raldalin.RetailPos.Common
+{
+    /// <summary>
+    /// 商品图片
+    /// </summary>
+    public class AttachmentModel : BaseModel
+    {
+    }
+}

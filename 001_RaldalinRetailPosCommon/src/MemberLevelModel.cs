@@ -1,0 +1,9 @@
+namespace Raldalin.RetailPos.Common
+{
+    /// <summary>
+    /// 会员级别
+    /// </summary>
+    public class MemberLevelModel : BaseModel
+    {
+    }
+}
