@@ -24,6 +24,11 @@ namespace Raldalin.RetailPos.Common
         /// 免单
         /// </summary>
         [Description("免单")]
-        NoMoney = 3
+        NoMoney = 3,
+        /// <summary>
+        /// 解挂买断(发送时改为正常账单)
+        /// </summary>
+        [Description("解挂买断")]
+        SaleOrderBuyout = 4
     }
 }

@@ -188,5 +188,13 @@ namespace Raldalin.RetailPos.Common
         /// 上次改变是时间
         /// </summary>
         public System.DateTime? LastLandTime { get; set; }
+    
+        /// <summary>
+        /// 复制一份(挂单时保存)
+        /// </summary>
+        public FindMemberByIdResponseModel Clone()
+        {
+            return (FindMemberByIdResponseModel)MemberwiseClone();
+        }
     }
 }

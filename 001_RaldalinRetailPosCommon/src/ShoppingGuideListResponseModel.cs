@@ -77,5 +77,13 @@ namespace Raldalin.RetailPos.Common
         /// Uid 识别门店和角色
         /// </summary>
         public long Uid { get; set; }
+    
+        /// <summary>
+        /// 复制一份(挂单时保存)
+        /// </summary>
+        public ShoppingGuideListResponseModel Clone()
+        {
+            return (ShoppingGuideListResponseModel)MemberwiseClone();
+        }
     }
 }

@@ -1,4 +1,3 @@
-using Raldalin.RetailPos.Api;
 using Raldalin.RetailPos.Common;
 using System;
 using System.Collections.Generic;

@@ -187,9 +187,9 @@ namespace Raldalin.RetailPos.Interface
             // Patterns are tried in order and the first match wins, so a buffer that matches
             // several gets the earliest one. No match also returns None.
             if (RegexHelper.IsMatchAppointByte(buf, SerialBytes.BytesNoneStatus)) return WeightStatus.None;
-            else if (RegexHelper.IsMatchAppointByte(buf, SerialBytes.BytesZkStatus)) return WeightStatus.Zk;
-            else if (RegexHelper.IsMatchAppointByte(buf, SerialBytes.BytesTkStatus)) return WeightStatus.Tk;
-            else if (RegexHelper.IsMatchAppointByte(buf, SerialBytes.BytesZKTkStatus)) return WeightStatus.ZKTK;
+            else if (RegexHelper.IsMatchAppointByte(buf, SerialBytes.BytesZkStatus)) return WeightStatus.Zero;
+            else if (RegexHelper.IsMatchAppointByte(buf, SerialBytes.BytesTkStatus)) return WeightStatus.Peel;
+            else if (RegexHelper.IsMatchAppointByte(buf, SerialBytes.BytesZKTkStatus)) return WeightStatus.ZeroPeel;
             else return WeightStatus.None;
         }
 

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Model.Config;
 
 using System.IO;
 
@@ -18,6 +17,20 @@ namespace Raldalin.RetailPos.Interface
     public class LabelLineProcessor : IFlowDocumentProcessor
     {
         public string Base64String = "";
+
+        /// <summary>
+        /// 加载整单打印的富文本模板并填入数据
+        /// </summary>
+        public FlowDocument LoadDocumentAndRender(string templateFile, object model, OrderDocumentRenderer renderer)
+        {
+            FlowDocument doc;
+            using (FileStream stream = File.OpenRead(templateFile))
+            {
+                doc = (FlowDocument)System.Windows.Markup.XamlReader.Load(stream);
+            }
+            renderer.Render(doc, model);
+            return doc;
+        }
 
         public FlowDocument CreateDocument(IModelProcessor modelProcessor, Template tpl, object model, string base64string = "")
         {

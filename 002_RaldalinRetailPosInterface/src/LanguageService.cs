@@ -8,7 +8,7 @@ namespace Raldalin.RetailPos.Interface
 {
     public class LanguageService : ILanguageService
     {
-        public LanguageTypes CurrentLanguage { get; set; } = LanguageTypes.Chinese;
+        public LanguageTypes CurrentLanguage { get; set; } = LanguageTypes.CN;
 
         public LanguageService()
         {
@@ -20,13 +20,13 @@ namespace Raldalin.RetailPos.Interface
         {
             // Toggles between the two languages; CurrentLanguage changes only if the resource load
             // succeeds.
-            if (CurrentLanguage == LanguageTypes.Chinese)
+            if (CurrentLanguage == LanguageTypes.CN)
             {
-                SetLanguageResource(LanguageTypes.English);
+                SetLanguageResource(LanguageTypes.EN);
             }
             else
             {
-                SetLanguageResource(LanguageTypes.Chinese);
+                SetLanguageResource(LanguageTypes.CN);
             }
         }
 

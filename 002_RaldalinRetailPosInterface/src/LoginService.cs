@@ -82,9 +82,9 @@ namespace Raldalin.RetailPos.Interface
                 request.MachineNo = activeinfo.PosNo; //本机注册成功时返回的设备号（标记是哪一台POS机）
                 request.LoginAccount = user;
                 request.Password = password;
-                request.MachineType = EMachineType.收银机;
-                request.LoginMode = ELoginMode.工号密码登录;
-                request.Language = Api.LanguageService.CurrentLanguage == LanguageTypes.zh_CN ? "zh-CN" : "en";
+                request.MachineType = EMachineType.PC;
+                request.LoginMode = ELoginMode.Password;
+                request.Language = Api.LanguageService.CurrentLanguage == LanguageTypes.CN ? "zh-CN" : "en";
 
                 POSRestClient client = new POSRestClient();
                 OperateResult<LoginResponseModel> loginResult = client.Post<LoginRequestModel, LoginResponseModel>(UrlHelper.UrlLoginByAccount, request, null);

@@ -59,7 +59,7 @@ namespace Raldalin.RetailPos.Interface
                         ERaldalinStoreType type = model.RaldalinStoreType;
                         switch (type)
                         {
-                            case ERaldalinStoreType.PosNoticeMiniAppOrderNotice:      //小程序订单提醒
+                            case ERaldalinStoreType.MiniAppOrder:      //小程序订单提醒
                                 MiniAppOrderReqModel miniAppOrderReqModel = JsonConvert.DeserializeObject<MiniAppOrderReqModel>(model.Content);
 
                                 // PlaySync blocks, so the lock makes alerts that arrive together

@@ -178,7 +178,7 @@ namespace Raldalin.RetailPos.Interface
                 // case.
                 if(eOrderBillType== EOrderBillType.SaleOrderBuyout)
                 {//这里是一键清查解挂时用的创建订单参数
-                    para.BillType = EOrderBillType.SaleOrder;
+                    para.BillType = EOrderBillType.Normal;
                     para.PayWayGroupBaseId =-1 ;
                 }
 

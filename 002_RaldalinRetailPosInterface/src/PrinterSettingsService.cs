@@ -1,6 +1,4 @@
 using System;
-using Raldalin.RetailPos.Common.Converter;
-using Raldalin.RetailPos.Common.Mapping.Core;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -10,8 +8,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Xml.Linq;
 using Raldalin.RetailPos.Common;
-using Raldalin.RetailPos.Common.Document.Core;
-using Raldalin.RetailPos.Common.Document.Processors;
 using System.Collections.Generic;
 using System.Xml;
 using Newtonsoft.Json;

@@ -1,4 +1,3 @@
-using Raldalin.RetailPos.Api;
 
 namespace Raldalin.RetailPos.Interface
 {
@@ -86,7 +85,7 @@ namespace Raldalin.RetailPos.Interface
                     // first. CurrentLoginUserInfo and its Store must be non-null at first read.
                     // For example, company 3, store 12 and machine 7 give
                     // "raldalin.erp.store.3.12.7".
-                    _queueName = string.Format("raldalin.erp.store.{0}.{1}.{2}", LoginService.CurrentLoginUserInfo.CompanyId, LoginService.CurrentLoginUserInfo.Store.Id, LoginService.CurrentLoginUserInfo.MachineNo);
+                    _queueName = string.Format("raldalin.erp.store.{0}.{1}.{2}", Api.LoginService.CurrentLoginUserInfo.CompanyId, Api.LoginService.CurrentLoginUserInfo.Store.Id, Api.LoginService.CurrentLoginUserInfo.MachineNo);
                 }
                 return _queueName;
             }
@@ -135,7 +134,7 @@ namespace Raldalin.RetailPos.Interface
                     // The machine number is left out, so every machine of one store shares this
                     // key, for example "raldalin.erp.store.3.12". Like QueueName, it is cached after
                     // the first read.
-                    _routingKey = string.Format("raldalin.erp.store.{0}.{1}", LoginService.CurrentLoginUserInfo.CompanyId, LoginService.CurrentLoginUserInfo.Store.Id);
+                    _routingKey = string.Format("raldalin.erp.store.{0}.{1}", Api.LoginService.CurrentLoginUserInfo.CompanyId, Api.LoginService.CurrentLoginUserInfo.Store.Id);
                 }
                 return _routingKey;
             }

@@ -30,17 +30,17 @@ namespace Raldalin.RetailPos.Interface
         {
             switch (cmd)
             {
-                case EscCmdType.EscTextWidthCmd01:
+                case EscCmdType.None:
                     return 0x30;
-                case EscCmdType.EscTextWidthCmd11:
+                case EscCmdType.Single:
                     return 0x31;
-                case EscCmdType.EscTextWidthCmd21:
+                case EscCmdType.Total:
                     return 0x32;
-                case EscCmdType.EscTextWidthCmd22:
+                case EscCmdType.Receive:
                     return 0x33;
-                case EscCmdType.EscTextWidthCmd33:
+                case EscCmdType.Zero:
                     return 0x34;
-                // Unlisted values get the same byte as EscTextWidthCmd01.
+                // Unlisted values get the same byte as None.
                 default:
                     return 0x30;
             }

@@ -93,7 +93,7 @@ namespace Raldalin.RetailPos.Interface
         /// </summary>
         public void ResetEscPos()
         {
-            SentMsgToEscPos(0M, EscCmdType.Yuan);            
+            SentMsgToEscPos(0M, EscCmdType.None);            
         }
 
     }

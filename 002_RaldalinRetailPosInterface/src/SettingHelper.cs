@@ -1,6 +1,5 @@
 using System.IO;
 using System.Xml;
-using Raldalin.RetailPos.Common.Settings;
 using Raldalin.RetailPos.Common.Xml;
 
 namespace Raldalin.RetailPos.Interface

@@ -186,11 +186,11 @@ namespace Raldalin.RetailPos.Interface
                 {
                     // A gift batch replaces all existing 赠品 lines, and a trade-in batch replaces
                     // all existing 换购商品 lines. Lines of every other type are kept.
-                    if (isGive && item.ProductType == EOrderProductType.赠品)
+                    if (isGive && item.ProductType == EOrderProductType.Give)
                     {
                         continue;
                     }
-                    if (!isGive && item.ProductType == EOrderProductType.换购商品)
+                    if (!isGive && item.ProductType == EOrderProductType.Repurchase)
                     {
                         continue;
                     }
@@ -354,20 +354,20 @@ namespace Raldalin.RetailPos.Interface
             {
                 // CartItemType values are mapped to EOrderProductType. Any value not listed is
                 // treated as a sale line.
-                EOrderProductType productType = EOrderProductType.销售;
+                EOrderProductType productType = EOrderProductType.Normal;
                 switch (cartItemType)
                 {
-                    case CartItemType.赠品:
-                        productType = EOrderProductType.赠品;
+                    case CartItemType.Gift:
+                        productType = EOrderProductType.Give;
                         break;
-                    case CartItemType.换购:
-                        productType = EOrderProductType.换购商品;
+                    case CartItemType.Repurchase:
+                        productType = EOrderProductType.Repurchase;
                         break;
-                    case CartItemType.同价换购:
-                        productType = EOrderProductType.促销换购;
+                    case CartItemType.Give:
+                        productType = EOrderProductType.ManualGive;
                         break;
                     default:
-                        productType = EOrderProductType.销售;
+                        productType = EOrderProductType.Normal;
                         break;
                 }
                 // A missing line is not an error here. The call still reports success.
@@ -402,21 +402,21 @@ namespace Raldalin.RetailPos.Interface
         {
             try
             {
-                EOrderProductType productType = EOrderProductType.销售;
+                EOrderProductType productType = EOrderProductType.Normal;
 
                 switch (cartItemType)
                 {
-                    case CartItemType.赠品:
-                        productType = EOrderProductType.赠品;
+                    case CartItemType.Gift:
+                        productType = EOrderProductType.Give;
                         break;
-                    case CartItemType.换购:
-                        productType = EOrderProductType.换购商品;
+                    case CartItemType.Repurchase:
+                        productType = EOrderProductType.Repurchase;
                         break;
-                    case CartItemType.同价换购:
-                        productType = EOrderProductType.促销换购;
+                    case CartItemType.Give:
+                        productType = EOrderProductType.ManualGive;
                         break;
                     default:
-                        productType = EOrderProductType.销售;
+                        productType = EOrderProductType.Normal;
                         break;
                 }
                 var goodsModel = this.ShoppingCartItems.Where(o => o.ProductSkuId == productSkuId && o.ProductType == productType).FirstOrDefault();
@@ -458,21 +458,21 @@ namespace Raldalin.RetailPos.Interface
         {
             try
             {
-                EOrderProductType productType = EOrderProductType.销售;
+                EOrderProductType productType = EOrderProductType.Normal;
 
                 switch (cartItemType)
                 {
-                    case CartItemType.赠品:
-                        productType = EOrderProductType.赠品;
+                    case CartItemType.Gift:
+                        productType = EOrderProductType.Give;
                         break;
-                    case CartItemType.换购:
-                        productType = EOrderProductType.换购商品;
+                    case CartItemType.Repurchase:
+                        productType = EOrderProductType.Repurchase;
                         break;
-                    case CartItemType.同价换购:
-                        productType = EOrderProductType.促销换购;
+                    case CartItemType.Give:
+                        productType = EOrderProductType.ManualGive;
                         break;
                     default:
-                        productType = EOrderProductType.销售;
+                        productType = EOrderProductType.Normal;
                         break;
                 }
                 // Only the working cart is changed. SaleOrder must run again before the new type
@@ -484,11 +484,11 @@ namespace Raldalin.RetailPos.Interface
                     // sale line, whatever type it had before.
                     if(isGive)
                     {
-                        goodsModel.ProductType = EOrderProductType.促销换购;
+                        goodsModel.ProductType = EOrderProductType.ManualGive;
                     }
                     else
                     {
-                        goodsModel.ProductType = EOrderProductType.销售;
+                        goodsModel.ProductType = EOrderProductType.Normal;
                     }
 
                     return OperateResult.Success();

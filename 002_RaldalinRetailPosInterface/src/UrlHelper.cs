@@ -15,11 +15,10 @@ namespace Raldalin.RetailPos.Interface
         /// </summary>
         public static string UrlApiServer = "pos-api.example";
 
-        public static string UrlServer => "https://" + UrlApiServer + "/" + UrlPrefix;
+        public static string UrlServer => UrlSchema + "://" + UrlApiServer + ":" + UrlPort + "/" + UrlPrefix;
 
         /// <summary>
-        /// These are kept separate from UrlServer, which writes "https" itself and adds no port.
-        /// Changing UrlSchema or UrlPort does not change UrlServer.
+        /// Scheme and port of the API server; every request, UrlServer's included, is built from them.
         /// </summary>
         public static string UrlSchema = "https";
         /// <summary>

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Raldalin.RetailPos.Api;
 using System;
 using System.Net;
 using System.Reflection;
@@ -30,7 +29,7 @@ namespace Raldalin.RetailPos.Interface
                 var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(url));
                 // The header is set through the inner collection so that WebHeaderCollection's
                 // checks on restricted headers are bypassed.
-                SetHeaderValue(httpWebRequest.Headers, "Authorization", "Bearer " + LoginService.Token);
+                SetHeaderValue(httpWebRequest.Headers, "Authorization", "Bearer " + Api.LoginService.Token);
 
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ContentType = "application/json";
@@ -89,7 +88,7 @@ namespace Raldalin.RetailPos.Interface
             var httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
             httpWebRequest.Method = "GET";
             httpWebRequest.ContentType = "text/html;charset=UTF-8";
-            SetHeaderValue(httpWebRequest.Headers, "Authorization", "Bearer " + LoginService.Token);
+            SetHeaderValue(httpWebRequest.Headers, "Authorization", "Bearer " + Api.LoginService.Token);
             using (var httpResponse = (HttpWebResponse)httpWebRequest.GetResponse())
             {
                 using (var streamReader = new System.IO.StreamReader(httpResponse.GetResponseStream(), System.Text.Encoding.UTF8))

@@ -1,0 +1,18 @@
+using Raldalin.RetailPos.Common;
+
+namespace Raldalin.RetailPos.Interface
+{
+    /// <summary>
+    /// 登录服务
+    /// </summary>
+    public interface ILoginService
+    {
+        LoginResponseModel CurrentLoginUserInfo { get; set; }
+        string Token { get; set; }
+        AllIntegralSettingResponseModel AllIntegralSetting { get; set; }
+        /// <summary>
+        /// 用户登录
+        /// </summary>
+        OperateResult<LoginResponseModel> Login(string user, string password);
+    }
+}

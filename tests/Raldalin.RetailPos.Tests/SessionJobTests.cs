@@ -1,0 +1,47 @@
+using System.IO;
+using Raldalin.RetailPos.Interface;
+using Xunit;
+
+namespace Raldalin.RetailPos.Tests
+{
+    /// <summary>J01 register the till, J02 log in.</summary>
+    [Collection("pos")]
+    public class SessionJobTests
+    {
+        private readonly PosServerFixture pos;
+
+        public SessionJobTests(PosServerFixture pos) => this.pos = pos;
+
+        [Fact]
+        public void RegisteringTheTillIsRefusedAndLeavesItUnregistered()
+        {
+            pos.RemoveRegistration();
+            var result = Api.ActiveService.SoftActive("R01");
+            Assert.False(result.Successed);
+            Assert.False(string.IsNullOrEmpty(result.Message));
+            Assert.False(File.Exists(PathHelper.PathRegInfo));
+            Assert.False(Api.ActiveService.CheckActiveState());
+        }
+
+        [Fact]
+        public void LogInGivesTokenUserAndStore()
+        {
+            var user = pos.LogIn();
+            Assert.False(string.IsNullOrEmpty(Api.LoginService.Token));
+            Assert.Same(user, Api.LoginService.CurrentLoginUserInfo);
+            Assert.Equal(101, user.Store.Id);
+            Assert.False(string.IsNullOrEmpty(user.UserName));
+        }
+
+        [Theory]
+        [InlineData("8001", "wrong")]
+        [InlineData("", "123456")]
+        public void LogInIsRefusedWithTheServersMessage(string account, string password)
+        {
+            pos.WriteRegistration();
+            var result = Api.LoginService.Login(account, password);
+            Assert.False(result.Successed);
+            Assert.False(string.IsNullOrEmpty(result.Message));
+        }
+    }
+}
