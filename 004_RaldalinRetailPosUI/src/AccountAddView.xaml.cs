@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Common.Response;
 using Raldalin.RetailPos.Interface;
 using Raldalin.RetailPos.Common;
@@ -117,7 +117,7 @@ namespace Raldalin.RetailPos.UI
                 list.Add("2");
             info.storeRoleIds = Formater.GetListString(list);
 
-            var result = AccountService.CreateUserInfo(info);
+            var result = Api.AccountService.CreateUserInfo(info);
             if (result.Successed)
             {
                 // The pay panel is cleared first and the account list is opened after it.

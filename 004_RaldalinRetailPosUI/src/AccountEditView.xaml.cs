@@ -1,7 +1,7 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Response;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -88,7 +88,7 @@ namespace Raldalin.RetailPos.UI
         public AccountEditView()
         {
             InitializeComponent();
-            // The fields are reloaded from AccountService.CurrentUsersInfo on every load, so that
+            // The fields are reloaded from Api.AccountService.CurrentUsersInfo on every load, so that
             // value must be set before this page is navigated to.
             Loaded += (s, e) =>
             {
@@ -141,7 +141,7 @@ namespace Raldalin.RetailPos.UI
             if (String.IsNullOrEmpty(User)) return;
             // The shared CurrentUsersInfo object is changed in place, so an edit that fails to
             // save still leaves the changed name, roles and state in memory.
-            var model = AccountService.CurrentUsersInfo;
+            var model = Api.AccountService.CurrentUsersInfo;
             model.userName = User;
             var temp = new List<string>();
             // Role ids: 1 shop manager, 2 cashier, 3 stock keeper, 4 sales guide. The order they
@@ -156,7 +156,7 @@ namespace Raldalin.RetailPos.UI
             if (IsNormal) model.state = 1;
             if (IsPause) model.state = 2;
             if (IsLogout) model.state = 3;
-            var result = AccountService.UpdateUserInfo(model);
+            var result = Api.AccountService.UpdateUserInfo(model);
             if (result.Successed)
             {
                 bool? isRe = MessageCenter.ShowMessage(NoticeDatas.TipUpdateSucceed);
@@ -235,7 +235,7 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void GetData()
         {
-            var model = AccountService.CurrentUsersInfo;
+            var model = Api.AccountService.CurrentUsersInfo;
             User = model.userName;
             // Contains matches any substring of storeRoleIds, so a stored id such as "12" would
             // also set the managers' "1" flag.
@@ -275,7 +275,7 @@ namespace Raldalin.RetailPos.UI
         {
             // The flags are only ever set to true here and never cleared, so a value left from an
             // earlier load on the same instance can remain checked alongside the new one.
-            switch (AccountService.CurrentUsersInfo.state)
+            switch (Api.AccountService.CurrentUsersInfo.state)
             {
                 case 1:
                     IsNormal = true;

@@ -1,7 +1,7 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Response;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.UI.Control.Page;
 using System;
 using System.Collections.Generic;
@@ -79,7 +79,7 @@ namespace Raldalin.RetailPos.UI
             // The rows are cleared before the request, so a failed request leaves the list empty
             // with the pager unchanged.
             StackResult.Children.Clear();
-            var result = AccountService.GetUsersPage(_page);
+            var result = Api.AccountService.GetUsersPage(_page);
             if (result.Successed)
             {
                 // storeRoleIds is used without a null check here, unlike in AccountEditView.

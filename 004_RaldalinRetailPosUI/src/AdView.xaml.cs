@@ -1,6 +1,5 @@
 using Raldalin.RetailPos.Common.Enums;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -27,13 +26,13 @@ namespace Raldalin.RetailPos.UI
             // created AdView alive and updates each one on every cart change.
             ErpEventCenter.CartChanged += (s, e) =>
             {
-                InfoType = SecondScreenService.Info.InfoType;
-                // Reads SecondScreenService.Info again in each case, so the type and the figures
+                InfoType = Api.SecondScreenService.Info.InfoType;
+                // Reads Api.SecondScreenService.Info again in each case, so the type and the figures
                 // come from whatever Info holds when the event fires.
                 switch (InfoType)
                 {
                     case SecondType.Advertain:
-                        var rect = SecondScreenService.Info;
+                        var rect = Api.SecondScreenService.Info;
                         ImageCart.Source = rect.BmpSource;
                         BillInfo.OriginalPrice = rect.OriginalPrice;
                         BillInfo.FinalPrice = rect.FinalPrice;
@@ -45,7 +44,7 @@ namespace Raldalin.RetailPos.UI
                         // again, and the payment list is refreshed only after all the amounts have
                         // been set.
                         this.Visibility = Visibility.Collapsed;
-                        var paying = SecondScreenService.Info;
+                        var paying = Api.SecondScreenService.Info;
                         PayingInfo.Info = paying;
                         PayingInfo.OriginalPrice = paying.OriginalPrice;
                         PayingInfo.FinalPrice = paying.FinalPrice;

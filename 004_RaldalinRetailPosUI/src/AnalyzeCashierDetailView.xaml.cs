@@ -1,6 +1,6 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Style;
 using System.Windows;
 using System.Windows.Controls;
@@ -65,7 +65,7 @@ namespace Raldalin.RetailPos.UI
         {
             // The passed item supplies only the Id. Its full record then replaces Info, which is
             // what gets printed.
-            var rs = AnalyzeService.GetShiftsFlowingById(Info.Id);
+            var rs = Api.AnalyzeService.GetShiftsFlowingById(Info.Id);
             if (rs != null && rs.Successed)
             {
                 this.Info = rs.Data;
@@ -114,7 +114,7 @@ namespace Raldalin.RetailPos.UI
         {
             IModelPropertyCollection modelCollection = new ShiftsPropertyCollection();
             // Uses the shift template and property collection, not the daily report ones.
-            PrinterSettingsService.Print(modelCollection, Info, "ShiftsReportTemplate.xml");
+            Api.PrinterSettingsService.Print(modelCollection, Info, "ShiftsReportTemplate.xml");
         }
 
         public ShiftsFlowingDto Info

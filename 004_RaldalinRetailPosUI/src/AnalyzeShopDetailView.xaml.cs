@@ -1,6 +1,6 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Style;
 using System;
 using System.Windows;
@@ -87,11 +87,11 @@ namespace Raldalin.RetailPos.UI
             GetSaleOrderReportRequestModel info = new GetSaleOrderReportRequestModel
             {
                 Page = 1,
-                StoreId = LoginService.CurrentLoginUserInfo.Store.Id,
+                StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
                 SaleType = EOrderSaleType.Normal,
                 StartTime = this.BeginDate
             };
-            var rs = AnalyzeService.GetSaleOrderReportDetail(info);
+            var rs = Api.AnalyzeService.GetSaleOrderReportDetail(info);
             if (rs != null && rs.Successed)
             {
                 Info = rs.Data;
@@ -142,7 +142,7 @@ namespace Raldalin.RetailPos.UI
         {
             IModelPropertyCollection modelCollection = new CashierPropertyCollection();
             // Prints whatever Info holds. A failed GetData leaves Info as it was before.
-            PrinterSettingsService.Print(modelCollection, Info, "DateReportTemplate.xml");
+            Api.PrinterSettingsService.Print(modelCollection, Info, "DateReportTemplate.xml");
         }
 
         private void Back_Click(object sender, RoutedEventArgs e)

@@ -1,5 +1,5 @@
 using Raldalin.RetailPos.Common;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Style;
 using System.Windows;
 using System.Windows.Controls;

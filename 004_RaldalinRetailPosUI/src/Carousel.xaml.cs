@@ -1,5 +1,4 @@
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -31,7 +30,7 @@ namespace Raldalin.RetailPos.UI
         public Carousel()
         {
             InitializeComponent();
-            if (SecondScreenService.IsOn && SecondScreenService.ScreenType == Common.Enums.CustomerScreenType.广告)
+            if (Api.SecondScreenService.IsOn && Api.SecondScreenService.ScreenType == Common.Enums.CustomerScreenType.广告)
             {
                 GetLocalImages();
             }
@@ -99,7 +98,7 @@ namespace Raldalin.RetailPos.UI
                 }
                 if (ImageList.Count > 0)
                 {
-                    Timer(1000 * SecondScreenService.AdPeriod);
+                    Timer(1000 * Api.SecondScreenService.AdPeriod);
                 }
                 else
                 {

@@ -1,6 +1,6 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Linq;
 using System.Windows;
@@ -158,7 +158,7 @@ namespace Raldalin.RetailPos.UI
                         // The weighing dialog opens only while the scale service is on. Otherwise
                         // a weighed item is added as quantity 1, like a normal item.
                         if (ProductInfo.ProductType == Common.EProductType.Weight &&
-                            WeightService.IsOn)
+                            Api.WeightService.IsOn)
                         {
                             WeightGoodView weight = NavService.NavigateToPage<WeightGoodView>();
 
@@ -170,7 +170,7 @@ namespace Raldalin.RetailPos.UI
                             // reports a result. Nothing is added if it never calls back.
                             weight.weight_CallBack = weighItem =>
                             {
-                                ShoppingCartService.AddShoppingCartItem(weighItem);
+                                Api.ShoppingCartService.AddShoppingCartItem(weighItem);
                                 item_CallBack?.Invoke(weighItem.ProductSkuId);
                             };
                         }
@@ -182,7 +182,7 @@ namespace Raldalin.RetailPos.UI
                             itemModel.BarCode = productSku.BarCode;
                             itemModel.Num = 1;
 
-                            ShoppingCartService.AddShoppingCartItem(itemModel);
+                            Api.ShoppingCartService.AddShoppingCartItem(itemModel);
 
                             item_CallBack?.Invoke(itemModel.ProductSkuId);
                         }
@@ -193,7 +193,7 @@ namespace Raldalin.RetailPos.UI
                         multiSpec.Set(ProductInfo);
                         multiSpec.multiSpec_CallBack = cartItem =>
                         {
-                            ShoppingCartService.AddShoppingCartItem(cartItem);
+                            Api.ShoppingCartService.AddShoppingCartItem(cartItem);
                             // Only the multi-spec path navigates to PayNullView after adding.
                             NavService.NavigateToPage<PayNullView>();
                             item_CallBack?.Invoke(cartItem.ProductSkuId);
@@ -206,7 +206,7 @@ namespace Raldalin.RetailPos.UI
                         priceChange.Set(ProductInfo);
                         priceChange.ChangePrice_CallBack = priceItem =>
                         {
-                            ShoppingCartService.AddShoppingCartItem(priceItem);
+                            Api.ShoppingCartService.AddShoppingCartItem(priceItem);
                             item_CallBack?.Invoke(priceItem.ProductSkuId);
                         };
 
@@ -227,7 +227,7 @@ namespace Raldalin.RetailPos.UI
                     priceChange.Set(ProductSkuInfo);
                     priceChange.ChangePrice_CallBack = priceItem =>
                     {
-                        ShoppingCartService.AddShoppingCartItem(priceItem);
+                        Api.ShoppingCartService.AddShoppingCartItem(priceItem);
                         item_CallBack?.Invoke(priceItem.ProductSkuId);
                     };
 
@@ -237,7 +237,7 @@ namespace Raldalin.RetailPos.UI
                 }
 
                 if (ProductSkuInfo.ProductType == Common.EProductType.Weight &&
-                    WeightService.IsOn)
+                    Api.WeightService.IsOn)
                 {
                     WeightGoodView weight = NavService.NavigateToPage<WeightGoodView>();
 
@@ -249,7 +249,7 @@ namespace Raldalin.RetailPos.UI
                     weight.ProductSkuId = ProductSkuInfo.ProductSkuId;
                     weight.weight_CallBack = weighItem =>
                     {
-                        ShoppingCartService.AddShoppingCartItem(weighItem);
+                        Api.ShoppingCartService.AddShoppingCartItem(weighItem);
                         item_CallBack?.Invoke(weighItem.ProductSkuId);
                     };
                 }
@@ -261,7 +261,7 @@ namespace Raldalin.RetailPos.UI
                     itemModel.BarCode = ProductSkuInfo.BarCode;
                     itemModel.Num = 1;
 
-                    ShoppingCartService.AddShoppingCartItem(itemModel);
+                    Api.ShoppingCartService.AddShoppingCartItem(itemModel);
                     item_CallBack?.Invoke(itemModel.ProductSkuId);
                 }
             }

@@ -1,6 +1,6 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -4,8 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using Raldalin.RetailPos.Interface;
-using Prism.Events;
-using Prism.Commands;
 
 namespace Raldalin.RetailPos.UI
 {

@@ -10,7 +10,6 @@ using Raldalin.RetailPos.UI;
 using GalaSoft.MvvmLight.Messaging;
 using GalaSoft.MvvmLight.Ioc;
 using System.Windows.Media.Effects;
-using Raldalin.RetailPos.Common.Entities;
 
 namespace Raldalin.RetailPos.UI
 {

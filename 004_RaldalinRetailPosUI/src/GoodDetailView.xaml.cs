@@ -14,7 +14,7 @@ namespace Raldalin.RetailPos.UI
     {
         /// <summary>
         /// Field values are not set here. They are filled on Loaded from
-        /// ProductService.CurrentProduct, so each time the view is shown it reflects the product
+        /// Api.ProductService.CurrentProduct, so each time the view is shown it reflects the product
         /// current at that moment.
         /// </summary>
         public GoodDetailView()

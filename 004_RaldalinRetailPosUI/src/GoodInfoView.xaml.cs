@@ -1,8 +1,5 @@
-using Prism.Commands;
-using Prism.Events;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 using System.Diagnostics;
 using System.Reflection;
 using System.Windows;

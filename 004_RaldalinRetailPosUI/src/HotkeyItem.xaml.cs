@@ -3,7 +3,6 @@ using System.Windows.Input;
 using System.Windows.Controls;
 
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
 {

@@ -1,4 +1,3 @@
-using Raldalin.RetailPos.Common.Entities;
 using System.Windows;
 using System.Windows.Controls;
 using Raldalin.RetailPos.Interface;

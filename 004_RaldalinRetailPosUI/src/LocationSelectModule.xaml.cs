@@ -1,5 +1,5 @@
-using Raldalin.RetailPos.Interface.Api;
 using System;
+using Raldalin.RetailPos.Interface;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
@@ -68,7 +68,7 @@ namespace Raldalin.RetailPos.UI
 
         private void GetProvinces()
         {
-            Provices = LocationService.Provices;
+            Provices = Api.LocationService.Provices;
             StackProvince.Children.Clear();
             foreach (var item in Provices)
             {
@@ -91,7 +91,7 @@ namespace Raldalin.RetailPos.UI
 
         private void GetCitys(string value)
         {
-            Citys = LocationService.GetCitysByProvinces(value);
+            Citys = Api.LocationService.GetCitysByProvinces(value);
             StackCitys.Children.Clear();
             foreach (var item in Citys)
             {
@@ -112,7 +112,7 @@ namespace Raldalin.RetailPos.UI
 
         private void GetCountys(string value)
         {
-            Countys = LocationService.GetCountyByCity(value);
+            Countys = Api.LocationService.GetCountyByCity(value);
             StackCountys.Children.Clear();
             foreach (var item in Countys)
             {

@@ -1,6 +1,5 @@
 using Prism.Interactivity.InteractionRequest;
 using Prism.Regions;
-using Raldalin.RetailPos.Common.Config;
 using Raldalin.RetailPos.Common.Enums;
 using Raldalin.RetailPos.Interface;
 using Raldalin.RetailPos.UI.ViewModels;

@@ -1,7 +1,6 @@
-using Prism.Commands;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -158,7 +157,7 @@ namespace Raldalin.RetailPos.UI
             // scoped by company id.
             var model = new MemberCreateRequestModel()
             {
-                StoreId = LoginService.CurrentLoginUserInfo.Store.Id,
+                StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
                 RealName = User,
                 Sex = IsMale ? ECSexType.Man : ECSexType.WoMen,
                 VerificationCode = Code,
@@ -168,7 +167,7 @@ namespace Raldalin.RetailPos.UI
             };
             // The verification code is not checked locally; CreateMember receives whatever is in
             // Code, including an empty string.
-            var result = MemberService.CreateMember(model);
+            var result = Api.MemberService.CreateMember(model);
             if (result != null && result.Successed)
             {
                 //提示消息
@@ -204,10 +203,10 @@ namespace Raldalin.RetailPos.UI
             }
             var checkModel = new CheckMemberMobileRequestModel()
             {
-                CompanyId = LoginService.CurrentLoginUserInfo.CompanyId,
+                CompanyId = Api.LoginService.CurrentLoginUserInfo.CompanyId,
                 Mobile = Tel
             };
-            var checkResult = MemberService.CheckMemberMobile(checkModel);
+            var checkResult = Api.MemberService.CheckMemberMobile(checkModel);
             if (checkResult != null && checkResult.Successed)
             {
                 // Data is true when the mobile is already registered, so a code is only sent for
@@ -219,7 +218,7 @@ namespace Raldalin.RetailPos.UI
                         VerificationType = EMobileVerificationType.MembersRegisteringVerification,
                         Mobile = Tel
                     };
-                    var re = MemberService.SendValidateCode(postMobileModel);
+                    var re = Api.MemberService.SendValidateCode(postMobileModel);
                     if (re.Successed)
                     {
                         Message = "验证码发送成功！";

@@ -7,7 +7,7 @@ using Raldalin.RetailPos.Common.Request;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Response;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System.Diagnostics;
 using System.Reflection;
 
@@ -131,7 +131,7 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         public void GetCardInfo()
         {
-            var result = MemberService.FindMemberShipCardByCardNo(CardNo);
+            var result = Api.MemberService.FindMemberShipCardByCardNo(CardNo);
             if (result!=null&&result.Successed)
             {
                 CardInfo = result.Data;
@@ -161,11 +161,11 @@ namespace Raldalin.RetailPos.UI
 
             BindingMemberShipCardRequestModel request = new BindingMemberShipCardRequestModel()
             {
-                CompanyId = LoginService.CurrentLoginUserInfo.CompanyId,
-                MemberId = MemberService.CurrentMemberInfo.Id,
+                CompanyId = Api.LoginService.CurrentLoginUserInfo.CompanyId,
+                MemberId = Api.MemberService.CurrentMemberInfo.Id,
                 CardNo =CardInfo.CardNo
             };
-            var result = MemberService.BindingMemberShipCard(request);
+            var result = Api.MemberService.BindingMemberShipCard(request);
             if (result!=null&&result.Successed)
             {
                 ClearCanrInfo();

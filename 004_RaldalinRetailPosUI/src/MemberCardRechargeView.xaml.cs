@@ -2,7 +2,7 @@ using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Request;
 using Raldalin.RetailPos.Common.Response;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Style;
 using System;
 using System.Collections.ObjectModel;
@@ -132,20 +132,20 @@ namespace Raldalin.RetailPos.UI
             CardCollection.Clear();
             var request = new GetMemberCardListRequestModel
             {
-                CompanyId = LoginService.CurrentLoginUserInfo.CompanyId,
-                MemberId = MemberService.CurrentMemberInfo.Id,
-                StoreId = LoginService.CurrentLoginUserInfo.Store.Id,
+                CompanyId = Api.LoginService.CurrentLoginUserInfo.CompanyId,
+                MemberId = Api.MemberService.CurrentMemberInfo.Id,
+                StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
                 CardType = EMemberShipCardType.Value
             };
 
-            var result = MemberService.GetMemberCardList(request);
+            var result = Api.MemberService.GetMemberCardList(request);
             if (result.Successed && result != null)
             {
                 // The member wallet is always listed first and uses the member Id as its card Id,
                 // so index 0 selects the wallet by default.
                 var CardItem = new MemberShipCardModel
                 {
-                    Id = MemberService.CurrentMemberInfo.Id,
+                    Id = Api.MemberService.CurrentMemberInfo.Id,
                     CardName = "会员钱包",
                     RechargeCardType = ERechargeCardType.MemberCard
                 };
@@ -171,7 +171,7 @@ namespace Raldalin.RetailPos.UI
         private void GetCardItems()
         {
             RechargeActivity.Children.Clear();
-            var result = RechargeService.GetRechargeActivitylist(LoginService.CurrentLoginUserInfo.CompanyId);
+            var result = Api.RechargeService.GetRechargeActivitylist(Api.LoginService.CurrentLoginUserInfo.CompanyId);
             if (result.Successed)
             {
                 foreach (var item in result.Data)
@@ -238,11 +238,11 @@ namespace Raldalin.RetailPos.UI
             //来源
             request.RechargeSource = EMachineType.SS;
             //会员储值门店Id 
-            request.RechargeStoreId = LoginService.CurrentLoginUserInfo.Store.Id;
-            request.RechargeStoreName = LoginService.CurrentLoginUserInfo.Store.StoreName;
-            request.Operator = LoginService.CurrentLoginUserInfo.UserName;
-            request.CompanyId = LoginService.CurrentLoginUserInfo.CompanyId;
-            request.MemberId = MemberService.CurrentMemberInfo.Id;
+            request.RechargeStoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id;
+            request.RechargeStoreName = Api.LoginService.CurrentLoginUserInfo.Store.StoreName;
+            request.Operator = Api.LoginService.CurrentLoginUserInfo.UserName;
+            request.CompanyId = Api.LoginService.CurrentLoginUserInfo.CompanyId;
+            request.MemberId = Api.MemberService.CurrentMemberInfo.Id;
             request.CardType = CurrentMemberShipCard.RechargeCardType; //虚拟卡类型
             request.CardId = CurrentMemberShipCard.Id;
             request.CardNo = CurrentMemberShipCard.CardNo;
@@ -297,7 +297,7 @@ namespace Raldalin.RetailPos.UI
         {
             // Cancel goes back to the member details only when the recharge was started from the
             // cart; otherwise it goes to the empty pay view.
-            if (RechargeService.IsRechargeFromCart)
+            if (Api.RechargeService.IsRechargeFromCart)
             {
                 NavService.NavigateToPage<MemberDetailView>();
             }

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Style;
 using Raldalin.RetailPos.UI.Control.Page;
 
@@ -124,7 +124,7 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void Charge_Click(object sender, RoutedEventArgs e)
         {
-            OperateResult<AppMyHomeModel> myHomeResult = UserService.GetShiftsFlowing();
+            OperateResult<AppMyHomeModel> myHomeResult = Api.UserService.GetShiftsFlowing();
             // A failed or null result falls through to the recharge screen. Only a successful
             // reply saying no shift is open sends the user to sign in.
             if (myHomeResult != null && myHomeResult.Successed && !myHomeResult.Data.IsShiftsFlowing)
@@ -133,7 +133,7 @@ namespace Raldalin.RetailPos.UI
                 return;
             }
             // Marks this recharge as started from the member screen rather than from the cart.
-            RechargeService.IsRechargeFromCart = false;
+            Api.RechargeService.IsRechargeFromCart = false;
             NavService.NavigateToPage<MemberCardRechargeView>();
         }
         /// <summary>
@@ -179,13 +179,13 @@ namespace Raldalin.RetailPos.UI
             GetRechargeOrderListRequestModel requestModel =
                  new GetRechargeOrderListRequestModel
                  {
-                     CompanyId = LoginService.CurrentLoginUserInfo.CompanyId,
-                     MemberId = MemberService.CurrentMemberInfo.Id,
-                     RechargeStoreId = LoginService.CurrentLoginUserInfo.Store.Id,
+                     CompanyId = Api.LoginService.CurrentLoginUserInfo.CompanyId,
+                     MemberId = Api.MemberService.CurrentMemberInfo.Id,
+                     RechargeStoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
                      PageSize = _pageSize,
                      Page = _page
                  };
-            OperateResult<PageInfoResponseModel<GetRechargeOrderListResponseModel>> rechargeData = MemberService.GetRechargeOrderList(requestModel);
+            OperateResult<PageInfoResponseModel<GetRechargeOrderListResponseModel>> rechargeData = Api.MemberService.GetRechargeOrderList(requestModel);
             if (rechargeData != null && rechargeData.Successed)
             {
                 // With zero rows, the pager keeps its previous visibility and page numbers.
@@ -216,11 +216,11 @@ namespace Raldalin.RetailPos.UI
             {
                 Page = _page,
                 PageSize = _pageSize,
-                StoreId = LoginService.CurrentLoginUserInfo.Store.Id,
+                StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
                 SaleType = EOrderSaleType.MemberBuy,
-                BuyerUid = MemberService.CurrentMemberInfo.Id
+                BuyerUid = Api.MemberService.CurrentMemberInfo.Id
             };
-            OperateResult<PageInfoResponseModel<SaleOrderInfoModel>> orderListInfo = OrderService.GetSaleOrderList(requestModel);
+            OperateResult<PageInfoResponseModel<SaleOrderInfoModel>> orderListInfo = Api.OrderService.GetSaleOrderList(requestModel);
             if (orderListInfo != null && orderListInfo.Successed)
             {
                 if (orderListInfo.Data.Data.Count() > 0)
@@ -250,12 +250,12 @@ namespace Raldalin.RetailPos.UI
             StackVoucher.Children.Clear();
             GetMemberCouponListRequestModel requestModel = new GetMemberCouponListRequestModel
             {
-                CompanyId = LoginService.CurrentLoginUserInfo.CompanyId,
-                MemberId = MemberService.CurrentMemberInfo.Id,
+                CompanyId = Api.LoginService.CurrentLoginUserInfo.CompanyId,
+                MemberId = Api.MemberService.CurrentMemberInfo.Id,
                 Page = _page,
                 PageSize = _pageSize
             };
-            var cResult = MemberService.GetMemberCouponList(requestModel);
+            var cResult = Api.MemberService.GetMemberCouponList(requestModel);
             if (cResult != null && cResult.Successed)
             {
                 if (cResult.Data.Data.Count() > 0)
@@ -281,14 +281,14 @@ namespace Raldalin.RetailPos.UI
             StackCard.Children.Clear();
             GetMemberShipCardListRequestModel requestModel = new GetMemberShipCardListRequestModel
             {
-                CompanyId = LoginService.CurrentLoginUserInfo.CompanyId,
-                MemberId = MemberService.CurrentMemberInfo.Id,
-                StoreId = LoginService.CurrentLoginUserInfo.Store.Id,
+                CompanyId = Api.LoginService.CurrentLoginUserInfo.CompanyId,
+                MemberId = Api.MemberService.CurrentMemberInfo.Id,
+                StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
                 Page = _page,
                 PageSize = _pageSize
             };
 
-            var cResult = MemberService.GetMemberShipCardList(requestModel);
+            var cResult = Api.MemberService.GetMemberShipCardList(requestModel);
             if (cResult != null && cResult.Successed)
             {
                 if (cResult.Data.Data.Count() > 0)

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Windows;
 
@@ -121,9 +121,9 @@ namespace Raldalin.RetailPos.UI
             else
             {
                 FindMemberByKeyWordRequestModel request = new FindMemberByKeyWordRequestModel();
-                request.CompanyId = LoginService.CurrentLoginUserInfo.CompanyId;
+                request.CompanyId = Api.LoginService.CurrentLoginUserInfo.CompanyId;
                 request.KeyWord = Keyword;
-                var r = MemberService.FindMemberByKeyWord(request);
+                var r = Api.MemberService.FindMemberByKeyWord(request);
                 // There are three outcomes. A found member opens MemberDetailView with the data.
                 // Success without data shows the not-found text. A null or failed result shows the
                 // service message, or nothing.

@@ -11,7 +11,7 @@ using Raldalin.RetailPos.Common.Request;
 using System;
 using Raldalin.RetailPos.Common.Response;
 using Raldalin.RetailPos.Common;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Interface;
 
 namespace Raldalin.RetailPos.UI
@@ -83,7 +83,7 @@ namespace Raldalin.RetailPos.UI
             {
                 GetMemberListRequestModel request = new GetMemberListRequestModel
                 {
-                    CompanyId = LoginService.CurrentLoginUserInfo.CompanyId,
+                    CompanyId = Api.LoginService.CurrentLoginUserInfo.CompanyId,
                     KeyWord = keyword,
                     Page = _page
                 };                
@@ -92,7 +92,7 @@ namespace Raldalin.RetailPos.UI
                 // shown.
                 Application.Current.Dispatcher.Invoke(() =>
                 {
-                    var result = MemberService.GetMemberList(request);
+                    var result = Api.MemberService.GetMemberList(request);
                     if (result.Successed && result.Data.Data.Count() > 0) {
                         foreach (var item in result.Data.Data)
                         {

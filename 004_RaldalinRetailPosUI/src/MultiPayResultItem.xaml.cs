@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
 {

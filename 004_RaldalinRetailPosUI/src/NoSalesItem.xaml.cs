@@ -1,5 +1,5 @@
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -17,7 +17,7 @@ namespace Raldalin.RetailPos.UI
         private void Enter_Click(object sender, RoutedEventArgs e)
         {
             //当前导购
-            ShoppingCartService.CurrentGuideInfo = null;
+            Api.ShoppingCartService.CurrentGuideInfo = null;
 
             // The guide is cleared before the update is raised, so listeners read null rather than
             // the previous guide.

@@ -6,7 +6,7 @@ using System.Windows.Media.Animation;
 
 
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
 {

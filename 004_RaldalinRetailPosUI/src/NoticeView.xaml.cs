@@ -1,6 +1,6 @@
 using Raldalin.RetailPos.Common.Enums;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -31,7 +31,7 @@ namespace Raldalin.RetailPos.UI
             // it picks up whatever NoticeService holds at that moment.
             Loaded += (s, e) =>
             {
-                var model = NoticeService.NoticeInfo;
+                var model = Api.NoticeService.NoticeInfo;
                 Message = model.Message;
                 MsgType = model.Type;
 

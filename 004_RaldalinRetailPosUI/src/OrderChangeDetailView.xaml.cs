@@ -1,18 +1,10 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
-using Raldalin.RetailPos.UI.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Common.Enums;
-using Raldalin.RetailPos.Interface.Order.Requests;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using Raldalin.RetailPos.Interface.MemberManage.Manage;
-using RaldalinPay.Interface;
-using Raldalin.RetailPos.Common.Container;
-using Raldalin.RetailPos.Common.Print;
-using Raldalin.RetailPos.Common.Manager;
-using Raldalin.RetailPos.Common.Mvvm;
 using SysDrawing = System.Drawing;
 
 namespace Raldalin.RetailPos.UI

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Common;
 
 namespace Raldalin.RetailPos.UI

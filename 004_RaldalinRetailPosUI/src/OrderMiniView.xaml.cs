@@ -1,6 +1,6 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.UI.Control.Page;
 using System;
 using System.Linq;
@@ -229,7 +229,7 @@ namespace Raldalin.RetailPos.UI
 
             Task.Run(() =>
             {
-                OperateResult<PageInfoResponseModel<SaleOrderInfoModel>> result = OrderService.GetSaleOrderList(query);
+                OperateResult<PageInfoResponseModel<SaleOrderInfoModel>> result = Api.OrderService.GetSaleOrderList(query);
                 Application.Current.Dispatcher.Invoke(() =>
                 {
                     if (result != null && result.Successed)
@@ -293,7 +293,7 @@ namespace Raldalin.RetailPos.UI
             // _page keeps its last value between queries. Only the pager changes it.
             query.Page = _page;
             query.PageSize = _pageSize;
-            query.StoreId = LoginService.CurrentLoginUserInfo.Store.Id;
+            query.StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id;
             query.StartTime = BeginDate;
             query.EndTime = EndDate;
             query.SaleType = EOrderSaleType.Offline;

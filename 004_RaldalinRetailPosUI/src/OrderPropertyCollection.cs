@@ -3,7 +3,6 @@ using System.Collections;
 using System.Linq;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
 {
@@ -46,11 +45,11 @@ namespace Raldalin.RetailPos.UI
                 case "当前时间":
                     return this.Format(DateTime.Now, formatText, "yyyy-MM-dd HH:mm:ss");
                 case "门店":
-                    return this.Format(LoginService.CurrentLoginUserInfo.Store.StoreName, formatText, null);
+                    return this.Format(Api.LoginService.CurrentLoginUserInfo.Store.StoreName, formatText, null);
                 case "服务电话":
                     // A store with no phone number on record prints this fixed number instead of
                     // leaving the field blank.
-                    return this.Format(LoginService.CurrentLoginUserInfo.Store.StoreTel ?? "4000-000-000", formatText, null);
+                    return this.Format(Api.LoginService.CurrentLoginUserInfo.Store.StoreTel ?? "4000-000-000", formatText, null);
                 case "设备号":
                     var saleOrder1 = (SaleOrderInfoModel) model;
                     return this.Format(saleOrder1.MachineNo, formatText, null);
@@ -201,7 +200,7 @@ namespace Raldalin.RetailPos.UI
                     // This looks the member up at print time, so the balance shown is the current
                     // one, not a snapshot from when the order was made. A missing member prints
                     // 0.00.
-                    var member = MemberService.FindMemberById(saleOrderModel26.BuyerUid.Value).Data;
+                    var member = Api.MemberService.FindMemberById(saleOrderModel26.BuyerUid.Value).Data;
                     return this.Format(member?.UsableBalance ?? 0m, formatText, "N2");
                 case "其它支付":
                     var saleOrderModel27 = (SaleOrderInfoModel) model;
@@ -223,18 +222,18 @@ namespace Raldalin.RetailPos.UI
                 case "导购员":
                     // The guide and member come from the current cart, not from the order, so a
                     // reprint shows whoever is in the cart now.
-                    var guideInfo = ShoppingCartService.CurrentGuideInfo == null ? "--" : ShoppingCartService.CurrentGuideInfo.UserName;
+                    var guideInfo = Api.ShoppingCartService.CurrentGuideInfo == null ? "--" : Api.ShoppingCartService.CurrentGuideInfo.UserName;
                     return guideInfo;
                 case "会员名字":
                     // With no member in the cart, the name prints as 散客 and the phone prints
                     // blank.
-                    var memberInfo = ShoppingCartService.CurrentMemberInfo == null ? "散客" : ShoppingCartService.CurrentMemberInfo.RealName;
+                    var memberInfo = Api.ShoppingCartService.CurrentMemberInfo == null ? "散客" : Api.ShoppingCartService.CurrentMemberInfo.RealName;
                     return memberInfo;
                 case "会员电话":
-                    var memberMobileInfo = ShoppingCartService.CurrentMemberInfo == null ? "" : ShoppingCartService.CurrentMemberInfo.MobilePhone;
+                    var memberMobileInfo = Api.ShoppingCartService.CurrentMemberInfo == null ? "" : Api.ShoppingCartService.CurrentMemberInfo.MobilePhone;
                     return memberMobileInfo;
                 case "门店地址":
-                    return LoginService.CurrentLoginUserInfo.Store.Address;
+                    return Api.LoginService.CurrentLoginUserInfo.Store.Address;
                 default:
                     return string.Empty;
             }

@@ -5,7 +5,7 @@ using System.Windows.Media.Imaging;
 using Newtonsoft.Json;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Style;
 
 namespace Raldalin.RetailPos.UI
@@ -165,7 +165,7 @@ namespace Raldalin.RetailPos.UI
         {
             try
             {
-                var model = OrderService.GetSaleOrderDetail(OrderInfo.Id);
+                var model = Api.OrderService.GetSaleOrderDetail(OrderInfo.Id);
                 if (model != null && model.Successed)
                 {
                     // Set on the fetched data before it reaches the printer, so this print is
@@ -174,7 +174,7 @@ namespace Raldalin.RetailPos.UI
                     Raldalin.RetailPos.Interface.IModelPropertyCollection orderItemList = new OrderPropertyCollection();
 
                     // Exchange and refund receipts share this template.
-                    PrinterSettingsService.Print(orderItemList, model.Data, "ChangeAndRefundOrderTemplate.xml");
+                    Api.PrinterSettingsService.Print(orderItemList, model.Data, "ChangeAndRefundOrderTemplate.xml");
                 }
                 else
                 {

@@ -2,7 +2,7 @@ using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Enums;
 using Raldalin.RetailPos.Common.Models;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Collections.ObjectModel;
 using System.IO.Ports;
@@ -121,7 +121,7 @@ namespace Raldalin.RetailPos.UI
             };
             // The screen info is saved first, so it stays saved even if the serial save below
             // throws.
-            SecondScreenService.SaveScreenInfo(model);
+            Api.SecondScreenService.SaveScreenInfo(model);
 
             #region 串口设置
             // Serial parameters are written only for an enabled serial display; otherwise the
@@ -148,11 +148,11 @@ namespace Raldalin.RetailPos.UI
 
         void GetData()
         {
-            IsOpen = SecondScreenService.IsOn;
+            IsOpen = Api.SecondScreenService.IsOn;
             // The items are Int32, so only a stored period from the list gets selected; any other
             // value leaves no selection, and saving then writes 5.
-            CbPeriod.SelectedValue = SecondScreenService.AdPeriod;
-            CbType.SelectedIndex = SecondScreenService.ScreenType == CustomerScreenType.DoubleScreen ? 0 : 1;
+            CbPeriod.SelectedValue = Api.SecondScreenService.AdPeriod;
+            CbType.SelectedIndex = Api.SecondScreenService.ScreenType == CustomerScreenType.DoubleScreen ? 0 : 1;
 
             #region 获取数据
             #region 可用端口
@@ -173,7 +173,7 @@ namespace Raldalin.RetailPos.UI
             }
             #endregion
             //串口设置
-            SerialSettings settings = SerialService.SerialSetting();
+            SerialSettings settings = Api.SerialService.SerialSetting();
             CbPort.Text = settings.Port;
             CbBaudRate.Text = settings.BaudRate.ToString();
             CbParity.Text = DataConverter.ParityToString(settings.Parity);
@@ -188,16 +188,16 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void SaveSerialSetting()
         {
-            SerialService.Port = CbPort.Text;
+            Api.SerialService.Port = CbPort.Text;
             // The boxes are editable, so non-numeric text throws FormatException here and nothing
             // is saved through SaveSerialSetting.
-            SerialService.BaudRate = Convert.ToInt32(CbBaudRate.Text);
-            SerialService.Parity = DataConverter.StringToParity(CbParity.Text);
-            SerialService.DataBit = Convert.ToInt32(CbDataBit.Text);
-            SerialService.StopBit = DataConverter.StringToStopBit(CbStopBit.Text);
-            SerialService.TransmissionProtocol = DataConverter.StringToHandshake(CbHandshake.Text);
+            Api.SerialService.BaudRate = Convert.ToInt32(CbBaudRate.Text);
+            Api.SerialService.Parity = DataConverter.StringToParity(CbParity.Text);
+            Api.SerialService.DataBit = Convert.ToInt32(CbDataBit.Text);
+            Api.SerialService.StopBit = DataConverter.StringToStopBit(CbStopBit.Text);
+            Api.SerialService.TransmissionProtocol = DataConverter.StringToHandshake(CbHandshake.Text);
 
-            SerialService.SaveSerialSetting();
+            Api.SerialService.SaveSerialSetting();
         }
 
         private void OpenDir_Click(object sender, RoutedEventArgs e)

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
 {
@@ -82,7 +82,7 @@ namespace Raldalin.RetailPos.UI
 
             // Keys are matched to children by position, so Keys must hold at least as many entries
             // as StackCash has HotkeyItem children or the index goes out of range.
-            var keys=HotkeyService.Keys;
+            var keys=Api.HotkeyService.Keys;
             var index = 0;
             // The cast in foreach throws if StackCash holds any child that is not a HotkeyItem.
             foreach(HotkeyItem item in StackCash.Children)

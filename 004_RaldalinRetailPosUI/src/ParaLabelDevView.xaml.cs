@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Windows;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
 {

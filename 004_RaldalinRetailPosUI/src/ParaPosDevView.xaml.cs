@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.Pay;
 using Raldalin.RetailPos.Common;
 
@@ -103,7 +103,7 @@ namespace Raldalin.RetailPos.UI
             // throws.
             Ip = DnsHelper.GetIpv4Address().FirstOrDefault().ToString();
 
-            Bitmap codeInfo = QrCoderHelper.GeneratorQR(Ip+"|"+Port+"|"+ LoginService.CurrentLoginUserInfo.Store.Id+"|"+ LoginService.CurrentLoginUserInfo.Store.StoreName+"|"+ LoginService.CurrentLoginUserInfo.MachineNo);
+            Bitmap codeInfo = QrCoderHelper.GeneratorQR(Ip+"|"+Port+"|"+ Api.LoginService.CurrentLoginUserInfo.Store.Id+"|"+ Api.LoginService.CurrentLoginUserInfo.Store.StoreName+"|"+ Api.LoginService.CurrentLoginUserInfo.MachineNo);
             Qrcode.Source = QrCoderHelper.BitmapToBitmapImage(codeInfo);
         }
 

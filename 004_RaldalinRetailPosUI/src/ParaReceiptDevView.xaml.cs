@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System.Collections.ObjectModel;
 
 namespace Raldalin.RetailPos.UI
@@ -139,7 +139,7 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void Submit_Click(object sender, RoutedEventArgs e)
         {
-            var printsetting = PrinterSettingsService.Get();
+            var printsetting = Api.PrinterSettingsService.Get();
             if (printsetting == null) printsetting = new PrinterSettings();
 
             // Index 0 is the "不打印" entry that GetData adds first, so selecting it turns sale
@@ -164,7 +164,7 @@ namespace Raldalin.RetailPos.UI
                 printsetting.PaperSpec = CbPaperSpec.SelectedIndex;
             }
  
-            PrinterSettingsService.Save(printsetting);
+            Api.PrinterSettingsService.Save(printsetting);
 
             MessageCenter.ShowCautionMessage("保存成功！");
         }
@@ -177,7 +177,7 @@ namespace Raldalin.RetailPos.UI
 
         private void GetData()
         {
-            var printsetting = PrinterSettingsService.Get();
+            var printsetting = Api.PrinterSettingsService.Get();
             if (printsetting == null) printsetting = new PrinterSettings();
 
             // The list is only built when empty, so printers installed after the first load never

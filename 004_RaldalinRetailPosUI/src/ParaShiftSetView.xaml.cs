@@ -1,7 +1,7 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Request;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
@@ -74,12 +74,12 @@ namespace Raldalin.RetailPos.UI
         private void GetData()
         {
             //班次信息查询
-            var result = ShiftService.GetShiftsManage();
+            var result = Api.ShiftService.GetShiftsManage();
             if (result != null && result.Successed)
             {
                 // The response is stored on ShiftService so Enter_Click can edit the same shift
                 // objects, keeping their ids and other fields, and send them back.
-                ShiftService.ResponseShiftsManageModel = result.Data;
+                Api.ShiftService.ResponseShiftsManageModel = result.Data;
                 ShiftsManageResponseModel shiftManageInfo = result.Data;
                 //是否开启班次 0全天班 1班次
                 this.CbOpen.IsChecked = shiftManageInfo.shiftsManageType == 0 ? true : false;
@@ -124,14 +124,14 @@ namespace Raldalin.RetailPos.UI
         {
             // Guards against entering before a successful load or with a list not of four items,
             // since the writes below index 0 to 3 directly.
-            if (ShiftService.ResponseShiftsManageModel == null || ShiftService.ResponseShiftsManageModel.shiftsManage == null || ShiftService.ResponseShiftsManageModel.shiftsManage.Count != 4)
+            if (Api.ShiftService.ResponseShiftsManageModel == null || Api.ShiftService.ResponseShiftsManageModel.shiftsManage == null || Api.ShiftService.ResponseShiftsManageModel.shiftsManage.Count != 4)
             {
                 MessageCenter.ShowCautionMessage("班次查询失败");
                 return;
             }
             //赋值
-            var shiftsManageList = ShiftService.ResponseShiftsManageModel.shiftsManage;
-            // These writes change the objects held in ShiftService.ResponseShiftsManageModel, so
+            var shiftsManageList = Api.ShiftService.ResponseShiftsManageModel.shiftsManage;
+            // These writes change the objects held in Api.ShiftService.ResponseShiftsManageModel, so
             // the cached model keeps the new times even if the update fails.
             shiftsManageList[0].startHour = this.EarlyStart.Hour;
             shiftsManageList[0].startMinute = this.EarlyStart.Minute;
@@ -157,7 +157,7 @@ namespace Raldalin.RetailPos.UI
                 shiftsManageType = CbOpen.IsChecked == true ? 0 : 1,
                 shiftsManage = shiftsManageList
             };
-            var reponse = ShiftService.UpdateShift(requestData);
+            var reponse = Api.ShiftService.UpdateShift(requestData);
             if (reponse.Successed)
             {
                 //提示修改成功

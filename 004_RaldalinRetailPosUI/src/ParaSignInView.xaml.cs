@@ -2,7 +2,7 @@ using Newtonsoft.Json.Linq;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Request;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Style;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
@@ -93,7 +93,7 @@ namespace Raldalin.RetailPos.UI
             long id = 1;
             // The shift list is fetched again here instead of reusing the one from GetData, so the
             // combo box index is matched against the newest server list.
-            var response = ShiftService.GetShiftsManage();
+            var response = Api.ShiftService.GetShiftsManage();
             if (response == null || !response.Successed)
             {
                 MessageCenter.ShowCautionMessage("获取班次信息异常");
@@ -118,7 +118,7 @@ namespace Raldalin.RetailPos.UI
                 amount = Balance,
                 shiftsId = id,
             };
-            var createResponse = ShiftService.CreateShift(shift);
+            var createResponse = Api.ShiftService.CreateShift(shift);
             if (createResponse.Successed)
             {
                 //班次更新成功
@@ -180,7 +180,7 @@ namespace Raldalin.RetailPos.UI
             // Cleared before the fetch so a failed query leaves an empty list, not the previous
             // one.
             ShiftsCollection.Clear();
-            var result = ShiftService.GetShiftsManage();
+            var result = Api.ShiftService.GetShiftsManage();
             if (result != null && result.Successed)
             {
                 ShiftsManageResponseModel shiftsManageResponseModel = result.Data;

@@ -20,7 +20,7 @@ namespace Raldalin.RetailPos.UI
             Loaded += (s, e) =>
             {
                IsAlive = true;
-               CbOpen.IsChecked = OrderService.CanMiniOrderTip;
+               CbOpen.IsChecked = Api.OrderService.CanMiniOrderTip;
             };
             Unloaded += (s, e) =>
             {
@@ -44,8 +44,8 @@ namespace Raldalin.RetailPos.UI
             {
                 // The flag is set before saving because SaveOrderMemoInfo saves the current
                 // service state.
-                OrderService.CanMiniOrderTip = CbOpen.IsChecked == true ? true : false;
-                if (OrderService.SaveOrderMemoInfo())
+                Api.OrderService.CanMiniOrderTip = CbOpen.IsChecked == true ? true : false;
+                if (Api.OrderService.SaveOrderMemoInfo())
                 {
                     // Message polling is started or stopped only after a successful save, so the
                     // running state matches what was stored.

@@ -1,5 +1,5 @@
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -44,7 +44,7 @@ namespace Raldalin.RetailPos.UI
 
         public void GetSetting()
         {
-            IsOpen = VoiceService.GetVoiceSetting();
+            IsOpen = Api.VoiceService.GetVoiceSetting();
         }
 
         public bool IsOpen
@@ -62,7 +62,7 @@ namespace Raldalin.RetailPos.UI
         private void Submit_Click(object sender, RoutedEventArgs e)
         {
             //持久化
-            if (VoiceService.SaveVoiceSetting(IsOpen))
+            if (Api.VoiceService.SaveVoiceSetting(IsOpen))
             {
                 MessageCenter.ShowSucceedMessage("保存成功");
             }
@@ -100,7 +100,7 @@ namespace Raldalin.RetailPos.UI
             string voice = btn.Tag as string;
             try
             {
-                VoiceService.SpeechSynthesis(voice);
+                Api.VoiceService.SpeechSynthesis(voice);
             }
             catch (Exception)
             {

@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Raldalin.RetailPos.Interface;
 using Raldalin.RetailPos.Style;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Common;
 
 namespace Raldalin.RetailPos.UI
@@ -54,7 +54,7 @@ namespace Raldalin.RetailPos.UI
         #region 控件声明
 
         /// <summary>
-        /// Defaults to true, so the box shows checked until GetData copies WeightService.IsOn.
+        /// Defaults to true, so the box shows checked until GetData copies Api.WeightService.IsOn.
         /// </summary>
         public static DependencyProperty IsOpenProperty = DependencyProperty.Register("IsOpen", typeof(bool),
                 typeof(ParaWeightDevView), new PropertyMetadata(true));
@@ -122,13 +122,13 @@ namespace Raldalin.RetailPos.UI
         {
             // Text is used because CbPort is editable, so a typed port name not in the list is
             // saved as entered.
-            WeightService.Port = CbPort.Text;
-            WeightService.IsOn = IsOpen;
+            Api.WeightService.Port = CbPort.Text;
+            Api.WeightService.IsOn = IsOpen;
             // CbScale's item order must match ScaleType values, because the index is cast
             // directly.
-            WeightService.CurrentScale = (ScaleType)CbScale.SelectedIndex;
+            Api.WeightService.CurrentScale = (ScaleType)CbScale.SelectedIndex;
 
-            WeightService.SaveWeightDevSetting();
+            Api.WeightService.SaveWeightDevSetting();
 
             MessageCenter.ShowMessage(NoticeDatas.TipSaveSucceed);
         }
@@ -160,9 +160,9 @@ namespace Raldalin.RetailPos.UI
             }
 
             // Runs after the list is filled, so the saved port text can match an existing item.
-            IsOpen = WeightService.IsOn;
-            CbPort.Text = WeightService.Port;
-            CbScale.SelectedIndex = (int)WeightService.CurrentScale;
+            IsOpen = Api.WeightService.IsOn;
+            CbPort.Text = Api.WeightService.Port;
+            CbScale.SelectedIndex = (int)Api.WeightService.CurrentScale;
         }
 
         /// <summary>
@@ -180,7 +180,7 @@ namespace Raldalin.RetailPos.UI
             {
                 // If StartWeight throws, no navigation happens and the page stays with a caution
                 // message.
-                WeightService.StartWeight(CbPort.Text);
+                Api.WeightService.StartWeight(CbPort.Text);
 
                 NavService.NavigateToPage<ParaWeightPreviewView>();
             }

@@ -1,5 +1,5 @@
 using Raldalin.RetailPos.Common;
-using Raldalin.RetailPos.Interface.Api;
+using Raldalin.RetailPos.Interface;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -52,7 +52,7 @@ namespace Raldalin.RetailPos.UI
         /// <returns></returns>
         private string GetHotKey(Int64 value)
         {
-            List<System.Windows.Input.Key> hotkeys = HotkeyService.Keys;
+            List<System.Windows.Input.Key> hotkeys = Api.HotkeyService.Keys;
             // If no key list has been loaded, show no hint rather than fail.
             if (hotkeys == null)
                 return "";

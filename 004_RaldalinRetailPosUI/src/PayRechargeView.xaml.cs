@@ -4,8 +4,7 @@ using Raldalin.Pay.PayEnum;
 using Raldalin.Pay.SocketServices;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
-using Raldalin.RetailPos.Interface.Services;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -125,7 +124,7 @@ namespace Raldalin.RetailPos.UI
             // Clears the old buttons first, because this runs on every Loaded and the list would
             // otherwise double each time.
             StackPayMethod.Children.Clear();
-            var payWayConfig = PayService.GetPayWayConfig();
+            var payWayConfig = Api.PayService.GetPayWayConfig();
             if (payWayConfig != null && payWayConfig.Successed)
             {
                 // When the call succeeds but returns no rows, the panel stays empty and no message
@@ -174,7 +173,7 @@ namespace Raldalin.RetailPos.UI
             {
                 // A new recharge order is created on every tap, before the method is dispatched,
                 // so each attempt has its own order id.
-                var rechargeOrder = MemberService.CreateRechargeOrder(_model);
+                var rechargeOrder = Api.MemberService.CreateRechargeOrder(_model);
                 if (rechargeOrder != null && rechargeOrder.Successed)
                 {
                     var order = rechargeOrder.Data;
@@ -209,7 +208,7 @@ namespace Raldalin.RetailPos.UI
                                 {
                                     Application.Current.Dispatcher.Invoke(new Action(() =>
                                     {
-                                        var t = PayService.Pay(orderPaymentModel);
+                                        var t = Api.PayService.Pay(orderPaymentModel);
                                         if (t != null && t.Successed)
                                         {
 
@@ -275,7 +274,7 @@ namespace Raldalin.RetailPos.UI
                                 {
                                     Application.Current.Dispatcher.Invoke(new Action(() =>
                                     {
-                                        var t = PayService.Pay(orderPaymentModel);
+                                        var t = Api.PayService.Pay(orderPaymentModel);
                                         if (t != null && t.Successed)
                                         {
                                             NavService.NavigateToPage<PayingMovieView>();
@@ -338,12 +337,12 @@ namespace Raldalin.RetailPos.UI
                         default:
                             NavService.NavigateToPage<PayingMovieView>();
                             // Cash and any other group are settled synchronously by
-                            // PayService.Pay, so the receipt is printed here rather than by a
+                            // Api.PayService.Pay, so the receipt is printed here rather than by a
                             // later callback.
                             Application.Current.Dispatcher.Invoke(new Action(() =>
                             {
                                 NavService.NavigateToPage<PayingMovieView>();
-                                var t = PayService.Pay(orderPaymentModel);
+                                var t = Api.PayService.Pay(orderPaymentModel);
                                 if (t != null && t.Successed)
                                 {
                                     NavService.NavigateToPage<MovieNullView>();
@@ -356,7 +355,7 @@ namespace Raldalin.RetailPos.UI
                                         // Failing to print is reported separately from the top-up
                                         // itself, because by this point the payment has already
                                         // succeeded and must not be shown as failed.
-                                        PrinterSettingsService.Print(_modelPropertyCollection, t.Data.RechargeOrder, "RechargeOrderTemplate.xml");
+                                        Api.PrinterSettingsService.Print(_modelPropertyCollection, t.Data.RechargeOrder, "RechargeOrderTemplate.xml");
                                     }
                                     catch (Exception ex)
                                     {
@@ -400,7 +399,7 @@ namespace Raldalin.RetailPos.UI
             {
                 Application.Current.Dispatcher.Invoke(new Action(() =>
                 {
-                    var model = PayService.CurrentPaymentInfoModel;
+                    var model = Api.PayService.CurrentPaymentInfoModel;
                     // For group 100002 no state change is made, so isRunning is not reset by this
                     // path.
                     if (model.BaseId == 100002) // 礼品卡 就直接返回
@@ -418,7 +417,7 @@ namespace Raldalin.RetailPos.UI
                             paySuccedView.Set(RechargeMoney);
                             try
                             {
-                                PrinterSettingsService.Print(_modelPropertyCollection, model.RechargeOrder, "RechargeOrderTemplate.xml");
+                                Api.PrinterSettingsService.Print(_modelPropertyCollection, model.RechargeOrder, "RechargeOrderTemplate.xml");
                             }
                             catch (Exception)
                             {
@@ -487,12 +486,12 @@ namespace Raldalin.RetailPos.UI
                     // The success reported by the terminal is forwarded to the server under the
                     // payment number of the current payment; the receipt is printed only if the
                     // order the server returns is in the Paid state.
-                    string PaymentNo = PayService.CurrentPaymentInfoModel.PaymentNo;
+                    string PaymentNo = Api.PayService.CurrentPaymentInfoModel.PaymentNo;
                     var notify = new EquipmentNotifyModel();
                     notify.PaymentNo = PaymentNo;
                     notify.State = EPaymentState.Complet;
 
-                    var paymentInfo = PayService.EquipmentNotify(notify);
+                    var paymentInfo = Api.PayService.EquipmentNotify(notify);
 
                     if (paymentInfo.Data.RechargeOrder.OrderState == Common.ERechargeOrderState.Paid)//订单已支付
                     {
@@ -502,7 +501,7 @@ namespace Raldalin.RetailPos.UI
                         paySuccedView.Set(RechargeMoney);
                         try
                         {
-                            PrinterSettingsService.Print(_modelPropertyCollection, paymentInfo.Data.RechargeOrder, "RechargeOrderTemplate.xml");
+                            Api.PrinterSettingsService.Print(_modelPropertyCollection, paymentInfo.Data.RechargeOrder, "RechargeOrderTemplate.xml");
                         }
                         catch (Exception)
                         {

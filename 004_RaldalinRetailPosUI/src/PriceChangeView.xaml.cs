@@ -1,6 +1,6 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Linq;
 using System.Windows;
@@ -105,7 +105,7 @@ namespace Raldalin.RetailPos.UI
         {
             // Entry from a cart line shows both the original price and the mode tabs, and the
             // quantity comes from the cart.
-            if (LoginService.CurrentLoginUserInfo.IsShopowner)
+            if (Api.LoginService.CurrentLoginUserInfo.IsShopowner)
             {
                 TbDiscount.IsReadOnly = false;
                 RetailPriceDecimal.TbMoney.IsReadOnly = false;

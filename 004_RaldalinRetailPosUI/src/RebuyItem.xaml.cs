@@ -6,9 +6,7 @@ using Raldalin.RetailPos.UI;
 using GalaSoft.MvvmLight.Messaging;
 using GalaSoft.MvvmLight.Ioc;
 using System.Windows.Media.Effects;
-using Raldalin.RetailPos.Common.Entities;
 using System;
-using Raldalin.RetailPos.Interface.Utils;
 
 namespace Raldalin.RetailPos.UI
 {

@@ -1,7 +1,6 @@
 using System;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
 {
@@ -26,15 +25,15 @@ namespace Raldalin.RetailPos.UI
                 case "当前时间":
                     return this.Format(DateTime.Now, formatText, "yyyy-MM-dd HH:mm:ss");
                 case "门店":
-                    return this.Format(LoginService.CurrentLoginUserInfo.Store.StoreName, formatText, null);
+                    return this.Format(Api.LoginService.CurrentLoginUserInfo.Store.StoreName, formatText, null);
                 case "服务电话":
-                    return this.Format(LoginService.CurrentLoginUserInfo.Store.StoreTel ?? "4000-000-000", formatText, null);
+                    return this.Format(Api.LoginService.CurrentLoginUserInfo.Store.StoreTel ?? "4000-000-000", formatText, null);
                 case "设备号":
                     // The device number and cashier come from the logged-in session, not from the
                     // recharge order.
-                    return this.Format(LoginService.CurrentLoginUserInfo.MachineNo, formatText, null);
+                    return this.Format(Api.LoginService.CurrentLoginUserInfo.MachineNo, formatText, null);
                 case "收银员":
-                    return this.Format(LoginService.CurrentLoginUserInfo.UserName, formatText, null);
+                    return this.Format(Api.LoginService.CurrentLoginUserInfo.UserName, formatText, null);
                 case "流水号":
                     return this.Format(orderModel.RechargeNo, formatText, null);
                 case "订单时间":

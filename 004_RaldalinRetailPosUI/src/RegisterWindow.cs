@@ -1,8 +1,8 @@
 using System;
+using Raldalin.RetailPos.Interface;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Style;
 using Raldalin.RetailPos.Common;
 
@@ -44,7 +44,7 @@ namespace Raldalin.RetailPos.UI
             {
                 // Any failure or exception shows its message and leaves the window open for
                 // another try.
-                var apiResult = ActiveService.SoftActive(RegCode);
+                var apiResult = Api.ActiveService.SoftActive(RegCode);
                 if (apiResult.Successed)
                 {
 

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Common;
 
 namespace Raldalin.RetailPos.UI
@@ -82,7 +82,7 @@ namespace Raldalin.RetailPos.UI
         {
             // The stored model is assigned before the update event, so handlers see the new guide.
             // It is null when the parameterless constructor was used.
-            ShoppingCartService.CurrentGuideInfo = ShoppGuideInfo;
+            Api.ShoppingCartService.CurrentGuideInfo = ShoppGuideInfo;
 
             ErpEventCenter.SetCurrentSalesUpdated();
             NavService.NavigateToPage<PayNullView>(isCloseCurrentView: true);

@@ -1,6 +1,6 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Diagnostics;
 
@@ -61,7 +61,7 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void GetData()
         {
-            var shopGuidelist = ShoppingGuideService.GetShoppingGuideList();
+            var shopGuidelist = Api.ShoppingGuideService.GetShoppingGuideList();
 
             if (shopGuidelist != null && shopGuidelist.Successed)
             {

@@ -1,6 +1,6 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -50,9 +50,9 @@ namespace Raldalin.RetailPos.UI
             request.ContainerNo = TbSeat.Text;
             // No Id is set, so the request goes to CreateOrUpdate as a new location for the
             // logged-in store.
-            request.StoreId = LoginService.CurrentLoginUserInfo.Store.Id;
-            request.CreateUid = LoginService.CurrentLoginUserInfo.Id;
-            var response = SeatService.CreateOrUpdate(request);
+            request.StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id;
+            request.CreateUid = Api.LoginService.CurrentLoginUserInfo.Id;
+            var response = Api.SeatService.CreateOrUpdate(request);
             if (response != null && response.Successed)
             {
                 // The pay region is closed, and the list is reloaded before the success message so

@@ -1,5 +1,5 @@
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -55,7 +55,7 @@ namespace Raldalin.RetailPos.UI
         private void Enter_Click(object sender, RoutedEventArgs e)
         {
             // Deletes the id given through Set; it must be called before Enter is pressed.
-            var result = SeatService.DeleteContainer(currentId);
+            var result = Api.SeatService.DeleteContainer(currentId);
             if (result != null && result.Successed)
             {
                 // The pay region is cleared first, and then the location list is loaded again so

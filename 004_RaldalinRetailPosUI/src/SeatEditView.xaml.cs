@@ -1,6 +1,6 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -58,7 +58,7 @@ namespace Raldalin.RetailPos.UI
         }
         private void GetData()
         {
-            var container = SeatService.GetContainerInfo(currentId);
+            var container = Api.SeatService.GetContainerInfo(currentId);
             // On any failure the view shows a caution and goes back to the list, so CurrentInfo is
             // set only when data came back.
             if (container != null && container.Successed && container.Data != null)
@@ -101,11 +101,11 @@ namespace Raldalin.RetailPos.UI
             // StoreId comes from the loaded container rather than the login, so CurrentInfo must
             // already be set by GetData.
             request.StoreId = CurrentInfo.StoreId;
-            request.UpdateUid = LoginService.CurrentLoginUserInfo.Id;
+            request.UpdateUid = Api.LoginService.CurrentLoginUserInfo.Id;
             // UpdateUid and UpdateTime are set only here. SeatAddView sets CreateUid instead, and
             // leaving Id at 0 marks a create.
             request.UpdateTime = DateTime.Now;
-            var response = SeatService.CreateOrUpdate(request);
+            var response = Api.SeatService.CreateOrUpdate(request);
             if (response != null && response.Successed)
             {
                 MessageCenter.ShowMessage(NoticeDatas.TipEditSucceed);

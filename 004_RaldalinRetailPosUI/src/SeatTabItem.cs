@@ -1,4 +1,4 @@
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Style;
 using Raldalin.RetailPos.UI.Control.Page;
 
@@ -81,11 +81,11 @@ namespace Raldalin.RetailPos.UI
         {
             FindAnyAllRequestModel requestModel = new FindAnyAllRequestModel()
             {
-                StoreId = LoginService.CurrentLoginUserInfo.Store.Id,
+                StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
                 Page = _page,
                 PageSize = _pageSize
             };
-            OperateResult<PageInfoResponseModel<ProductContainerModel>> cResult = SeatService.FindAnyAll(requestModel);
+            OperateResult<PageInfoResponseModel<ProductContainerModel>> cResult = Api.SeatService.FindAnyAll(requestModel);
             if (cResult != null && cResult.Successed)
             {
                 var seatData = cResult.Data.Data;

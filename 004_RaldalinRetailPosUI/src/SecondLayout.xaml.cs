@@ -5,7 +5,6 @@ using System.Windows.Media.Animation;
 
 
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
 {

@@ -1,5 +1,4 @@
 using Raldalin.RetailPos.Common;
-using Raldalin.RetailPos.Common.Interface;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,6 +1,5 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -84,10 +83,10 @@ namespace Raldalin.RetailPos.UI
                 // is unused apart from failing on a wrong type.
                 case "门店名称":
                     var shifts = (ShiftsFlowingDto)model;
-                    return ((IModelPropertyCollection)this).Format(LoginService.CurrentLoginUserInfo.Store.StoreName, formatText);
+                    return ((IModelPropertyCollection)this).Format(Api.LoginService.CurrentLoginUserInfo.Store.StoreName, formatText);
                 case "门店ID":
                     var shifts1 = (ShiftsFlowingDto)model;
-                    return ((IModelPropertyCollection)this).Format(LoginService.CurrentLoginUserInfo.Store.Id, formatText);
+                    return ((IModelPropertyCollection)this).Format(Api.LoginService.CurrentLoginUserInfo.Store.Id, formatText);
                 case "员工":
                     var shifts2 = (ShiftsFlowingDto)model;
                     return ((IModelPropertyCollection)this).Format(shifts2.CreateName, formatText);

@@ -1,5 +1,5 @@
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Diagnostics;
 using System.Reflection;
@@ -54,7 +54,7 @@ namespace Raldalin.RetailPos.UI
         {
             // A successful flow preview stands in for "a shift has been opened"; any failure or
             // null response tells staff to sign in first.
-            var response = AnalyzeService.GetShiftsFlowingPreview();
+            var response = Api.AnalyzeService.GetShiftsFlowingPreview();
             if (response != null && response.Successed)
             {
                 // Set is called after navigation, on the instance NavigateToPage returns, so the
@@ -79,7 +79,7 @@ namespace Raldalin.RetailPos.UI
         {
             try
             {
-                var result = OrderService.GetLastSaleOrder();
+                var result = Api.OrderService.GetLastSaleOrder();
                 if (result != null && result.Successed)
                 {
                     // The flag marks this print as a reprint of the last sale; it changes the
@@ -88,7 +88,7 @@ namespace Raldalin.RetailPos.UI
                     IModelPropertyCollection reportParameters = new OrderPropertyCollection();
                     // Printer errors are caught below and shown with the exception text rather
                     // than ending the app.
-                    PrinterSettingsService.Print(reportParameters, result.Data, "OrderTemplate.xml");
+                    Api.PrinterSettingsService.Print(reportParameters, result.Data, "OrderTemplate.xml");
                 }
                 else
                 {
@@ -171,7 +171,7 @@ namespace Raldalin.RetailPos.UI
 
                 // Failures opening the drawer are reported by their message only; nothing is
                 // retried.
-                PrinterSettingsService.OpenCashBox();
+                Api.PrinterSettingsService.OpenCashBox();
             }
             catch(Exception ex)
             {

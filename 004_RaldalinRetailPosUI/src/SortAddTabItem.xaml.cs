@@ -1,4 +1,5 @@
 using Raldalin.RetailPos.Common.Response;
+using Raldalin.RetailPos.Interface;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

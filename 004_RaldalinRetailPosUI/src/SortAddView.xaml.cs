@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Resources;
 using System.Windows.Controls;
 using System.Diagnostics;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Style;
 using Raldalin.RetailPos.Common.Response;
 using Raldalin.RetailPos.Interface;
@@ -114,15 +114,15 @@ namespace Raldalin.RetailPos.UI
 
             var request = new Common.Request.StockTakingCreateRequestModel()
             {
-                storeId = LoginService.CurrentLoginUserInfo.Store.Id.ToString(),
-                target = SortService.RequestStockTakingDetailModel.Target,
+                storeId = Api.LoginService.CurrentLoginUserInfo.Store.Id.ToString(),
+                target = Api.SortService.RequestStockTakingDetailModel.Target,
                 number = details.Count,
                 details = details,
-                companyId = LoginService.CurrentLoginUserInfo.CompanyId.ToString()
+                companyId = Api.LoginService.CurrentLoginUserInfo.CompanyId.ToString()
             };
 
             // Index 0 maps to mode 10, 1 to 20, 2 to 30 and 3 to 40. Scan and new-batch send the
-            // row ids as target; category and shelf keep the target already held by SortService.
+            // row ids as target; category and shelf keep the target already held by Api.SortService.
             switch (CbMethod.SelectedIndex)
             {
                 case 0:  //  扫码
@@ -141,7 +141,7 @@ namespace Raldalin.RetailPos.UI
                     break;
             }
 
-            var response = SortService.ResponseStockTakingCreateModel(request);
+            var response = Api.SortService.ResponseStockTakingCreateModel(request);
             if (response.successed)
             {
                 var result = MessageCenter.ShowMessage(NoticeDatas.TipSubmitSucceed);
@@ -168,21 +168,21 @@ namespace Raldalin.RetailPos.UI
         {
             // The store id is written on every add, because the request model is shared through
             // SortService and may have been changed by another page.
-            SortService.RequestStockTakingDetailModel.StoreId = LoginService.CurrentLoginUserInfo.Store.Id;
+            Api.SortService.RequestStockTakingDetailModel.StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id;
             switch (CbMethod.SelectedIndex)
             {
                 case 0:  //  扫码
-                    SortService.RequestStockTakingDetailModel.Mode = 10;  //10：添加商品扫码 20：根据分类添加 30：根据货位添加
+                    Api.SortService.RequestStockTakingDetailModel.Mode = 10;  //10：添加商品扫码 20：根据分类添加 30：根据货位添加
                     // Scan mode clears any category or shelf target left from an earlier
                     // selection.
-                    SortService.RequestStockTakingDetailModel.Target = "";
+                    Api.SortService.RequestStockTakingDetailModel.Target = "";
                     AddProducts();
                     break;
                 case 1:  //  分类
                 case 2: //  货位
                     // Category and shelf modes need a target chosen on the picker page first;
                     // without one, nothing is requested.
-                    if (string.IsNullOrEmpty(SortService.RequestStockTakingDetailModel.Target))
+                    if (string.IsNullOrEmpty(Api.SortService.RequestStockTakingDetailModel.Target))
                     {
                         var result = MessageCenter.ShowMessage(NoticeDatas.TipKeywordEmpty);
                         return;
@@ -199,7 +199,7 @@ namespace Raldalin.RetailPos.UI
 
         private void AddProducts()
         {
-            var response = SortService.ResponseStocktakingdetaiModel();
+            var response = Api.SortService.ResponseStocktakingdetaiModel();
             if (response.successed)
             {
                 // Each successful query replaces the whole list instead of appending to it.
@@ -307,7 +307,7 @@ namespace Raldalin.RetailPos.UI
             StackSort.Children.Clear();
             // Reset clears the shared target, so a category or shelf chosen in an earlier visit is
             // not reused.
-            SortService.RequestStockTakingDetailModel.Target = "";
+            Api.SortService.RequestStockTakingDetailModel.Target = "";
         }
 
         /// <summary>

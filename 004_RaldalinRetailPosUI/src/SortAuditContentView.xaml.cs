@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Common;
 
 namespace Raldalin.RetailPos.UI
@@ -107,12 +107,12 @@ namespace Raldalin.RetailPos.UI
         #endregion
         private string Id { get; set; }
         /// <summary>
-        /// This loads the sheet chosen in SortService.CurrentStocktakingInfo. That value must be
+        /// This loads the sheet chosen in Api.SortService.CurrentStocktakingInfo. That value must be
         /// set before this view loads, or reading its id fails.
         /// </summary>
         private void GetData()
         {
-            var rsp = SortService.ResponseStockTakingListQueryIdModel(SortService.CurrentStocktakingInfo.id);
+            var rsp = Api.SortService.ResponseStockTakingListQueryIdModel(Api.SortService.CurrentStocktakingInfo.id);
             var list = rsp.DataInfo.ListDetails;
             StackSort.Children.Clear();
             foreach (var item in list)
@@ -137,7 +137,7 @@ namespace Raldalin.RetailPos.UI
             Id = rsp.DataInfo.id;
             // Auditing is allowed only when the selected sheet's state is 1. The state is read
             // from the list entry, not from this response.
-            CanAudit = SortService.CurrentStocktakingInfo.state == 1 ? true : false;
+            CanAudit = Api.SortService.CurrentStocktakingInfo.state == 1 ? true : false;
         }
     }
 }

@@ -1,7 +1,7 @@
 using Raldalin.RetailPos.Common.Request;
 using Raldalin.RetailPos.Common.Response;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Diagnostics;
 using System.Windows;
@@ -109,15 +109,15 @@ namespace Raldalin.RetailPos.UI
 
         private void GetData()
         {
-            SortId = SortService.CurrentStocktakingInfo.no;
-            Qty = SortService.CurrentStocktakingInfo.number.ToString();
+            SortId = Api.SortService.CurrentStocktakingInfo.no;
+            Qty = Api.SortService.CurrentStocktakingInfo.number.ToString();
             IsCheck = false;
             Memo = "";
         }
 
         private void Enter_Click(object sender, RoutedEventArgs e)
         {
-            StockTakingInfo info = SortService.CurrentStocktakingInfo;
+            StockTakingInfo info = Api.SortService.CurrentStocktakingInfo;
             // Approval sends state 2, rejection state 3; companyId takes the count's storeId and
             // the audit fields are copied from the current count.
             StackTakingAuditInfo model = new StackTakingAuditInfo()
@@ -131,7 +131,7 @@ namespace Raldalin.RetailPos.UI
                 id = info.id,
                 auditNote = Memo
             };
-            StockTakingAuditResponseModel response = SortService.ResponseStockTakingAuditModel(model, info.id);
+            StockTakingAuditResponseModel response = Api.SortService.ResponseStockTakingAuditModel(model, info.id);
 
             // On failure nothing navigates, so the panel stays open with memo and choice kept for
             // another try.

@@ -1,7 +1,8 @@
 using Raldalin.RetailPos.Common;
+using Raldalin.RetailPos.Interface;
 using Raldalin.RetailPos.Common.Request;
 using Raldalin.RetailPos.Common.Response;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Style;
 using System.Windows;
 using System.Windows.Controls;
@@ -83,7 +84,7 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void Conform_Click(object sender, RoutedEventArgs e)
         {
-            SortService.CurrentStocktakingInfo = StocktakingInfo;
+            Api.SortService.CurrentStocktakingInfo = StocktakingInfo;
 
             NavService.NavigateToPage<SortAuditContentView>();
         }
@@ -92,7 +93,7 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void Detail_Click(object sender, RoutedEventArgs e)
         {
-            SortService.CurrentStocktakingInfo = StocktakingInfo;
+            Api.SortService.CurrentStocktakingInfo = StocktakingInfo;
 
             NavService.NavigateToPage<SortAuditContentView>();
         }

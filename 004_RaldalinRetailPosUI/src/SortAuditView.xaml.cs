@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Request;
 
@@ -100,7 +100,7 @@ namespace Raldalin.RetailPos.UI
             if (Rtb3.IsChecked == true) state = 3;
             var req = new StockTakingQueryRequestModel()
             {
-                storeId = LoginService.CurrentLoginUserInfo.Store.Id.ToString(),
+                storeId = Api.LoginService.CurrentLoginUserInfo.Store.Id.ToString(),
                 state = state,
                 Page =1,
                 inventoryNo=string.IsNullOrEmpty(SortId)? null:SortId,
@@ -114,7 +114,7 @@ namespace Raldalin.RetailPos.UI
                 req.CreateTimes = EndDate.ToString("yyyy-MM-dd");
             }
             
-            var rsp = SortService.ResponseStockTakingQueryModel(req);
+            var rsp = Api.SortService.ResponseStockTakingQueryModel(req);
             StackSort.Children.Clear();
             foreach (var item in rsp.DataInfo.ListStockTakingInfo)
             {

@@ -1,5 +1,5 @@
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -93,7 +93,7 @@ namespace Raldalin.RetailPos.UI {
         private void Conform_Click(object sender, RoutedEventArgs e) {
             // Both buttons share this handler. The shared current order must be set before
             // navigating, so the difference page opens on this row's order.
-            SortService.CurrentStocktakingInfo = StocktakingInfo;
+            Api.SortService.CurrentStocktakingInfo = StocktakingInfo;
             NavService.NavigateToPage<SortDifferenceContentView>(true, null);
         }
     }

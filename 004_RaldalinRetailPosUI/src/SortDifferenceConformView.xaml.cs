@@ -4,7 +4,7 @@ namespace Raldalin.RetailPos.UI
     using Raldalin.RetailPos.Common;
     using Raldalin.RetailPos.Common.Request;
     using Raldalin.RetailPos.Interface;
-    using Raldalin.RetailPos.Interface.Api;
+    using static Raldalin.RetailPos.Interface.Api;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Input;
@@ -100,7 +100,7 @@ namespace Raldalin.RetailPos.UI
         {
             var request = new StockTakingQueryRequestModel
             {
-                storeId = LoginService.CurrentLoginUserInfo.Store.Id.ToString(),
+                storeId = Api.LoginService.CurrentLoginUserInfo.Store.Id.ToString(),
                 state = 1,
                 Page = 1,
                 inventoryNo = string.IsNullOrEmpty(SortId)?null:SortId,
@@ -115,7 +115,7 @@ namespace Raldalin.RetailPos.UI
                 request.CreateTimes = EndDate.ToString("yyyy-MM-dd");
             }
 
-            var result = SortService.ResponseStockTakingQueryModel(request);
+            var result = Api.SortService.ResponseStockTakingQueryModel(request);
             StackSort.Children.Clear();
             foreach (var item in result.DataInfo.ListStockTakingInfo)
             {

@@ -3,7 +3,7 @@ namespace Raldalin.RetailPos.UI
     using Raldalin.RetailPos.Common;
     using Raldalin.RetailPos.Common.Request;
     using Raldalin.RetailPos.Interface;
-    using Raldalin.RetailPos.Interface.Api;
+    using static Raldalin.RetailPos.Interface.Api;
     using System.Collections.Generic;
     using System.Windows;
     using System.Windows.Controls;
@@ -112,7 +112,7 @@ namespace Raldalin.RetailPos.UI
                 MessageCenter.ShowCautionMessage("有" + count + "件商品未确认。");
                 return;
             }
-            var result = SortService.ResponseStockTakingConfirmModel(infos, Id);
+            var result = Api.SortService.ResponseStockTakingConfirmModel(infos, Id);
             // The refresh flag tells the list page to reset and query again. On failure the page
             // stays as it is and the flag is not touched.
             if (result.IsOk)
@@ -132,7 +132,7 @@ namespace Raldalin.RetailPos.UI
 
         private void GetData()
         {
-            var request = SortService.ResponseStockTakingListQueryIdModel(SortService.CurrentStocktakingInfo.id);
+            var request = Api.SortService.ResponseStockTakingListQueryIdModel(Api.SortService.CurrentStocktakingInfo.id);
             var lst = request.DataInfo.ListDetails;
             StackSort.Children.Clear();
             foreach (var item in lst)

@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
 {

@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Request;
 
@@ -117,7 +117,7 @@ namespace Raldalin.RetailPos.UI
                 productName = Keyword,
                 inventoryNo = SortId,
                 PageSize =20,
-                storeId = LoginService.CurrentLoginUserInfo.Store.Id.ToString()
+                storeId = Api.LoginService.CurrentLoginUserInfo.Store.Id.ToString()
             };
             // The date range is sent only when keyword, sheet number and auditor are all empty.
             // Any text filter searches across all dates.
@@ -131,7 +131,7 @@ namespace Raldalin.RetailPos.UI
                 req.CreateTimes = EndDate.AddDays(+1).ToString("yyyy-MM-dd");
             }
 
-            var rsp = SortService.ResponseStockTakingProfitlossModel(req);
+            var rsp = Api.SortService.ResponseStockTakingProfitlossModel(req);
             // Old rows are cleared only after the request returns. If the request throws, the
             // previous results stay on screen.
             StackSort.Children.Clear();

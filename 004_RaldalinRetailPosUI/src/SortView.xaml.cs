@@ -7,7 +7,7 @@ using System.Windows.Controls;
 
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.UI.Control.Page;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

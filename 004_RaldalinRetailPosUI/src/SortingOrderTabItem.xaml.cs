@@ -1,5 +1,4 @@
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

@@ -2,7 +2,6 @@ using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Request;
 using Raldalin.RetailPos.Common.Response;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

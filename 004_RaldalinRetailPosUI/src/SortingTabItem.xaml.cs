@@ -1,9 +1,10 @@
 using System;
+using Raldalin.RetailPos.Interface;
 using System.Windows;
 using System.Windows.Controls;
 using GalaSoft.MvvmLight.Messaging;
 using Raldalin.RetailPos.Common.Response;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
 {
@@ -70,19 +71,19 @@ namespace Raldalin.RetailPos.UI
         private void Order_Click(object sender, RoutedEventArgs e)
         {
             //分拣服务
-            SortService.CurrentStocktakingInfo = StocktakingInfo;
-            SortService.CurrentStocktakingInfo = StocktakingInfo;
+            Api.SortService.CurrentStocktakingInfo = StocktakingInfo;
+            Api.SortService.CurrentStocktakingInfo = StocktakingInfo;
             // Both buttons open the same page with the same arguments. Only this flag tells
             // by-order sorting from scan sorting.
-            SortService.IsOrderScan = true;
+            Api.SortService.IsOrderScan = true;
             NavService.NavigateToPage<SortingOrderView>(true, null);
         }
 
         private void Scan_Click(object sender, RoutedEventArgs e)
         {
             // Shared state is written before navigating so it is already set when the page opens.
-            SortService.CurrentStocktakingInfo = StocktakingInfo;
-            SortService.IsOrderScan = false;
+            Api.SortService.CurrentStocktakingInfo = StocktakingInfo;
+            Api.SortService.IsOrderScan = false;
             NavService.NavigateToPage<SortingOrderView>(true, null);
 
         }

@@ -1,7 +1,6 @@
 using Raldalin.RetailPos.Common.Request;
 using Raldalin.RetailPos.Common.Response;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Reflection;
 using System.Windows;

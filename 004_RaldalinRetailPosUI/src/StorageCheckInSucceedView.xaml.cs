@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System.Diagnostics;
 
 

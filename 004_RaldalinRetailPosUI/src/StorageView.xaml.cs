@@ -1,6 +1,5 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.UI.Control.Page;
 using System;
 using System.Diagnostics;
@@ -89,11 +88,11 @@ namespace Raldalin.RetailPos.UI
             {
                 StockInOrderNo = Keyword,//单号
                 AuditState = _auditState,//状态
-                StoreId = LoginService.CurrentLoginUserInfo.Store.Id,//门店ID
+                StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,//门店ID
                 Page = _page,
                 PageSize = _pageSize
             };
-            var result = StorageService.GetStockPagerList(model);
+            var result = Api.StorageService.GetStockPagerList(model);
             if (result != null && result.Successed)
             {
                 // Both stacks are cleared each time, so only the current state's panel holds

@@ -1,6 +1,6 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Linq;
 using System.Reflection;
@@ -127,14 +127,14 @@ namespace Raldalin.RetailPos.UI
                  TbWeight.IsReadOnly = true;
                  TbWeight.Focus();
                  IsAlive = true;
-                 WeightService.StartWeight();
+                 Api.WeightService.StartWeight();
                  IsOpen = true;
              };
             // Stopping the scale on unload leaves it idle once the view is gone.
             this.Unloaded += (s, e) =>
               {
                   IsAlive = false;
-                  WeightService.StopWeight();
+                  Api.WeightService.StopWeight();
               };
             KeyEventCenter.EscPressed += (s, e) =>
             {
@@ -281,7 +281,7 @@ namespace Raldalin.RetailPos.UI
         private void Start_Click(object sender, RoutedEventArgs e)
         {
             TbWeight.IsReadOnly = true;
-            WeightService.StartWeight();
+            Api.WeightService.StartWeight();
             IsOpen = true;
         }
 
@@ -292,7 +292,7 @@ namespace Raldalin.RetailPos.UI
         private void Stop_Click(object sender, RoutedEventArgs e)
         {
             TbWeight.IsReadOnly = false;
-            WeightService.StopWeight();
+            Api.WeightService.StopWeight();
             IsOpen = false;
             TbStable.Text = "";
             IsTk = false;
@@ -308,12 +308,12 @@ namespace Raldalin.RetailPos.UI
 
         private void Tk_Cllick(object sender, RoutedEventArgs e)
         {
-            WeightService.SetTk();
+            Api.WeightService.SetTk();
         }
 
         private void Zk_Click(object sender, RoutedEventArgs e)
         {
-            WeightService.SetZk();
+            Api.WeightService.SetZk();
         }
 
     }

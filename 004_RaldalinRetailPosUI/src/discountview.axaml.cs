@@ -5,8 +5,7 @@ using System.Windows.Input;
 using Prism.Regions;
 using Raldalin.RetailPos.Interface;
 using Raldalin.RetailPos.Common;
-using Raldalin.RetailPos.Common.Constants;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using GalaSoft.MvvmLight.Messaging;
 using Raldalin.RetailPos.Common.Enums;
 
@@ -118,7 +117,7 @@ namespace Raldalin.RetailPos.UI
                 return;
             }    
             // Marks this payment as a sale rather than a recharge before opening the payment page.
-            PayService.IsToRecharge = false;// 充值标志位
+            Api.PayService.IsToRecharge = false;// 充值标志位
             NavService.NavigateToPage<PayView>();
         }
         void Close_Click(object sender, EventArgs e)

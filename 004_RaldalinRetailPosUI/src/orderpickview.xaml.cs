@@ -4,9 +4,8 @@ using System.Windows.Controls;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Enums;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System.Linq;
-using Raldalin.RetailPos.Common.Constants;
 using System.Windows.Input;
 
 namespace Raldalin.RetailPos.UI
@@ -63,7 +62,7 @@ namespace Raldalin.RetailPos.UI
             CurrentHistoricalList = null;
             OrderStack.Children.Clear();
             DetailStack.Children.Clear();
-            var result = ShoppingCartService.GetGudanList();
+            var result = Api.ShoppingCartService.GetGudanList();
             if (result.Successed)
             {
                 if (result.Data.Count() > 0)
@@ -133,7 +132,7 @@ namespace Raldalin.RetailPos.UI
             {
                 return;
             }
-            var result = ShoppingCartService.DeleteGudan(CurrentHistoricalList);
+            var result = Api.ShoppingCartService.DeleteGudan(CurrentHistoricalList);
             if (!result.Successed)
             {
                 var cr = MessageCenter.ShowCautionMessage(result.Message);
@@ -159,7 +158,7 @@ namespace Raldalin.RetailPos.UI
             }
             // The callback runs only when resuming succeeds, and passes the product id of the
             // first item in the order.
-            var result = ShoppingCartService.QuDan(CurrentHistoricalList);
+            var result = Api.ShoppingCartService.QuDan(CurrentHistoricalList);
             if (result.Successed)
             {
                 orderPick_CallBack?.Invoke(CurrentHistoricalList.ShoppingCartItemRequestModels.FirstOrDefault().ProductSkuId);

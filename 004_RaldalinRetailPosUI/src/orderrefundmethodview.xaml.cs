@@ -1,6 +1,6 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -54,7 +54,7 @@ namespace Raldalin.RetailPos.UI
             ErpEventCenter.RefundQueryHandler += (s, e) =>
             {
                 // The cast to long requires the sender to be the boxed refund id.
-                var result = OrderService.RefundQuery((long)s);
+                var result = Api.OrderService.RefundQuery((long)s);
                 if (result != null && result.Successed)
                 {
                     if (result.Data.State == EOrderState.RefundFailed)//退款失败？
@@ -72,11 +72,11 @@ namespace Raldalin.RetailPos.UI
                             {
                                 Dispatcher.Invoke(new Action(() =>
                                 {
-                                    var data = OrderService.GetSaleOrderDetail(result.Data.OrderId);
+                                    var data = Api.OrderService.GetSaleOrderDetail(result.Data.OrderId);
                                     if (data != null && data.Successed)
                                     {
                                         var propertys = new OrderPropertyCollection();
-                                        PrinterSettingsService.Print(propertys, data.Data, "ChangeAndRefundOrderTemplate.xml");
+                                        Api.PrinterSettingsService.Print(propertys, data.Data, "ChangeAndRefundOrderTemplate.xml");
                                     }
                                     else
                                     {
@@ -135,7 +135,7 @@ namespace Raldalin.RetailPos.UI
             refundModel.IsCalculation = true;
             refundModel.isRefundDeliveryAmont = IsRefundDeliverFee;
             SaleType = saleType;
-            var result = OrderService.Refund(refundModel);
+            var result = Api.OrderService.Refund(refundModel);
             if (result != null && result.Successed)
             {
                 Qty = result.Data.ProductNum;
@@ -160,7 +160,7 @@ namespace Raldalin.RetailPos.UI
             paymentInfo.SourceId = RefundInfo.OrderId;
             paymentInfo.RefundAmount = RefundAmount;
             paymentInfo.RefundType = RefundType;
-            var resultDetails = OrderService.RefundShowDetails(paymentInfo);
+            var resultDetails = Api.OrderService.RefundShowDetails(paymentInfo);
             if (resultDetails != null && resultDetails.Successed)
             {
                 StackDetail.Children.Clear();
@@ -282,7 +282,7 @@ namespace Raldalin.RetailPos.UI
             RefundInfo.IsCalculation = false;
             RefundInfo.RefundType = RefundType;
             RefundInfo.isRefundDeliveryAmont = IsRefundDeliverFee;
-            var result = OrderService.Refund(RefundInfo);
+            var result = Api.OrderService.Refund(RefundInfo);
             if (result != null && result.Successed)
             {
                 // A refund waiting for audit hands its id to RefundQueryView and leaves the
@@ -310,11 +310,11 @@ namespace Raldalin.RetailPos.UI
                         {
                             Dispatcher.Invoke(new Action(() =>
                             {
-                                var data = OrderService.GetSaleOrderDetail(result.Data.OrderId);
+                                var data = Api.OrderService.GetSaleOrderDetail(result.Data.OrderId);
                                 if (data != null && data.Successed)
                                 {
                                     var propertys = new OrderPropertyCollection();
-                                    PrinterSettingsService.Print(propertys, data.Data, "ChangeAndRefundOrderTemplate.xml");
+                                    Api.PrinterSettingsService.Print(propertys, data.Data, "ChangeAndRefundOrderTemplate.xml");
                                 }
                                 else
                                 {

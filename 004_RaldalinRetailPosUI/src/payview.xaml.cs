@@ -1,6 +1,4 @@
-using Prism.Events;
 using Raldalin.Cashier2.KeyBoard.View;
-using Raldalin.KeyBoardControl.View;
 using Raldalin.Pay;
 using Raldalin.Pay.Models;
 using Raldalin.Pay.PayEnum;
@@ -8,8 +6,7 @@ using Raldalin.Pay.SocketServices;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Enums;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
-using Raldalin.RetailPos.UI.Unilts;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -18,9 +15,6 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Raldalin.KeyBoardControl;
-using Raldalin.RetailPos.UI.Base;
-using Raldalin.RetailPos.Interface.Services;
 
 namespace Raldalin.RetailPos.UI
 {
@@ -73,11 +67,11 @@ namespace Raldalin.RetailPos.UI
                 CanSubZero = OrderId == 0;
 
                 IsScore = false;
-                OrderService.IsScore = false;
+                Api.OrderService.IsScore = false;
 
                 // The SubZero setting is parsed with bool.Parse. A missing value means no
                 // rounding.
-                string SubZeroStr = ServerService.GetAppConfig("SubZero");
+                string SubZeroStr = Api.ServerService.GetAppConfig("SubZero");
                 if (SubZeroStr != null)
                 {
                     IsSubZero = bool.Parse(SubZeroStr);
@@ -94,10 +88,10 @@ namespace Raldalin.RetailPos.UI
                     //查询支付方式
                     GetPayWay();
 
-                    var addOrderResult = OrderService.CreateSaleOrder();
+                    var addOrderResult = Api.OrderService.CreateSaleOrder();
                     if (addOrderResult.Successed)
                     {
-                        OrderInfo = OrderService.OrderInfo;
+                        OrderInfo = Api.OrderService.OrderInfo;
 
                         IncomeAmount = OrderInfo.SurplusAmount;
                         MoneyDecimal.Amount = IncomeAmount.ToString("f2");
@@ -114,13 +108,13 @@ namespace Raldalin.RetailPos.UI
                     SyncSecondScreen();
                 }
 
-                var memberInfo = OrderService.CurrentShoppingCartInfoModel.CurrentMemberInfo;
+                var memberInfo = Api.OrderService.CurrentShoppingCartInfoModel.CurrentMemberInfo;
                 if (memberInfo != null)
                 {
                     UsableIntegral = memberInfo.UsableIntegral;
                 }
 
-                var allIntegralRule = LoginService.AllIntegralSetting;
+                var allIntegralRule = Api.LoginService.AllIntegralSetting;
                 // Points deduction needs an active rule, a member with usable points and a
                 // positive deduction ratio. Promotional orders are also excluded unless overlap
                 // with marketing is allowed.
@@ -174,7 +168,7 @@ namespace Raldalin.RetailPos.UI
             //支付 选择 监听
             ErpEventCenter.PaySelectHandler += (s, e) =>
             {
-                PaymentInfoModel currentPaymentInfo = PayService.CurrentPaymentInfoModel;
+                PaymentInfoModel currentPaymentInfo = Api.PayService.CurrentPaymentInfoModel;
                 searchTradeService.IsTrade = true;
                 searchTradeService.ListenOutTradeResult(currentPaymentInfo.Id);
             };
@@ -210,13 +204,13 @@ namespace Raldalin.RetailPos.UI
                 PlayVoice(paymentInfo.PayWayName + paymentInfo.PaymentAmount.ToString("f2") + "元");
 
                 //获取本次的支付记录
-                OrderService.paymentInfoModels.Add(paymentInfo);
+                Api.OrderService.paymentInfoModels.Add(paymentInfo);
 
                 //关闭收银员操作界面
                 NavService.NavigateToPage<MovieNullView>(true);
 
                 //加载支付记录显示
-                List<PaymentInfoModel> paymentModel = OrderService.paymentInfoModels;
+                List<PaymentInfoModel> paymentModel = Api.OrderService.paymentInfoModels;
                 // The payment list is rebuilt from the full list of payments, so each split
                 // payment appears once.
                 if (paymentModel != null && paymentModel.Any())
@@ -274,7 +268,7 @@ namespace Raldalin.RetailPos.UI
                 //更新ui
                 Application.Current.Dispatcher.Invoke(new Action(() =>
                 {
-                    PaymentInfoModel currentPaymentInfo = PayService.CurrentPaymentInfoModel;
+                    PaymentInfoModel currentPaymentInfo = Api.PayService.CurrentPaymentInfoModel;
                     // Paying keeps isRunning set and starts trade polling. Every other state
                     // releases the flag.
                     switch (currentPaymentInfo.State)
@@ -346,7 +340,7 @@ namespace Raldalin.RetailPos.UI
             StackPayMethod.Children.Clear();
 
             //通过支付方式，动态创建button
-            var result = PayService.GetPayWayConfig();
+            var result = Api.PayService.GetPayWayConfig();
             if (result != null && result.Successed)
             {
                 if (result.Data.Count() > 0)
@@ -363,7 +357,7 @@ namespace Raldalin.RetailPos.UI
                         }
 
                         //非会员过滤部分支付方式
-                        if (OrderService.CurrentShoppingCartInfoModel.CurrentMemberInfo == null)
+                        if (Api.OrderService.CurrentShoppingCartInfoModel.CurrentMemberInfo == null)
                         {
                             // 100001 and 100003 are member methods and are hidden when no member
                             // is attached.
@@ -420,7 +414,7 @@ namespace Raldalin.RetailPos.UI
                     // before anything was paid. The order is created straight away, and if the
                     // server already reports it as Payed, the sale finishes without any payment
                     // method.
-                    var res = OrderService.CreateSaleOrder(true);
+                    var res = Api.OrderService.CreateSaleOrder(true);
                     if (res != null && res.Successed)
                     {
                         CanSubZero = false;
@@ -474,7 +468,7 @@ namespace Raldalin.RetailPos.UI
                             // change the amount being paid.
                             if (OrderId == 0)
                             {
-                                var res = OrderService.CreateSaleOrder(true);
+                                var res = Api.OrderService.CreateSaleOrder(true);
                                 if (res != null && res.Successed)
                                 {
                                     CanSubZero = false;
@@ -564,7 +558,7 @@ namespace Raldalin.RetailPos.UI
                                                     // PosEventCenter_WQ3PayResult. isRunning stays true
                                                     // until that callback arrives.
                                                     orderPayment.NeedTrade = false;
-                                                    var defaultPay = PayService.Pay(orderPayment);
+                                                    var defaultPay = Api.PayService.Pay(orderPayment);
 
                                                     if (defaultPay != null && defaultPay.Successed)
                                                     {
@@ -653,7 +647,7 @@ namespace Raldalin.RetailPos.UI
                                                     // code sent to the device.
                                                     orderPayment.TradeType = EPayEasyType.ReUniting;
 
-                                                    var defaultPay = PayService.Pay(orderPayment);
+                                                    var defaultPay = Api.PayService.Pay(orderPayment);
 
                                                     if (defaultPay != null && defaultPay.Successed)
                                                     {
@@ -722,7 +716,7 @@ namespace Raldalin.RetailPos.UI
                                             NavService.NavigateToPage<PayingMovieView>(true);
 
                                             orderPayment.MerberCardId = CardId;
-                                            var result = PayService.Pay(orderPayment);
+                                            var result = Api.PayService.Pay(orderPayment);
                                             if (result != null && result.Successed)
                                             {
                                                 if (result.Data.State == EPaymentState.Payed)
@@ -753,7 +747,7 @@ namespace Raldalin.RetailPos.UI
                                 case 100001:
                                     // This dereferences the current member. GetPayWay shows this
                                     // method only when a member is attached to the cart.
-                                    var res = MemberService.GetMemberPaySetting(OrderService.CurrentShoppingCartInfoModel.CurrentMemberInfo.Id);
+                                    var res = Api.MemberService.GetMemberPaySetting(Api.OrderService.CurrentShoppingCartInfoModel.CurrentMemberInfo.Id);
                                     if (res != null && res.Successed)
                                     {
                                         //是否线下免密
@@ -765,7 +759,7 @@ namespace Raldalin.RetailPos.UI
                                                 Task.Run(() =>
                                                 {
                                                     //默认线下免密
-                                                    var defaultPay = PayService.Pay(orderPayment);
+                                                    var defaultPay = Api.PayService.Pay(orderPayment);
 
                                                     Application.Current.Dispatcher.Invoke(new Action(() =>
                                                     {
@@ -813,7 +807,7 @@ namespace Raldalin.RetailPos.UI
                                                 {
                                                     //默认密码支付
                                                     orderPayment.PassWord = password;
-                                                    var defaultPay = PayService.Pay(orderPayment);
+                                                    var defaultPay = Api.PayService.Pay(orderPayment);
 
                                                     Application.Current.Dispatcher.Invoke(new Action(() =>
                                                     {
@@ -873,7 +867,7 @@ namespace Raldalin.RetailPos.UI
                                         Task.Run(() =>
                                         {
                                             //默认线下免密
-                                            var defaultPay = PayService.Pay(orderPayment);
+                                            var defaultPay = Api.PayService.Pay(orderPayment);
 
                                             Application.Current.Dispatcher.Invoke(new Action(() =>
                                             {
@@ -935,7 +929,7 @@ namespace Raldalin.RetailPos.UI
             {
                 // The order detail is fetched before OrderId is reset to 0 below, because the
                 // receipt is printed from this result.
-                var orderResult = OrderService.GetSaleOrderDetail(OrderId);
+                var orderResult = Api.OrderService.GetSaleOrderDetail(OrderId);
 
                 //关闭收银员操作界面
                 NavService.NavigateToPage<MovieNullView>(true);
@@ -946,8 +940,8 @@ namespace Raldalin.RetailPos.UI
 
                 // The payment list and the current payment are reset here, so the next sale starts
                 // with no split payments.
-                OrderService.paymentInfoModels = new List<PaymentInfoModel>();
-                PayService.CurrentPaymentInfoModel = new PaymentInfoModel();
+                Api.OrderService.paymentInfoModels = new List<PaymentInfoModel>();
+                Api.PayService.CurrentPaymentInfoModel = new PaymentInfoModel();
 
                 StackMultiPayResult.Children.Clear();
 
@@ -964,7 +958,7 @@ namespace Raldalin.RetailPos.UI
                             if (orderResult != null && orderResult.Successed)
                             {
                                 IModelPropertyCollection orderProperties = new OrderPropertyCollection();
-                                PrinterSettingsService.Print(orderProperties, orderResult.Data, "OrderTemplate.xml");
+                                Api.PrinterSettingsService.Print(orderProperties, orderResult.Data, "OrderTemplate.xml");
                             }
                             else
                             {
@@ -981,7 +975,7 @@ namespace Raldalin.RetailPos.UI
                 ErpEventCenter.SetShoppingCartClear();
 
                 //通知副屏（感谢光临）
-                SecondScreenService.Info.InfoType = SecondType.Over;
+                Api.SecondScreenService.Info.InfoType = SecondType.Over;
                 ErpEventCenter.ChangeCart();
             }));
         }
@@ -993,11 +987,11 @@ namespace Raldalin.RetailPos.UI
         /// <param name="message"></param>
         public void PlayVoice(string message)
         {
-            if (VoiceService.VoiceState)
+            if (Api.VoiceService.VoiceState)
             {
                 Task.Run(() =>
                 {
-                    VoiceService.SpeechSynthesis(message);
+                    Api.VoiceService.SpeechSynthesis(message);
                 });
             }
         }
@@ -1011,7 +1005,7 @@ namespace Raldalin.RetailPos.UI
         {
             // Leaving is refused once part of the order is paid and some amount is still open, so
             // a partly paid order is never abandoned from here.
-            if (OrderInfo.SurplusAmount > 0 && OrderService.paymentInfoModels.Count() > 0)
+            if (OrderInfo.SurplusAmount > 0 && Api.OrderService.paymentInfoModels.Count() > 0)
             {
                 MessageCenter.ShowCautionMessage("订单支付未完成，不允许返回");
             }
@@ -1076,7 +1070,7 @@ namespace Raldalin.RetailPos.UI
                             PayingMovieView payingView = NavService.NavigateToPage<PayingMovieView>(true);
 
                             //免单
-                            var result = OrderService.FreeOrHangSaleOrder(EOrderBillType.Free);
+                            var result = Api.OrderService.FreeOrHangSaleOrder(EOrderBillType.Free);
                             if (result != null && result.Successed)
                             {
                                 OrderId = result.Data.Id;
@@ -1108,7 +1102,7 @@ namespace Raldalin.RetailPos.UI
         private void Hang_Click(object sender, EventArgs e)
         {
             // On-account orders need a member to charge.
-            if (OrderService.CurrentShoppingCartInfoModel.CurrentMemberInfo == null)
+            if (Api.OrderService.CurrentShoppingCartInfoModel.CurrentMemberInfo == null)
             {
                 MessageCenter.ShowCautionMessage("会员信息不能为空");
                 return;
@@ -1135,7 +1129,7 @@ namespace Raldalin.RetailPos.UI
                             PayingMovieView payingView = NavService.NavigateToPage<PayingMovieView>(true);
 
                             //挂账
-                            var result = OrderService.FreeOrHangSaleOrder(EOrderBillType.Debt);
+                            var result = Api.OrderService.FreeOrHangSaleOrder(EOrderBillType.Debt);
                             if (result != null && result.Successed)
                             {
                                 OrderId = result.Data.Id;
@@ -1177,7 +1171,7 @@ namespace Raldalin.RetailPos.UI
 
             // The service returns the recalculated order, and the input box is reset to its new
             // remainder.
-            var result = OrderService.SetSubZero(IsSubZero);
+            var result = Api.OrderService.SetSubZero(IsSubZero);
             OrderInfo = result.Data;
 
             IncomeAmount = OrderInfo.SurplusAmount;
@@ -1441,21 +1435,21 @@ namespace Raldalin.RetailPos.UI
         {
             // The custom screen receives the full payment breakdown, while any other display type
             // receives only the remaining amount over serial.
-            if (!SecondScreenService.IsOn) return;
-            if (SecondScreenService.ScreenType == CustomerScreenType.CustomScreen)
+            if (!Api.SecondScreenService.IsOn) return;
+            if (Api.SecondScreenService.ScreenType == CustomerScreenType.CustomScreen)
             {
-                var info = SecondScreenService.Info;
+                var info = Api.SecondScreenService.Info;
                 info.InfoType = SecondType.Collection;
                 info.PaymentAmount = OrderInfo.PaymentAmount;
                 info.SurplusAmount = OrderInfo.SurplusAmount;
                 info.FindOutAmount = OrderInfo.FindOutAmount;
-                info.paymentInfoModels = OrderService.paymentInfoModels;
+                info.paymentInfoModels = Api.OrderService.paymentInfoModels;
 
                 ErpEventCenter.ChangeCart();
             }
             else
             {
-                SerialService.SentMsgToEscPos(OrderInfo.SurplusAmount, EscCmdType.ARMER);
+                Api.SerialService.SentMsgToEscPos(OrderInfo.SurplusAmount, EscCmdType.ARMER);
             }
         }
 
@@ -1484,12 +1478,12 @@ namespace Raldalin.RetailPos.UI
                 {
                     // Success is reported to the server against the payment number of the current
                     // payment.
-                    string PaymentNo = PayService.CurrentPaymentInfoModel.PaymentNo;
+                    string PaymentNo = Api.PayService.CurrentPaymentInfoModel.PaymentNo;
                     EquipmentNotifyModel equipmentModel = new EquipmentNotifyModel();
                     equipmentModel.PaymentNo = PaymentNo;
                     equipmentModel.State = EPaymentState.Payed;
 
-                    var result = PayService.EquipmentNotify(equipmentModel);
+                    var result = Api.PayService.EquipmentNotify(equipmentModel);
                     if (result != null && result.Successed)
                     {
                         var paymentInfoModel = result.Data;
@@ -1589,7 +1583,7 @@ namespace Raldalin.RetailPos.UI
 
             // The service returns the order recalculated with or without points, and the input box
             // is set to the new remainder.
-            var result = OrderService.SetScore(IsScore);
+            var result = Api.OrderService.SetScore(IsScore);
             OrderInfo = result.Data;
 
             IncomeAmount = OrderInfo.SurplusAmount;

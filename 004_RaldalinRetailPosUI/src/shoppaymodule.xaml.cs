@@ -1,6 +1,6 @@
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using System;
 using System.Linq;
 using System.Windows;
@@ -93,7 +93,7 @@ namespace Raldalin.RetailPos.UI
                 return;
             }
               
-            var result = MemberService.FindMemberShipCardByCardNo(TbCode.Text);
+            var result = Api.MemberService.FindMemberShipCardByCardNo(TbCode.Text);
             if (result != null && result.Successed)
             {
                 var model = result.Data;
@@ -106,7 +106,7 @@ namespace Raldalin.RetailPos.UI
                 }
                 // StoreIds holds store ids as strings, so the current store id is converted before
                 // the exact-match Contains check.
-                if (!model.StoreIds.Contains(LoginService.CurrentLoginUserInfo.Store.Id.ToString()))//把门店
+                if (!model.StoreIds.Contains(Api.LoginService.CurrentLoginUserInfo.Store.Id.ToString()))//把门店
                 {
                     MessageCenter.ShowCautionMessage("该卡不能用于本门店。");
                     TbCode.Text = "";
@@ -116,7 +116,7 @@ namespace Raldalin.RetailPos.UI
                 // The card is usable only when its phone number equals that of the member on the
                 // current shopping cart. Any mismatch rejects it, including a null phone on only
                 // one side.
-                if (model.MobilePhone != OrderService.CurrentShoppingCartInfoModel.CurrentMemberInfo.MobilePhone)
+                if (model.MobilePhone != Api.OrderService.CurrentShoppingCartInfoModel.CurrentMemberInfo.MobilePhone)
                 {
                     MessageCenter.ShowCautionMessage("该卡不能使用");
                     TbCode.Text = "";

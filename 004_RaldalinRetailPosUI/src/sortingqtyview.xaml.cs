@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
 {
@@ -70,8 +70,8 @@ namespace Raldalin.RetailPos.UI
 
             // The combo index is zero-based and mode is one-based, so index 0 is stored as mode 1;
             // GetData applies the reverse mapping.
-            SortService.CurrentStockTakingDetail.mode = CbMethod.SelectedIndex + 1;
-            SortService.CurrentStockTakingDetail.inventoryNum = Qty;
+            Api.SortService.CurrentStockTakingDetail.mode = CbMethod.SelectedIndex + 1;
+            Api.SortService.CurrentStockTakingDetail.inventoryNum = Qty;
             ErpEventCenter.SetSortScanUpdated();
             NavService.NavigateToPage<PayNullView>(true);
         }
@@ -101,9 +101,9 @@ namespace Raldalin.RetailPos.UI
 
         public void GetData()
         {
-            GoodName = SortService.CurrentStockTakingDetail.productName;
+            GoodName = Api.SortService.CurrentStockTakingDetail.productName;
             // Mode 1 selects the first entry, which is index 0.
-            CbMethod.SelectedIndex = SortService.CurrentStockTakingDetail.mode - 1;
+            CbMethod.SelectedIndex = Api.SortService.CurrentStockTakingDetail.mode - 1;
             Qty = "";
             TbQty.Focus();
         }

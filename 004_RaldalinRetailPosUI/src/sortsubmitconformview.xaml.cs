@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
-using Raldalin.RetailPos.Interface.Api;
+using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Style;
 
 namespace Raldalin.RetailPos.UI
@@ -15,7 +15,7 @@ namespace Raldalin.RetailPos.UI
     {
         /// <summary>
         /// Qty holds the number of uncounted items shown in the dialog; it is filled from
-        /// SortService.UnSortNum each time the view loads.
+        /// Api.SortService.UnSortNum each time the view loads.
         /// </summary>
         public static DependencyProperty QtyProperty = DependencyProperty.Register(
             "Qty", typeof(int), typeof(SortSubmitConformView), new PropertyMetadata(default(int)));
@@ -27,7 +27,7 @@ namespace Raldalin.RetailPos.UI
             // only while this panel is on screen.
             Loaded += (s, e) =>
                 {
-                    Qty = SortService.UnSortNum;
+                    Qty = Api.SortService.UnSortNum;
                     IsAlive = true;
                 };
             Unloaded += (s, e) => { IsAlive = false; };

@@ -84,7 +84,19 @@ namespace PosApiServer
             LoadSeed(seedPath ?? DefaultSeedPath);
             RegisterSessionRoutes();
             RegisterSellingRoutes();
+            RegisterPayRoutes();
+            RegisterOrderRoutes();
+            RegisterMemberRoutes();
+            RegisterStockRoutes();
+            RegisterShiftRoutes();
         }
+
+        // Each area's endpoints come in their own file, with the jobs that call them.
+        partial void RegisterPayRoutes();
+        partial void RegisterOrderRoutes();
+        partial void RegisterMemberRoutes();
+        partial void RegisterStockRoutes();
+        partial void RegisterShiftRoutes();
 
         /// <summary>A prefix on 127.0.0.1 at a port free right now.</summary>
         public static string FreeLocalPrefix()
