@@ -14,5 +14,10 @@ namespace Raldalin.RetailPos.Interface
         /// 用户登录
         /// </summary>
         OperateResult<LoginResponseModel> Login(string user, string password);
+        /// <summary>
+        /// 记住登录账号
+        /// </summary>
+        void SaveCacheInfo(string user, string password);
+        Common.Xml.XmlCacheInfo GetCacheInfo { get; }
     }
 }

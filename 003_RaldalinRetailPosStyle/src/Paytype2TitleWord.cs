@@ -16,14 +16,14 @@ namespace Raldalin.RetailPos.Style
             // A null or non-PayType value throws on unboxing.
             switch ((PayType)value)
             {
-                case PayType.ALIPAY: return "支付宝收款";
-                case PayType.WX: return "微信收款";
-                case PayType.UNIONPAY: return "银行卡收款";
-                case PayType.CASH: return "现金收款";
-                case PayType.GIFT_CARD: return "购物卡收款";
-                case PayType.GIFT_VOUCHER: return "抵用券收款";
-                case PayType.MEMBER_PAY: return "电子会员收款";
-                case PayType.UNION_QR_PAY: return "银联码收款";
+                case PayType.Alipay: return "支付宝收款";
+                case PayType.Wxpay: return "微信收款";
+                case PayType.YlCardpay: return "银行卡收款";
+                case PayType.Cash: return "现金收款";
+                case PayType.Shoppay: return "购物卡收款";
+                case PayType.Voucher: return "抵用券收款";
+                case PayType.Memberpay: return "电子会员收款";
+                case PayType.YlCodepay: return "银联码收款";
                 // Unlisted pay types show the cash title, so a new PayType needs its own case
                 // here.
                 default: return "现金收款";

@@ -15,14 +15,14 @@ namespace Raldalin.RetailPos.Style
             // A null or non-PayType value throws on unboxing.
             switch ((PayType)value)
             {
-                case PayType.ALIPAY: return "支付宝";
-                case PayType.WX: return "微信";
-                case PayType.UNIONPAY: return "银行卡";
-                case PayType.CASH: return "现金";
-                case PayType.GIFT_CARD: return "购物卡";
-                case PayType.GIFT_VOUCHER: return "抵用券";
-                case PayType.MEMBER_PAY: return "电子会员";
-                case PayType.UNION_QR_PAY: return "银联码";
+                case PayType.Alipay: return "支付宝";
+                case PayType.Wxpay: return "微信";
+                case PayType.YlCardpay: return "银行卡";
+                case PayType.Cash: return "现金";
+                case PayType.Shoppay: return "购物卡";
+                case PayType.Voucher: return "抵用券";
+                case PayType.Memberpay: return "电子会员";
+                case PayType.YlCodepay: return "银联码";
                 // Unlisted pay types are labelled as cash, so a new PayType needs its own case
                 // here.
                 default: return "现金";

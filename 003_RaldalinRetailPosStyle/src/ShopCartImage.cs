@@ -18,16 +18,16 @@ namespace Raldalin.RetailPos.Style
             // falling to the default branch.
             switch ((CartItemType)value)
             {
-                case CartItemType.CHANGE_COMMODITY: return this.StringToBitmapImage("Change");
-                case CartItemType.GIFT: return this.StringToBitmapImage("Gift");
-                case CartItemType.SPECIAL: return this.StringToBitmapImage("Special");
-                case CartItemType.DISCOUNT: return this.StringToBitmapImage("Discount");
-                case CartItemType.REPLACE: return this.StringToBitmapImage("Replace");
-                // CAPRICE uses the "Adjust" icon, not a resource named after the enum member.
-                case CartItemType.CAPRICE: return this.StringToBitmapImage("Adjust");
-                case CartItemType.PREFERENTIAL: return this.StringToBitmapImage("Preferential");
-                case CartItemType.REPURCHASE: return this.StringToBitmapImage("Repurchase");
-                case CartItemType.GIVE: return this.StringToBitmapImage("Give");
+                case CartItemType.Change: return this.StringToBitmapImage("Change");
+                case CartItemType.Gift: return this.StringToBitmapImage("Gift");
+                case CartItemType.Special: return this.StringToBitmapImage("Special");
+                case CartItemType.Discount: return this.StringToBitmapImage("Discount");
+                case CartItemType.Replace: return this.StringToBitmapImage("Replace");
+                // Adjust (a re-priced line) uses the "Adjust" icon.
+                case CartItemType.Adjust: return this.StringToBitmapImage("Adjust");
+                case CartItemType.Preferential: return this.StringToBitmapImage("Preferential");
+                case CartItemType.Repurchase: return this.StringToBitmapImage("Repurchase");
+                case CartItemType.Give: return this.StringToBitmapImage("Give");
                 // Plain lines and any other type get no icon, so the bound image stays empty.
                 default: return null;
             }

@@ -31,12 +31,12 @@ namespace Raldalin.RetailPos.UI
 
             };
 
-            // The second window is shown only for the Yanwo screen type and only if one was stored
+            // The second window is shown only for the second-screen customer display and only if one was stored
             // under "SecondWindow". The main window is then re-activated so keyboard focus, and
             // with it the hotkeys, stays on the main window.
             ErpEventCenter.Logined += (s, e) =>
             {
-                if (Api.SecondScreenService.ScreenType == CustomerScreenType.Yanwo)
+                if (Api.SecondScreenService.ScreenType == CustomerScreenType.SecondScreenForCustomer)
                 {
                     var uc = Application.Current.Properties["SecondWindow"] as Window;
                     if (uc != null)

@@ -58,11 +58,11 @@ namespace Raldalin.RetailPos.UI
         /// <returns></returns>
         public static bool? ShowCautionMessage(string value)
         {
-            // Same as the succeed notice apart from Type Warning.
+            // Same as the succeed notice apart from Type Caution.
             NoticeInfo info = new NoticeInfo()
             {
                 Message = value,
-                Type = NoticeType.Warning,
+                Type = NoticeType.Caution,
                 IsAutoClose = true,
                 TipConfirm = "",
                 TipCancel = "确定",
@@ -88,7 +88,7 @@ namespace Raldalin.RetailPos.UI
             NoticeInfo info = new NoticeInfo()
             {
                 Message = value,
-                Type = NoticeType.Warning,
+                Type = NoticeType.Caution,
                 IsAutoClose = isAutoClose,
                 TipConfirm = "重新激活",
                 TipCancel = "返回",
@@ -109,7 +109,7 @@ namespace Raldalin.RetailPos.UI
             NoticeInfo info = new NoticeInfo()
             {
                 Message = value,
-                Type = NoticeType.Warning,
+                Type = NoticeType.Caution,
                 IsAutoClose = time>0?true:false,
                 TipConfirm = "",
                 TipCancel = "返回",
