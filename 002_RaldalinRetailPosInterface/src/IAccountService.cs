@@ -1,3 +1,6 @@
+using Raldalin.RetailPos.Common;
+using Raldalin.RetailPos.Common.Response;
+
 namespace Raldalin.RetailPos.Interface
 {
     /// <summary>
@@ -5,5 +8,9 @@ namespace Raldalin.RetailPos.Interface
     /// </summary>
     public interface IAccountService
     {
+        UsersInfo CurrentUsersInfo { get; set; }
+        OperateResult<PageInfoResponseModel<UsersInfo>> GetUsersPage(int page);
+        OperateResult<UsersInfo> CreateUserInfo(UsersInfo info);
+        OperateResult<UsersInfo> UpdateUserInfo(UsersInfo model);
     }
 }

@@ -10,5 +10,7 @@ namespace Raldalin.RetailPos.Interface
         OperateResult<ShiftsFlowingDto> GetShiftsFlowingById(long Id);
         OperateResult<ShiftsFlowingDto> GetShiftsFlowingPreview();
         OperateResult<StoreOrderCollectDto> GetSaleOrderReportDetail(GetSaleOrderReportRequestModel req);
+        OperateResult<PageInfoResponseModel<StoreOrderCollectDto>> GetSaleOrderReport(GetSaleOrderReportRequestModel req);
+        OperateResult<PageInfoResponseModel<ShiftsFlowingDto>> GetShiftsFlowingPage(GetShiftsFlowingPagerRequestModel req);
     }
 }

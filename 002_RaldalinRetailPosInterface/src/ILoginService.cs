@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Raldalin.RetailPos.Common;
 
 namespace Raldalin.RetailPos.Interface
@@ -14,5 +15,10 @@ namespace Raldalin.RetailPos.Interface
         /// 用户登录
         /// </summary>
         OperateResult<LoginResponseModel> Login(string user, string password);
+        /// <summary>
+        /// 门店参数（如负库存销售）
+        /// </summary>
+        OperateResult<List<ParametersResponseModel>> GetParameters();
+        OperateResult<ParametersResponseModel> UpdateParameters(List<ParametersResponseModel> parameters);
     }
 }

@@ -27,6 +27,8 @@ namespace Raldalin.RetailPos.Interface
             Api.SeatService = new SeatService();
             Api.SortService = new SortService();
             Api.AnalyzeService = new AnalyzeService();
+            Api.ShiftService = new ShiftService();
+            Api.AccountService = new AccountService();
             Api.SerialService = new SerialService();
             Api.PrinterSettingsService = new PrinterSettingsService();
             Api.LocationService = new LocationService();
