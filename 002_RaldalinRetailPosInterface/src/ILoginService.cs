@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Raldalin.RetailPos.Common;
 
 namespace Raldalin.RetailPos.Interface
@@ -19,5 +20,10 @@ namespace Raldalin.RetailPos.Interface
         /// </summary>
         void SaveCacheInfo(string user, string password);
         Common.Xml.XmlCacheInfo GetCacheInfo { get; }
+        /// <summary>
+        /// 门店参数（如负库存销售）
+        /// </summary>
+        OperateResult<List<ParametersResponseModel>> GetParameters();
+        OperateResult<ParametersResponseModel> UpdateParameters(List<ParametersResponseModel> parameters);
     }
 }
