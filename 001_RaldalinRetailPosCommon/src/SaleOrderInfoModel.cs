@@ -131,7 +131,7 @@ namespace Raldalin.RetailPos.Common
         /// <summary>
         /// 订单明细
         /// </summary>
-        public List<SaleOrderDetailsModel> Details { get; set; }
+        public List<SaleOrderDetailsModel> Details { get; set; } = new List<SaleOrderDetailsModel>();
 
         /// <summary>
         /// 支付明细

@@ -42,7 +42,7 @@ namespace Raldalin.RetailPos.Interface {
     OperateResult AddShoppingCartItem(List<ShoppingCartItemRequestModel> shoppingCartItemRequestModels, bool isGive);
 
     /// <summary>
-    /// Sets the quantity of one cart line, found by item type and SKU id.
+    /// Adds num (negative to take off) to the quantity of one cart line, found by item type and SKU id.
     /// </summary>
     OperateResult ChangeShoppingCartItemNum(CartItemType cartItemType, long productSkuId, decimal num);
 

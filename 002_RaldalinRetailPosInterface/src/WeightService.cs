@@ -19,7 +19,7 @@ namespace Raldalin.RetailPos.Interface
         /// Matches a signed number with exactly three decimals, e.g. "-1,2.345"; only the first
         /// match in a frame is used.
         /// </summary>
-        private string pat = "([-0-9,]+[.][0-9]{3})";
+        private const string pat = "([-0-9,]+[.][0-9]{3})";
         /// <summary>
         /// Polls the port every 300 ms on the dispatcher thread, so readings reach the UI without
         /// marshalling.
@@ -99,7 +99,7 @@ namespace Raldalin.RetailPos.Interface
             }
         }
 
-        private WeightInfo GetWeightScaleInfo(byte[] buf)
+        public static WeightInfo GetWeightScaleInfo(byte[] buf)
         {
             WeightInfo weightInfo = new WeightInfo();
             try

@@ -1,6 +1,6 @@
 // Stand-in for the retail back-office REST API, for tests and local runs: selling — SKU look-up with
-// member-level prices, order pricing (IsCalculation), shopping guides, member look-up, gift and
-// re-buy offers computed from the seed promotions.
+// member-level prices, the sale catalogue, order pricing (IsCalculation), shopping guides, member
+// look-up, gift and re-buy offers computed from the seed promotions.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -41,6 +41,7 @@ namespace PosApiServer
         private void RegisterSellingRoutes()
         {
             Map("GET", "Product/GetSkuProduct", GetSkuProduct);
+            Map("GET", "Product/GetSalePagerList", GetSalePagerList);
             Map("POST", "SaleOrder", SaleOrder);
             Map("GET", "Users/FindAnyShoppingUser", FindShoppingGuides);
             Map("POST", "Member/FindMemberByKeyWord", FindMemberByKeyWord);
@@ -125,6 +126,60 @@ namespace PosApiServer
                 list.Add(SkuView(p, s, level, r.QBool("WithFirstCategoryId")));
             }
             return ApiReply.Ok(list);
+        }
+
+        private bool InCategory(long? id, long ancestor)
+        {
+            for (var category = ById(Table("categories"), id); category != null; category = ById(Table("categories"), Long(category, "ParentId")))
+                if (Long(category, "Id") == ancestor) return true;
+            return false;
+        }
+
+        /// <summary>A product in the shape of ProductModel: its SKUs, each with its spec value ids in spec order, and its specs.</summary>
+        private JObject ProductView(JObject p)
+        {
+            var skus = (p["Skus"] as JArray ?? new JArray()).OfType<JObject>().ToList();
+            var specs = Table("productSpecifications").OfType<JObject>().Where(x => Long(x, "ProductId") == Long(p, "Id")).ToList();
+            var values = specs.Select(x => (x["Values"] as JArray ?? new JArray()).OfType<JObject>().ToList()).ToList();
+            return new JObject
+            {
+                ["Id"] = p["Id"], ["ProductType"] = p["ProductType"], ["SkuType"] = p["SkuType"], ["ProductCode"] = p["ProductCode"],
+                ["ProductName"] = p["ProductName"], ["UnitName"] = p["UnitName"], ["ImageUrl"] = p["ImageUrl"],
+                ["BarCode"] = skus.FirstOrDefault()?["BarCode"], ["SysPrice"] = skus.Select(s => Dec(s, "SysPrice") ?? 0).DefaultIfEmpty(0).Min(),
+                ["ProductCategoryName"] = Str(ById(Table("categories"), Long(p, "CategoryId")), "CategoryName"),
+                ["BrandName"] = Str(ById(Table("brands"), Long(p, "BrandId")), "BrandName"),
+                ["ProductSkus"] = new JArray(skus.Select(s => new JObject
+                {
+                    ["Id"] = s["Id"], ["BarCode"] = s["BarCode"], ["SysPrice"] = s["SysPrice"], ["StockNum"] = s["Stock"],
+                    ["ImageUrl"] = p["ImageUrl"], ["UnitName"] = p["UnitName"],
+                    ["SkuPropertyValId"] = string.Join(",", values.Select(v => Str(v.FirstOrDefault(x => (x["SkuIds"] as JArray ?? new JArray()).Any(id => (long)id == Long(s, "Id"))), "Id"))),
+                })),
+                ["ProductProductSpecifications"] = new JArray(specs.Select((x, i) => new JObject
+                {
+                    ["Id"] = x["Id"], ["AnotherName"] = x["Name"],
+                    ["SpecificationVals"] = new JArray(values[i].Select(v => new JObject { ["Id"] = v["Id"], ["Name"] = v["Name"] })),
+                })),
+            };
+        }
+
+        /// <summary>GET Product/GetSalePagerList: one page (Page, PageSize) of the products on sale in a category and its sub-categories, of a type, by keyword.</summary>
+        private ApiReply GetSalePagerList(ApiRequest r)
+        {
+            long? storeId = r.QLong("StoreId");
+            if (storeId != null && ById(Table("stores"), storeId) == null) return ApiReply.Fail("Store " + storeId + " does not exist.", "StoreNotFound");
+            long categoryId = r.QLong("ProductCategoryId") ?? 0;
+            int? productType = EnumValue(r.Q("ProductType"), ProductTypeNames);
+            string keyword = r.Q("KeyWord")?.Trim();
+            int page = (int)Math.Max(1, r.QLong("Page") ?? 1), size = (int)Math.Max(1, r.QLong("PageSize") ?? 10);
+            var products = Table("products").OfType<JObject>().Where(p => (Long(p, "Putaway") ?? 1) == 1
+                && (categoryId == 0 || InCategory(Long(p, "CategoryId"), categoryId))
+                && (productType == null || Long(p, "ProductType") == productType)
+                && (keyword == null || Str(p, "ProductCode") == keyword || Str(p, "ProductName").IndexOf(keyword, StringComparison.OrdinalIgnoreCase) >= 0)).ToList();
+            return ApiReply.Ok(new JObject
+            {
+                ["Page"] = page, ["PageSize"] = size, ["TotalCount"] = products.Count, ["PageCount"] = (products.Count + size - 1) / size,
+                ["Data"] = new JArray(products.Skip((page - 1) * size).Take(size).Select(ProductView)),
+            });
         }
 
         // ---- promotions ----
