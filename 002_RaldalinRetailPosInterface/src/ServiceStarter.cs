@@ -26,6 +26,7 @@ namespace Raldalin.RetailPos.Interface
             Api.RechargeService = new RechargeService();
             Api.SeatService = new SeatService();
             Api.SortService = new SortService();
+            Api.StorageService = new StorageService();
             Api.AnalyzeService = new AnalyzeService();
             Api.SerialService = new SerialService();
             Api.PrinterSettingsService = new PrinterSettingsService();

@@ -213,7 +213,9 @@ namespace PosApiServer
             {
                 int eq = pair.IndexOf('=');
                 string key = Unescape(eq < 0 ? pair : pair.Substring(0, eq));
-                request.Query[key] = eq < 0 ? "" : Unescape(pair.Substring(eq + 1));
+                string value = eq < 0 ? "" : Unescape(pair.Substring(eq + 1));
+                // A key sent twice (names differing only in case count as one) keeps both values, comma-joined, as a list.
+                request.Query[key] = request.Query.TryGetValue(key, out var before) ? before + "," + value : value;
             }
 
             string text;
