@@ -244,12 +244,12 @@ namespace PosApiServer
 
         // ---- orders ----
 
-        /// <summary>POST SaleOrder: with IsCalculation true, prices CreateRetailOrderModel and replies SaleOrderInfoModel; nothing is stored.</summary>
+        /// <summary>POST SaleOrder: with IsCalculation true, prices CreateRetailOrderModel and replies SaleOrderInfoModel; nothing is stored.
+        /// With IsCalculation false, CreateOrder (ApiServer.Pay.cs) prices and stores it.</summary>
         private ApiReply SaleOrder(ApiRequest r)
         {
             if (!(r.Body is JObject body)) return ApiReply.Fail("The order is missing from the request body.", "BadRequest", 400);
-            if (!Bool(body, "IsCalculation"))
-                return ApiReply.Fail("This stand-in only prices orders (IsCalculation true) so far; creating orders is not served yet.", "NotServed");
+            if (!Bool(body, "IsCalculation")) return CreateOrder(r, body);
             string error = PriceOrder(r, body, out var order, out var dropped);
             if (error != null) return ApiReply.Fail(error, "CalculationFailed");
             return ApiReply.Ok(order, dropped.Count == 0 ? null : "Lines dropped: " + string.Join("; ", dropped));

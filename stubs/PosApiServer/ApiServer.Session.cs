@@ -46,6 +46,7 @@ namespace PosApiServer
             tokens[token] = (long)Long(user, "Id");
             user["LoginCount"] = (Long(user, "LoginCount") ?? 0) + 1;
             user["LastLoginTime"] = DateTime.Now;
+            user["MachineNo"] = Str(r.Body, "MachineNo");
 
             var data = (JObject)user.DeepClone();
             data.Remove("Password");

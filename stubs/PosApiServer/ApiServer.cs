@@ -229,7 +229,8 @@ namespace PosApiServer
 
         private Route Match(ApiRequest request, string[] segments)
         {
-            foreach (var route in routes)
+            // Routes whose segments are all literal win over routes with {name} segments (SaleOrder/GetLast before SaleOrder/{id}).
+            foreach (var route in routes.OrderBy(x => x.Segments.Count(t => t.StartsWith("{"))))
             {
                 if (route.Method != request.Method || route.Segments.Length != segments.Length) continue;
                 var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
