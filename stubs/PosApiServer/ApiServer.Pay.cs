@@ -46,15 +46,6 @@ namespace PosApiServer
         }
 
         /// <summary>The named table, added to the data when the seed has none.</summary>
-        private JArray Stored(string name)
-        {
-            if (!(db[name] is JArray table)) db[name] = table = new JArray();
-            return table;
-        }
-
-        private static long NextId(JArray table, long first) =>
-            Math.Max(first, table.OfType<JObject>().Select(o => Long(o, "Id") ?? 0).DefaultIfEmpty(0).Max() + 1);
-
         /// <summary>One page of items in the PageInfoResponseModel shape.</summary>
         private static JObject PageOf(IEnumerable<JToken> items, long? page, long? pageSize)
         {

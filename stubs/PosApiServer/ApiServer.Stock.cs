@@ -66,11 +66,6 @@ namespace PosApiServer
 
         private static ApiReply Done(JToken data, string message) => new ApiReply { Successed = true, Code = "200", Message = message, Data = data };
 
-        private JArray Stored(string name) => db[name] as JArray ?? (JArray)(db[name] = new JArray());
-
-        private static long NextId(IEnumerable<JToken> rows, long first) =>
-            rows.OfType<JObject>().Select(o => Long(o, "Id") ?? 0).DefaultIfEmpty(first - 1).Max() + 1;
-
         private static long? BodyId(ApiRequest r) => long.TryParse(r.Body?.ToString(), out var id) ? id : (long?)null;
 
         /// <summary>A quantity as JSON: whole numbers without a fraction (100, not 100.0).</summary>

@@ -271,6 +271,17 @@ namespace PosApiServer
 
         private JArray Table(string name) => db[name] as JArray ?? new JArray();
 
+        /// <summary>A stored table, made on first use.</summary>
+        private JArray Stored(string name)
+        {
+            if (!(db[name] is JArray table)) db[name] = table = new JArray();
+            return table;
+        }
+
+        /// <summary>The next id of a table: one past its largest, at least first.</summary>
+        private static long NextId(IEnumerable<JToken> rows, long first) =>
+            Math.Max(first, rows.OfType<JObject>().Select(o => Long(o, "Id") ?? 0).DefaultIfEmpty(0).Max() + 1);
+
         private static JToken Field(JToken o, string name) =>
             (o as JObject)?.GetValue(name, StringComparison.OrdinalIgnoreCase);
 
