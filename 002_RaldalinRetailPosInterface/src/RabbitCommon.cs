@@ -13,10 +13,11 @@ namespace Raldalin.RetailPos.Interface
         {
             get
             {
-                // Only null triggers the default. An empty string is kept as it is.
+                // Only null triggers the default, the MqServer of the system settings (Settings/System.Config).
+                // An empty string is kept as it is.
                 if (_rabbitHost == null)
                 {
-                    _rabbitHost = "pos-mq.example";
+                    _rabbitHost = SettingHelper.Setting.MqServer;
                 }
                 return _rabbitHost;
             }
@@ -63,7 +64,7 @@ namespace Raldalin.RetailPos.Interface
             {
                 if (_rabbitPassword == null)
                 {
-                    _rabbitPassword = "<rabbitmq-password>";
+                    _rabbitPassword = "guest";
 
                 }
                 return _rabbitPassword;

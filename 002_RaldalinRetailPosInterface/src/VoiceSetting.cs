@@ -21,6 +21,10 @@ namespace Raldalin.RetailPos.Interface
         public string Server { get; set; }
         public string Schema { get; set; }
         public int Port { get; set; }
+        /// <summary>
+        /// Host of the message broker that brings new mini-app order alerts (RabbitCommon.RabbitHost).
+        /// </summary>
+        public string MqServer { get; set; }
         public bool IsPowerboot { get; set; }
         public string BootStep { get; set; }
         public string Protocol { get; set; }

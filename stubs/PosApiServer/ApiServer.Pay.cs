@@ -5,7 +5,7 @@
 // - "orders": each stored sale order, in the SaleOrderInfoModel JSON shape the client reads: Id, OrderNo ("SO" date Id),
 //   CompanyId, StoreId, StoreName, Type 1 (sale), SaleType 1 (retail), BillType (1 normal, 2 on account, 3 free),
 //   State (EOrderState: 1 NoPay, 2 PartialPayment, 5 Complete), StateName, IsGuaZhang (on account), MachineNo,
-//   MachineType 2 (PC), MemberId = BuyerUid, BuyerName, BuyerMobilePhone, MemberLevelId, CashierUid, CashierName,
+//   MachineType 2 (PC), ReturnType 1 (nothing returned yet), MemberId = BuyerUid, BuyerName, BuyerMobilePhone, MemberLevelId, CashierUid, CashierName,
 //   GuiderUid, GuiderName, CreateTime, CompleteTime, IsWipeZero, WipeZeroAmount, ChangedAmount, OrderChangeAmount,
 //   ProductTotalNum, ProductTotalAmount, TotalAmount, TotalDeductionAmount, OrderAmount (to pay), PaymentAmount (paid,
 //   change left out), SurplusAmount (still to pay; an order on account keeps its whole amount owed), FindOutAmount (cash
@@ -80,6 +80,7 @@ namespace PosApiServer
             order["IsGuaZhang"] = billType == BillOnAccount;
             order["MachineNo"] = UserOf(r)?["MachineNo"];
             order["MachineType"] = 2;
+            order["ReturnType"] = 1;
             order["PayWayGroupBaseId"] = Long(body, "PayWayGroupBaseId");
             for (int i = 0; i < details.Count; i++)
             {
@@ -113,12 +114,17 @@ namespace PosApiServer
             int? saleType = EnumValue(r.Q("SaleType"), Names("Retail", 1, "Online", 2, "Wholesale", 3));
             long? storeId = r.QLong("StoreId"), buyer = r.QLong("BuyerUid");
             string orderNo = r.Q("OrderNo"), mobile = r.Q("MemberMobile");
+            int? delivery = EnumValue(r.Q("DeliveryMethod"), Names("SelfMention", 1, "Delivery", 2)), machine = EnumValue(r.Q("MachineType"), Names("APP", 1, "PC", 2, "WEB", 3, "POS", 4, "SmallApp", 5));
+            int? withGoods = EnumValue(r.Q("SaleProductType"), Names("Exist", 1, "NoExist", 2));
             DateTime? start = DateTime.TryParse(r.Q("StartTime"), out var s) ? s : (DateTime?)null, end = DateTime.TryParse(r.Q("EndTime"), out var e) ? e : (DateTime?)null;
+            if (end == end?.Date) end = end?.AddDays(1).AddTicks(-1); // an end date without a time takes in that whole day
             var found = Stored("orders").OfType<JObject>().Where(o =>
                 (state == null || Long(o, "State") == state) && (type == null || (Long(o, "Type") ?? 1) == type)
                 && (saleType == null || (Long(o, "SaleType") ?? 1) == saleType) && (storeId == null || Long(o, "StoreId") == storeId)
                 && (buyer == null || Long(o, "BuyerUid") == buyer) && (mobile == null || Str(o, "BuyerMobilePhone") == mobile)
                 && (orderNo == null || (Str(o, "OrderNo") ?? "").Contains(orderNo))
+                && (delivery == null || Long(o, "DeliveryMethod") == delivery) && (machine == null || Long(o, "MachineType") == machine)
+                && (withGoods == null || (o["Details"]?.Any() ?? false) == (withGoods == 1))
                 && (start == null || (DateTime)o["CreateTime"] >= start) && (end == null || (DateTime)o["CreateTime"] <= end));
             return ApiReply.Ok(PageOf(found.OrderByDescending(o => Long(o, "Id")), r.QLong("Page"), r.QLong("PageSize")));
         }
