@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Raldalin.RetailPos.Common
 {
     /// <summary>
@@ -10,5 +12,9 @@ namespace Raldalin.RetailPos.Common
         public decimal CardBalance { get; set; }
         public EMemberShipCardBindingState BindingState { get; set; }
         public ERechargeCardType RechargeCardType { get; set; }
+        /// <summary>Ids of the stores where the card may be used.</summary>
+        public List<string> StoreIds { get; set; }
+        /// <summary>Mobile phone of the member the card is bound to.</summary>
+        public string MobilePhone { get; set; }
     }
 }

@@ -21,6 +21,11 @@ namespace Raldalin.RetailPos.Interface {
     /// Takes the result a payment device reports back.
     /// </summary>
     OperateResult<PaymentInfoModel> EquipmentNotify(EquipmentNotifyModel equipmentNotifyModel);
+
+    /// <summary>
+    /// Asks the payment provider how a waiting (scan-to-pay) payment stands.
+    /// </summary>
+    OperateResult<PaymentInfoModel> ActiveQuery(long paymentId);
     /// <summary>
     /// 验证码验证
     /// </summary>

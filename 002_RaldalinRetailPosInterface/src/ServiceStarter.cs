@@ -6,6 +6,7 @@ namespace Raldalin.RetailPos.Interface
     /// constructors need (OrderService reads ServerService, LocationService calls CommonService).
     /// The program's start calls this after the settings are loaded; the services whose types need WPF
     /// (navigation, language, scale, customer display, document printing) are made by the start itself.
+    /// VoiceService loads here; only speaking needs System.Speech, which Mono lacks.
     /// </summary>
     public static class ServiceStarter
     {
@@ -23,6 +24,9 @@ namespace Raldalin.RetailPos.Interface
             Api.ProductCategoryService = new ProductCategoryService();
             Api.ProductService = new ProductService();
             Api.OrderService = new OrderService();
+            Api.PayService = new PayService();
+            Api.VoiceService = new VoiceService();
+            Api.UserService = new UserService();
             Api.RechargeService = new RechargeService();
             Api.SeatService = new SeatService();
             Api.SortService = new SortService();

@@ -38,11 +38,37 @@ namespace PosApiServer
         private static readonly Dictionary<string, int> OrderStateNames = Names(
             "NoPay", 1, "PartialPayment", 2, "NotYetShipped", 3, "Shipped", 4, "Complete", 5, "Cancel", 6, "Failure", 7, "Overtime", 8);
 
+        // Pay way ids (PayWayGroupBaseId) the till knows, and wire values of EPaymentOrderType, EPaymentState, ETradeState.
+        private const long Cash = 100006, MemberBalance = 100001, ShopCard = 100003;
+        private static readonly long[] ScanCodes = { 100000, 100007, 100008, 100009 }, Terminals = { 900001, 900002 };
+        private const int ForRecharge = 2;
+        private const int PaymentPaying = 1, PaymentFailed = 2, PaymentPaid = 3, PaymentCancelled = 5;
+        private const int TradeNoPay = 0, TradePaid = 1;
+
+        /// <summary>Scan-to-pay payments the outside provider reports paid: only a test's call (ProviderPays) puts one here.</summary>
+        private readonly HashSet<long> providerPaid = new HashSet<long>();
+
         partial void RegisterPayRoutes()
         {
             Map("GET", "SaleOrder", FindOrders);
             Map("GET", "SaleOrder/{id}", r => long.TryParse(r.RouteValues["id"], out var id) && ById(Stored("orders"), id) is JObject order
                 ? ApiReply.Ok(order.DeepClone()) : ApiReply.Fail("Order " + r.RouteValues["id"] + " does not exist.", "OrderNotFound"));
+            Map("GET", "PayWayConfig/FindAny", r => ApiReply.Ok(new JArray(Table("payWays").OfType<JObject>().Where(w => Long(w, "State") == 1)
+                .OrderBy(w => Long(w, "Sort")).Select(w => new JObject { ["PayWayGroupBaseId"] = w["PayWayGroupBaseId"], ["PayWayGroupName"] = w["PayWayGroupName"] }))));
+            Map("POST", "PaymentOperation/InitiatePayment", InitiatePayment);
+            Map("POST", "PaymentOperation/EquipmentNotify", EquipmentNotify);
+            Map("GET", "PaymentOperation/ActiveQuery", ActiveQuery);
+            Map("POST", "Store/CheckRefundPassWord", r => r.Body?.Type == JTokenType.String && (string)r.Body == Str(StoreOf(r), "RefundPassWord")
+                ? ApiReply.Ok(true) : ApiReply.Fail("Wrong refund password.", "WrongPassword"));
+        }
+
+        /// <summary>
+        /// The test's stand-in for the outside scan-to-pay provider: the customer paid this payment. The next ActiveQuery
+        /// settles it; without this call every scan-to-pay payment stays unpaid.
+        /// </summary>
+        public void ProviderPays(long paymentId)
+        {
+            lock (gate) providerPaid.Add(paymentId);
         }
 
         /// <summary>The named table, added to the data when the seed has none.</summary>
@@ -130,6 +156,162 @@ namespace PosApiServer
                 && (orderNo == null || (Str(o, "OrderNo") ?? "").Contains(orderNo))
                 && (start == null || (DateTime)o["CreateTime"] >= start) && (end == null || (DateTime)o["CreateTime"] <= end));
             return ApiReply.Ok(PageOf(found.OrderByDescending(o => Long(o, "Id")), r.QLong("Page"), r.QLong("PageSize")));
+        }
+    
+        // ---- payments ----
+
+        /// <summary>The order or recharge order a payment is for, with what is left to pay on it (0 once it is settled).</summary>
+        private (JObject Source, decimal Surplus) SourceOf(bool recharge, long? id)
+        {
+            var source = ById(Stored(recharge ? "rechargeOrders" : "orders"), id);
+            if (source == null) return (null, 0);
+            bool open = recharge ? Long(source, "OrderState") == RechargeWaiting : Long(source, "State") == OrderNoPay || Long(source, "State") == OrderPartlyPaid;
+            return (source, !open ? 0 : Dec(source, recharge ? "RechargeMoney" : "SurplusAmount") ?? 0);
+        }
+
+        /// <summary>A payment in the PaymentInfoModel shape, with the order (SaleOrder) or recharge order (RechargeOrder) as it now stands.</summary>
+        private JObject PaymentView(JObject payment)
+        {
+            var view = (JObject)payment.DeepClone();
+            bool recharge = Long(payment, "OrderType") == ForRecharge;
+            view[recharge ? "RechargeOrder" : "SaleOrder"] = SourceOf(recharge, Long(payment, "SourceId")).Source?.DeepClone();
+            return view;
+        }
+
+        /// <summary>POST PaymentOperation/InitiatePayment: OrderPaymentModel → PaymentInfoModel. Cash, member balance and shop card are
+        /// settled at once; scan-to-pay and the terminal wait (State paying) for the provider or the terminal.</summary>
+        private ApiReply InitiatePayment(ApiRequest r)
+        {
+            bool recharge = Long(r.Body, "OrderType") == ForRecharge;
+            var (source, surplus) = SourceOf(recharge, Long(r.Body, "OrderId"));
+            long baseId = Long(r.Body, "PayWayGroupBaseId") ?? 0;
+            decimal amount = Money(Dec(r.Body, "PaymentAmount") ?? 0);
+            var way = Table("payWays").OfType<JObject>().FirstOrDefault(w => Long(w, "PayWayGroupBaseId") == baseId && Long(w, "State") == 1);
+            if (source == null) return ApiReply.Fail("The order to pay does not exist.", "OrderNotFound");
+            if (surplus == 0) return ApiReply.Fail("The order is already settled.", "OrderSettled");
+            if (way == null) return ApiReply.Fail("This pay way is not enabled.", "PayWayDisabled");
+            if (amount <= 0) return ApiReply.Fail("The amount to pay must be above zero.", "BadAmount");
+            if (amount > surplus && baseId != Cash)
+                return ApiReply.Fail("The amount " + amount.ToString("0.00") + " is above the unpaid " + surplus.ToString("0.00") + ".", "AboveUnpaid");
+            if (recharge && (baseId == MemberBalance || baseId == ShopCard)) return ApiReply.Fail("A recharge cannot be paid from a balance.", "PayWayRefused");
+
+            var store = StoreOf(r);
+            var cashier = UserOf(r);
+            var payments = Stored("payments");
+            long id = NextId(payments, 20001);
+            var payment = new JObject
+            {
+                ["Id"] = id, ["PaymentNo"] = "PM" + id, ["OrderType"] = recharge ? ForRecharge : 1, ["SourceId"] = source["Id"],
+                ["BaseId"] = baseId, ["PayWayName"] = way["PayWayGroupName"], ["PaymentAmount"] = amount, ["ReceivedAmount"] = amount, ["ChangeAmount"] = 0m,
+                ["State"] = PaymentPaying, ["StateName"] = "Paying", ["TradeState"] = TradeNoPay, ["Remark"] = null, ["CrmTrade"] = null,
+                ["StoreId"] = store?["Id"], ["CashierUid"] = cashier?["Id"], ["CashierName"] = cashier?["UserName"], ["MachineNo"] = cashier?["MachineNo"],
+                ["CreateTime"] = DateTime.Now,
+            };
+            if (baseId == MemberBalance || baseId == ShopCard)
+            {
+                string refused = baseId == MemberBalance ? TakeFromMember(source, amount, Str(r.Body, "PassWord"), payment) : TakeFromCard(source, amount, Long(r.Body, "MerberCardId"), payment);
+                if (refused != null) return ApiReply.Fail(refused, "PaymentRefused");
+            }
+            else if (ScanCodes.Contains(baseId) || Terminals.Contains(baseId))
+            {
+                payment["CrmTrade"] = new JObject { ["TradeNo"] = "T" + id, ["OrgId"] = Str(store, "PayStoreId"), ["DesResult"] = null };
+                payment["Remark"] = Terminals.Contains(baseId) ? "Waiting for the payment terminal." : "Waiting for the customer to pay.";
+            }
+            else if (baseId != Cash) return ApiReply.Fail("This pay way is not served by the stand-in back office.", "PayWayRefused");
+            payments.Add(payment);
+            if (Long(payment, "State") == PaymentPaying && payment["CrmTrade"].Type == JTokenType.Null) Settle(payment);
+            return ApiReply.Ok(PaymentView(payment));
+        }
+
+        /// <summary>Takes the amount off the balance of the order's member; the pay password is needed unless the member pays password-free.</summary>
+        private string TakeFromMember(JObject order, decimal amount, string password, JObject payment)
+        {
+            var member = ById(Table("members"), Long(order, "MemberId"));
+            if (member == null) return "Member balance needs a member on the order.";
+            if (!Bool(member, "IsDensityFree") && (string.IsNullOrEmpty(Str(member, "PayPassword")) || password != Str(member, "PayPassword")))
+                return "Wrong pay password.";
+            if ((Dec(member, "UsableBalance") ?? 0) < amount) return "The member balance " + Dec(member, "UsableBalance")?.ToString("0.00") + " is not enough.";
+            member["UsableBalance"] = Dec(member, "UsableBalance") - amount;
+            payment["MemberId"] = member["Id"];
+            return null;
+        }
+
+        /// <summary>Takes the amount off a card of the order's member that may be used at the order's store.</summary>
+        private string TakeFromCard(JObject order, decimal amount, long? cardId, JObject payment)
+        {
+            var card = ById(Table("memberShipCards"), cardId);
+            if (card == null) return "The card does not exist.";
+            if (Long(card, "BindingState") != 1 || Long(card, "MemberId") != Long(order, "MemberId")) return "This card is not bound to the order's member.";
+            if (Long(card, "State") != 1 || Field(card, "ValidTime")?.Type == JTokenType.Date && (DateTime)card["ValidTime"] < DateTime.Now) return "This card cannot be used.";
+            if (!Ids(Str(card, "StoreIds")).Contains(Str(order, "StoreId"))) return "This card cannot be used at this store.";
+            if ((Dec(card, "CardBalance") ?? 0) < amount) return "The card balance " + Dec(card, "CardBalance")?.ToString("0.00") + " is not enough.";
+            card["CardBalance"] = Dec(card, "CardBalance") - amount;
+            payment["MemberId"] = card["MemberId"];
+            payment["MemberCardId"] = card["Id"];
+            return null;
+        }
+
+        /// <summary>The payment went through: it pays the order (cash beyond what is left is change) or the recharge order.</summary>
+        private void Settle(JObject payment)
+        {
+            bool recharge = Long(payment, "OrderType") == ForRecharge;
+            var (source, surplus) = SourceOf(recharge, Long(payment, "SourceId"));
+            decimal received = Dec(payment, "ReceivedAmount") ?? 0, paid = Math.Min(received, surplus);
+            payment["PaymentAmount"] = paid;
+            payment["ChangeAmount"] = received - paid;
+            payment["State"] = PaymentPaid;
+            payment["StateName"] = "Success";
+            payment["TradeState"] = TradePaid;
+            payment["PayTime"] = DateTime.Now;
+            if (recharge)
+            {
+                CreditRecharge(source, payment);
+                return;
+            }
+            source["PaymentAmount"] = (Dec(source, "PaymentAmount") ?? 0) + paid;
+            source["SurplusAmount"] = surplus - paid;
+            source["FindOutAmount"] = (Dec(source, "FindOutAmount") ?? 0) + received - paid;
+            ((JArray)source["PaymentDetails"]).Add(new JObject
+            {
+                ["PaymentId"] = payment["Id"], ["BaseId"] = payment["BaseId"], ["PayWayName"] = payment["PayWayName"],
+                ["PaymentAmount"] = paid, ["State"] = PaymentPaid, ["StateName"] = "Success",
+            });
+            if (surplus == paid) CompleteOrder(source);
+            else
+            {
+                source["State"] = OrderPartlyPaid;
+                source["StateName"] = "PartialPayment";
+            }
+        }
+
+        private JObject PaymentByNo(string paymentNo) => Stored("payments").OfType<JObject>().FirstOrDefault(p => Str(p, "PaymentNo") == paymentNo);
+
+        /// <summary>POST PaymentOperation/EquipmentNotify: {PaymentNo, State} — what the payment terminal answered the till.</summary>
+        private ApiReply EquipmentNotify(ApiRequest r)
+        {
+            var payment = PaymentByNo(Str(r.Body, "PaymentNo"));
+            if (payment == null || !Terminals.Contains(Long(payment, "BaseId") ?? 0)) return ApiReply.Fail("No terminal payment has this number.", "PaymentNotFound");
+            if (Long(payment, "State") != PaymentPaying) return ApiReply.Fail("This payment is already " + Str(payment, "StateName") + ".", "PaymentClosed");
+            long state = Long(r.Body, "State") ?? 0;
+            if (state == PaymentPaid) Settle(payment);
+            else if (state == PaymentFailed || state == PaymentCancelled)
+            {
+                payment["State"] = state;
+                payment["StateName"] = state == PaymentFailed ? "Failure" : "Cancel";
+            }
+            else return ApiReply.Fail("Unknown payment state " + state + ".", "BadState");
+            return ApiReply.Ok(PaymentView(payment));
+        }
+
+        /// <summary>GET PaymentOperation/ActiveQuery?paymentId=: asks the provider about a scan-to-pay payment; it is paid only when
+        /// ProviderPays said so.</summary>
+        private ApiReply ActiveQuery(ApiRequest r)
+        {
+            var payment = ById(Stored("payments"), r.QLong("paymentId"));
+            if (payment == null) return ApiReply.Fail("The payment does not exist.", "PaymentNotFound");
+            if (Long(payment, "State") == PaymentPaying && ScanCodes.Contains(Long(payment, "BaseId") ?? 0) && providerPaid.Contains((long)payment["Id"]))
+                Settle(payment);
+            return ApiReply.Ok(PaymentView(payment));
         }
     }
 }
