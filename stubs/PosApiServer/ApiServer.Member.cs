@@ -8,6 +8,7 @@
 // (CardType 0) or the member wallet (CardType 1). AppMyHome reads the open shift of the user from "shiftsFlowings"
 // (ShiftsFlowingDto shape: State 1 = signed in, CreateUid = the cashier, StoreId, ShiftsName).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json.Linq;
 
@@ -124,7 +125,7 @@ namespace PosApiServer
         private JObject CardByNo(string cardNo) => Table("memberShipCards").OfType<JObject>().FirstOrDefault(c => Str(c, "CardNo") == cardNo);
 
         /// <summary>The member's bound cards of the asked type that may be used at the asked store.</summary>
-        private System.Collections.Generic.IEnumerable<JObject> CardsOf(JToken body) => Table("memberShipCards").OfType<JObject>().Where(c =>
+        private IEnumerable<JObject> CardsOf(JToken body) => Table("memberShipCards").OfType<JObject>().Where(c =>
             Long(c, "BindingState") == 1 && Long(c, "MemberId") == Long(body, "MemberId") && Matches(c, "CardType", Long(body, "CardType"))
             && ((Long(body, "StoreId") ?? 0) == 0 || Ids(Str(c, "StoreIds")).Contains(Str(body, "StoreId"))));
 

@@ -27,7 +27,7 @@ namespace Raldalin.RetailPos.Tests
         public void Dispose() => pos.Server.LoadSeed(ApiServer.DefaultSeedPath);
 
         /// <summary>Fills the cart as the cart page does and settles it; then PayView's Loaded: pay ways, the priced order.</summary>
-        private SaleOrderInfoModel Checkout(long? memberId, params (long Sku, decimal Num)[] lines)
+        internal static SaleOrderInfoModel Checkout(PosServerFixture pos, long? memberId, params (long Sku, decimal Num)[] lines)
         {
             pos.LogIn();
             var cart = Api.ShoppingCartService;
@@ -48,14 +48,14 @@ namespace Raldalin.RetailPos.Tests
         }
 
         /// <summary>PayView's PayWayClick: the order is created at the first payment.</summary>
-        private SaleOrderInfoModel CreateOrder()
+        internal static SaleOrderInfoModel CreateOrder()
         {
             var created = Api.OrderService.CreateSaleOrder(true);
             Assert.True(created.Successed, created.Message);
             return created.Data;
         }
 
-        private static OperateResult<PaymentInfoModel> Pay(SaleOrderInfoModel order, decimal amount, long payWay, Action<OrderPaymentModel> more = null)
+        internal static OperateResult<PaymentInfoModel> Pay(SaleOrderInfoModel order, decimal amount, long payWay, Action<OrderPaymentModel> more = null)
         {
             var payment = new OrderPaymentModel { OrderId = order.Id, OrderType = EPaymentOrderType.Sale, PaymentAmount = amount, PayWayGroupBaseId = payWay };
             more?.Invoke(payment);
@@ -74,7 +74,7 @@ namespace Raldalin.RetailPos.Tests
         public void CashWithChangeClosesTheOrderAndTakesTheStock()
         {
             decimal colas = Stock(Cola), shirts = Stock(Shirt);
-            Checkout(null, (Cola, 2), (Shirt, 1));
+            Checkout(pos, null, (Cola, 2), (Shirt, 1));
             var order = CreateOrder();
             Assert.Equal(66.00m, order.OrderAmount);
             Assert.Contains(Api.PayService.GetPayWayConfig().Data, w => w.PayWayGroupBaseId == Cash);
@@ -102,7 +102,7 @@ namespace Raldalin.RetailPos.Tests
         [InlineData(100002, 1)]
         public void PaymentsAboveTheUnpaidAmountOrOfWaysNotEnabledAreRefused(long payWay, decimal amount)
         {
-            Checkout(null, (Cola, 1));
+            Checkout(pos, null, (Cola, 1));
             var order = CreateOrder();
             var result = Pay(order, amount, payWay);
             Assert.False(result.Successed);
@@ -136,7 +136,7 @@ namespace Raldalin.RetailPos.Tests
         [Fact]
         public void ScanToPayIsAnsweredUnpaidUntilTheProviderPays()
         {
-            Checkout(null, (Cola, 2));
+            Checkout(pos, null, (Cola, 2));
             var order = CreateOrder();
             var waiting = Pay(order, order.SurplusAmount, Scan, p => { p.NeedTrade = true; p.TradeType = EPayEasyType.BeScan; });
             Assert.True(waiting.Successed, waiting.Message);
@@ -165,7 +165,7 @@ namespace Raldalin.RetailPos.Tests
             ErpEventCenter.PayResult += onResult;
             try
             {
-                Checkout(null, (Shirt, 1));
+                Checkout(pos, null, (Shirt, 1));
                 var order = CreateOrder();
                 // PayView's 900001 branch: the server registers the payment, the newest open terminal takes the trade.
                 void PayOnTerminal()
@@ -201,7 +201,7 @@ namespace Raldalin.RetailPos.Tests
         [Fact]
         public void MemberStoredValueNeedsThePayPasswordAndTakesTheBalance()
         {
-            Checkout(Frank, (Shirt, 2));
+            Checkout(pos, Frank, (Shirt, 2));
             var order = CreateOrder();
             Assert.False(Api.MemberService.GetMemberPaySetting(Frank).Data.IsDensityFree);
 
@@ -218,7 +218,7 @@ namespace Raldalin.RetailPos.Tests
         [Fact]
         public void ShopCardOfTheMemberPaysFromItsBalance()
         {
-            Checkout(Eve, (Cola, 4));
+            Checkout(pos, Eve, (Cola, 4));
             var order = CreateOrder();
             // ShopPayModule: the card is found by number and must be bound, usable here and the cart member's.
             var card = Api.MemberService.FindMemberShipCardByCardNo("C0001").Data;
@@ -241,10 +241,10 @@ namespace Raldalin.RetailPos.Tests
         public void FreeOrOnAccountOrderClosesWithoutPayment(EOrderBillType billType)
         {
             decimal gums = Stock(Gum);
-            Checkout(null, (Gum, 3));
+            Checkout(pos, null, (Gum, 3));
             Assert.False(Api.OrderService.FreeOrHangSaleOrder(EOrderBillType.Hang).Successed);
 
-            Checkout(Eve, (Gum, 3));
+            Checkout(pos, Eve, (Gum, 3));
             var result = Api.OrderService.FreeOrHangSaleOrder(billType);
             Assert.True(result.Successed, result.Message);
             Assert.Equal(EOrderState.Complete, result.Data.State);
@@ -257,7 +257,7 @@ namespace Raldalin.RetailPos.Tests
         [Fact]
         public void RoundOffTakesTheCentsOffTheAmountToPay()
         {
-            Checkout(null, (Cola, 1), (Gum, 1));
+            Checkout(pos, null, (Cola, 1), (Gum, 1));
             var rounded = Api.OrderService.SetSubZero(true);
             Assert.True(rounded.Successed, rounded.Message);
             Assert.Equal(5.00m, rounded.Data.OrderAmount);
