@@ -20,7 +20,7 @@
 //   it paid of the order), ReceivedAmount, ChangeAmount (cash), State (EPaymentState: 1 paying, 2 failed, 3 paid,
 //   5 cancelled), StateName, TradeState (ETradeState: 0 not paid, 1 paid), Remark, CrmTrade {TradeNo, OrgId, DesResult}
 //   (terminal and scan payments), MemberId / MemberCardId (paid from a member or card balance), StoreId, CashierUid,
-//   CashierName, MachineNo, CreateTime, PayTime.
+//   CashierName, MachineNo, CreateTime, PayTime; ProviderPaid only where a test played the scan-to-pay provider.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,9 +45,6 @@ namespace PosApiServer
         private const int PaymentPaying = 1, PaymentFailed = 2, PaymentPaid = 3, PaymentCancelled = 5;
         private const int TradeNoPay = 0, TradePaid = 1;
 
-        /// <summary>Scan-to-pay payments the outside provider reports paid: only a test's call (ProviderPays) puts one here.</summary>
-        private readonly HashSet<long> providerPaid = new HashSet<long>();
-
         partial void RegisterPayRoutes()
         {
             Map("GET", "SaleOrder", FindOrders);
@@ -63,12 +60,12 @@ namespace PosApiServer
         }
 
         /// <summary>
-        /// The test's stand-in for the outside scan-to-pay provider: the customer paid this payment. The next ActiveQuery
-        /// settles it; without this call every scan-to-pay payment stays unpaid.
+        /// The test's stand-in for the outside scan-to-pay provider: the customer paid this payment (it is marked
+        /// ProviderPaid). The next ActiveQuery settles it; without this call every scan-to-pay payment stays unpaid.
         /// </summary>
         public void ProviderPays(long paymentId)
         {
-            lock (gate) providerPaid.Add(paymentId);
+            lock (gate) ById(Stored("payments"), paymentId)["ProviderPaid"] = true;
         }
 
         /// <summary>The named table, added to the data when the seed has none.</summary>
@@ -309,7 +306,7 @@ namespace PosApiServer
         {
             var payment = ById(Stored("payments"), r.QLong("paymentId"));
             if (payment == null) return ApiReply.Fail("The payment does not exist.", "PaymentNotFound");
-            if (Long(payment, "State") == PaymentPaying && ScanCodes.Contains(Long(payment, "BaseId") ?? 0) && providerPaid.Contains((long)payment["Id"]))
+            if (Long(payment, "State") == PaymentPaying && ScanCodes.Contains(Long(payment, "BaseId") ?? 0) && Bool(payment, "ProviderPaid"))
                 Settle(payment);
             return ApiReply.Ok(PaymentView(payment));
         }
