@@ -5,7 +5,7 @@
 // CreateTime}); a test reads it from Snapshot(). "rechargeOrders" keeps recharge orders in the
 // GetRechargeOrderListResponseModel shape (plus CardId, ActualPayMoney, PayTime); paying one through
 // PaymentOperation/InitiatePayment (OrderType 2) credits RechargeMoney plus the activity's DiscountMoney to the card
-// (CardType 0) or the member wallet (CardType 1). AppMyHome reads the open shift of the user from "shiftsFlowings"
+// (CardType 0) or the member wallet (CardType 1). AppMyHome reads the open shift of the user from "shiftsFlowing"
 // (ShiftsFlowingDto shape: State 1 = signed in, CreateUid = the cashier, StoreId, ShiftsName).
 using System;
 using System.Collections.Generic;
@@ -221,7 +221,7 @@ namespace PosApiServer
             var user = UserOf(r);
             if (user == null) return ApiReply.Fail("Log in first.", "NotLoggedIn", 401);
             var store = StoreOf(r);
-            var shift = Stored("shiftsFlowings").OfType<JObject>().LastOrDefault(s =>
+            var shift = Shifts().OfType<JObject>().LastOrDefault(s =>
                 Long(s, "State") == 1 && Long(s, "CreateUid") == Long(user, "Id") && Long(s, "StoreId") == Long(store, "Id"));
             decimal today = Stored("orders").OfType<JObject>()
                 .Where(o => Long(o, "StoreId") == Long(store, "Id") && Long(o, "State") == OrderComplete && ((DateTime)o["CreateTime"]).Date == DateTime.Today)
