@@ -20,16 +20,10 @@ namespace PosApiServer
 {
     public partial class ApiServer
     {
-        // Wire values of the program's enums (Common/EOrderState, EOrderType, EOrderDeliveryType, EMachineType,
-        // EOrderReturnState, EOrderRefundType, EOrderRefundStockType, EPaymentState) and the pay ways the till knows.
+        // Wire values of the program's enums (Common/EOrderState, EOrderType, EOrderDeliveryType, EMachineType, EOrderReturnState).
         private const int OrderWaiting = 3, OrderShipped = 4, OrderCancelled = 6;
         private const int RefundType = 2, PickUp = 1, HomeDelivery = 2, MiniApp = 5;
         private const int ReturnNone = 1, ReturnAll = 2, ReturnPart = 5;
-        private const int RefundPaying = 1, RefundPaid = 3;
-        private const long CashWay = 100006, BalanceWay = 100001, CardWay = 100003;
-
-        /// <summary>Refund orders the outside provider has paid back: only a test's call (ProviderRefunds) puts one here.</summary>
-        private readonly HashSet<long> providerRefunded = new HashSet<long>();
 
         partial void RegisterOrderRoutes()
         {
@@ -59,7 +53,7 @@ namespace PosApiServer
         /// <summary>The test's stand-in for the outside provider: it paid back this refund. The next ActiveRefundQuery settles it.</summary>
         public void ProviderRefunds(long refundOrderId)
         {
-            lock (gate) providerRefunded.Add(refundOrderId);
+            lock (gate) ById(Stored("orders"), refundOrderId)["ProviderRefunded"] = true;
         }
 
         /// <summary>GET SaleOrder/GetLast: the sale order this till completed last.</summary>
@@ -85,10 +79,10 @@ namespace PosApiServer
             split = new List<(long, string, decimal)>();
             if (order == null || (Long(order, "Type") ?? 1) != 1) return "The sale order to refund does not exist.";
             var back = RefundsOf(order).SelectMany(o => o["PaymentDetails"].OfType<JObject>()).GroupBy(p => Long(p, "BaseId")).ToDictionary(g => g.Key, g => g.Sum(p => Dec(p, "PaymentAmount") ?? 0));
-            var paid = (Field(order, "PaymentDetails") as JArray ?? new JArray()).OfType<JObject>().Where(p => Long(p, "State") == RefundPaid)
+            var paid = (Field(order, "PaymentDetails") as JArray ?? new JArray()).OfType<JObject>().Where(p => Long(p, "State") == PaymentPaid)
                 .GroupBy(p => Long(p, "BaseId")).Select(g => (Way: g.Key ?? 0, Name: Str(g.First(), "PayWayName"), Left: g.Sum(p => Dec(p, "PaymentAmount") ?? 0) - (back.TryGetValue(g.Key, out var b) ? b : 0))).ToList();
             if (amount > paid.Sum(p => p.Left)) return "The refund " + amount.ToString("0.00") + " is above the " + paid.Sum(p => p.Left).ToString("0.00") + " paid and not refunded.";
-            if (amount > 0 && EnumValue(refundType, Names("OriginalRoad", 1, "Cash", 2)) == 2) split.Add((CashWay, "Cash", amount));
+            if (amount > 0 && EnumValue(refundType, Names("OriginalRoad", 1, "Cash", 2)) == 2) split.Add((Cash, "Cash", amount));
             else foreach (var p in paid.Where(p => p.Left > 0))
                 {
                     decimal part = Math.Min(p.Left, amount - split.Sum(s => s.Amount));
@@ -150,20 +144,20 @@ namespace PosApiServer
             {
                 var payments = Stored("payments");
                 long paymentId = NextId(payments, 20001);
-                bool waits = way != CashWay && way != BalanceWay && way != CardWay;
+                bool waits = way != Cash && way != MemberBalance && way != ShopCard;
                 var payment = new JObject
                 {
                     ["Id"] = paymentId, ["PaymentNo"] = "RP" + paymentId, ["OrderType"] = 1, ["SourceId"] = id, ["BaseId"] = way, ["PayWayName"] = name, ["PaymentAmount"] = part,
-                    ["State"] = waits ? RefundPaying : RefundPaid, ["StateName"] = waits ? "Refunding" : "Success", ["TradeState"] = waits ? 0 : 1,
+                    ["State"] = waits ? PaymentPaying : PaymentPaid, ["StateName"] = waits ? "Refunding" : "Success", ["TradeState"] = waits ? 0 : 1,
                     ["StoreId"] = order["StoreId"], ["MachineNo"] = refund["MachineNo"], ["CashierUid"] = refund["CashierUid"], ["CashierName"] = refund["CashierName"], ["CreateTime"] = DateTime.Now,
                 };
-                if (way == BalanceWay && ById(Table("members"), Long(order, "MemberId")) is JObject member) member["UsableBalance"] = (Dec(member, "UsableBalance") ?? 0) + part;
-                var card = ById(Table("memberShipCards"), Long(Stored("payments").OfType<JObject>().FirstOrDefault(p => Long(p, "SourceId") == Long(order, "Id") && Long(p, "BaseId") == CardWay), "MemberCardId"));
-                if (way == CardWay && card != null) card["CardBalance"] = (Dec(card, "CardBalance") ?? 0) + part;
+                if (way == MemberBalance && ById(Table("members"), Long(order, "MemberId")) is JObject member) member["UsableBalance"] = (Dec(member, "UsableBalance") ?? 0) + part;
+                var card = ById(Table("memberShipCards"), Long(Stored("payments").OfType<JObject>().FirstOrDefault(p => Long(p, "SourceId") == Long(order, "Id") && Long(p, "BaseId") == ShopCard), "MemberCardId"));
+                if (way == ShopCard && card != null) card["CardBalance"] = (Dec(card, "CardBalance") ?? 0) + part;
                 payments.Add(payment);
                 ((JArray)refund["PaymentDetails"]).Add(new JObject { ["PaymentId"] = paymentId, ["BaseId"] = way, ["PayWayName"] = name, ["PaymentAmount"] = part, ["State"] = payment["State"], ["StateName"] = payment["StateName"] });
             }
-            bool waiting = refund["PaymentDetails"].Any(p => Long(p, "State") == RefundPaying);
+            bool waiting = refund["PaymentDetails"].Any(p => Long(p, "State") == PaymentPaying);
             refund["State"] = waiting ? OrderNoPay : OrderComplete;
             refund["StateName"] = waiting ? "Refunding" : "Complete";
             if (!waiting) refund["CompleteTime"] = DateTime.Now;
@@ -195,11 +189,11 @@ namespace PosApiServer
             long? id = r.QLong("orderId") ?? Long(ById(Stored("payments"), r.QLong("paymentId")), "SourceId");
             var refund = ById(Stored("orders"), id);
             if (refund == null || Long(refund, "Type") != RefundType) return ApiReply.Fail("The refund does not exist.", "RefundNotFound");
-            if (Long(refund, "State") == OrderNoPay && providerRefunded.Contains((long)id))
+            if (Long(refund, "State") == OrderNoPay && Bool(refund, "ProviderRefunded"))
             {
                 foreach (var p in refund["PaymentDetails"].OfType<JObject>().Concat(Stored("payments").OfType<JObject>().Where(p => Long(p, "SourceId") == id)))
                 {
-                    p["State"] = RefundPaid;
+                    p["State"] = PaymentPaid;
                     p["StateName"] = "Success";
                 }
                 Close(refund, OrderComplete);
