@@ -47,6 +47,21 @@ namespace Raldalin.RetailPos.Common
         /// 超时
         /// </summary>
         [Description("超时")]
-        Overtime = 8
+        Overtime = 8,
+        /// <summary>
+        /// 已送达（小程序配送单）
+        /// </summary>
+        [Description("已送达")]
+        SaleDeliver = 9,
+        /// <summary>
+        /// 已自提（小程序自提单）
+        /// </summary>
+        [Description("已自提")]
+        SelfMentioned = 10,
+        /// <summary>
+        /// 已退款
+        /// </summary>
+        [Description("已退款")]
+        OrderRefunded = 11
     }
 }

@@ -9,6 +9,10 @@ namespace Raldalin.RetailPos.Interface
     {
         NoticeInfo NoticeInfo { get; }
         /// <summary>
+        /// 显示提示
+        /// </summary>
+        void ShowMessage(NoticeInfo info);
+        /// <summary>
         /// 新的小程序订单
         /// </summary>
         void NewOrderArrived(long orderId);

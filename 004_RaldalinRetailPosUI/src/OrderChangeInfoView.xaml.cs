@@ -471,10 +471,10 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         public static DependencyProperty CurrentTypeProperty
             = DependencyProperty.Register("CurrentType", typeof(Common.OrderType), typeof(OrderChangeInfoView),
-                new PropertyMetadata(Common.OrderType.None));
+                new PropertyMetadata(Common.OrderType.Normal));
 
         /// <summary>
-        /// This property defaults to OrderType.None until a caller sets the kind of order being
+        /// This property defaults to OrderType.Normal until a caller sets the kind of order being
         /// shown.
         /// </summary>
         public Common.OrderType CurrentType

@@ -62,7 +62,7 @@ namespace Raldalin.RetailPos.UI
 
             // Only replacement goods get the 【换】 mark added after the name. Every other product
             // type shows its name unchanged.
-            var replaceProductTag = saleOrderDetailsModel.ProductType == EOrderProductType.ReplaceProduct ? "【换】" : ""; // 如果本单是换货单，显示【换】
+            var replaceProductTag = saleOrderDetailsModel.ProductType == EOrderProductType.Repurchase ? "【换】" : ""; // 如果本单是换货单，显示【换】
             ProductName = saleOrderDetailsModel.ProductName + replaceProductTag;
         }
     }

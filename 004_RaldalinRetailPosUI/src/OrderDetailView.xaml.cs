@@ -64,7 +64,7 @@ namespace Raldalin.RetailPos.UI
 
                 // Fully subsidised orders and orders put on account have no payment rows to list,
                 // so the payment detail button is hidden and a fixed label is shown.
-                if (OrderInfo.BillType == EOrderBillType._3_FullSubsidies)
+                if (OrderInfo.BillType == EOrderBillType.NoMoney)
                 {
                     paymentDetail.Visibility = Visibility.Collapsed;
                     str = "免单";
@@ -83,7 +83,7 @@ namespace Raldalin.RetailPos.UI
                         // and "B" build "A、B、", and the trailing separator is cut to give "A、B".
                         foreach (var item in OrderInfo.PaymentDetails)
                         {
-                            if (item.State == EPaymentState.PaySuccess)
+                            if (item.State == EPaymentState.Success)
                             {
                                 str += item.PayWayName + "、";
                             }
@@ -143,7 +143,7 @@ namespace Raldalin.RetailPos.UI
         {
             // With the point deduction limit set to cash orders, an order that used points cannot
             // be refunded here.
-            if (Api.LoginService.AllIntegralSetting.DeductionLimit == EDeductionLimit._1_CashOrder && OrderInfo.DeductionIntegral > 0)
+            if (Api.LoginService.AllIntegralSetting.DeductionLimit == EDeductionLimit.Not && OrderInfo.DeductionIntegral > 0)
             {
                 MessageCenter.ShowCautionMessage("积分抵扣订单不允许退货");
                 return;
@@ -157,7 +157,7 @@ namespace Raldalin.RetailPos.UI
                  if (t)
                  {
                      var m = new SaleRefundModel()
-                     { OrderType = EPaymentOrderType._1_Warehouse, OrderId = OrderInfo.Id, RefundAmount = OrderInfo.OrderAmount, OrderNo = OrderInfo.OrderNo, DeliveryAmont = OrderInfo.DeliveryAmont, RefundDeliveryAmont = OrderInfo.RefundDeliveryAmont };
+                     { OrderType = EPaymentOrderType.Sale, OrderId = OrderInfo.Id, RefundAmount = OrderInfo.OrderAmount, OrderNo = OrderInfo.OrderNo, DeliveryAmont = OrderInfo.DeliveryAmont, RefundDeliveryAmont = OrderInfo.RefundDeliveryAmont };
                      var products = new List<OrderRefundDetailsDto>();
                      // Any single item that cannot be returned stops the whole refund, because a
                      // full refund must cover every line.
@@ -172,7 +172,7 @@ namespace Raldalin.RetailPos.UI
                          // back.
                          var model = new OrderRefundDetailsDto()
                          {
-                             OrderDetailsId = i.Id, ProductSkuId = i.ProductSkuId, ProductName = i.ProductName, ProductSkuName = i.ProductSkuName, ReturnNum = i.TotalNum, ReturnPrice = i.RetailPrice, RefundReason = "整单退款", RefundRemark = "整单退款", RefundStockType = EOrderRefundStockType._1_Increase
+                             OrderDetailsId = i.Id, ProductSkuId = i.ProductSkuId, ProductName = i.ProductName, ProductSkuName = i.ProductSkuName, ReturnNum = i.TotalNum, ReturnPrice = i.RetailPrice, RefundReason = "整单退款", RefundRemark = "整单退款", RefundStockType = EOrderRefundStockType.Warehousing
                          };
                          products.Add(model);
                      }

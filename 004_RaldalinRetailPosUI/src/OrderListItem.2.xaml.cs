@@ -197,9 +197,9 @@ namespace Raldalin.RetailPos.UI
         private void Refund_Click(object sender, RoutedEventArgs e)
         {
             // Checks run in order. First, an order that deducted points is refused, but only while
-            // the deduction limit is Money. Then an order flagged IsGuaZhang is refused. The
+            // the deduction limit is Not. Then an order flagged IsGuaZhang is refused. The
             // refund page opens only when neither applies.
-            if (Api.LoginService.AllIntegralSetting.DeductionLimit == EDeductionLimit.Money && OrderInfo.DeductionIntegral > 0)
+            if (Api.LoginService.AllIntegralSetting.DeductionLimit == EDeductionLimit.Not && OrderInfo.DeductionIntegral > 0)
             {
                 MessageCenter.ShowCautionMessage("积分抵扣订单不允许退货");
             }

@@ -26,7 +26,7 @@ namespace Raldalin.RetailPos.UI
         {
             this.OrderInfo = saleOrder;
             // A returned order shows its return type name instead of the order state name.
-            this.OrderState = OrderInfo.ReturnType == EOrderReturnState.Returned ? OrderInfo.ReturnTypeName : OrderInfo.StateName;
+            this.OrderState = OrderInfo.ReturnType == EOrderReturnState.AllRefund ? OrderInfo.ReturnTypeName : OrderInfo.StateName;
             // A zero payment amount falls back to the order amount. For example, a payment of 0
             // and an order amount of 38.50 shows 38.50.
             this.PayAmount = saleOrder.PaymentAmount == 0 ? saleOrder.OrderAmount : saleOrder.PaymentAmount;
@@ -38,7 +38,7 @@ namespace Raldalin.RetailPos.UI
                 if (StackImage.Children.Count >= 5) break;
             }
             // Cancel, return and exchange are offered only for orders delivered by the store.
-            StackDeliever.Visibility = saleOrder.DeliveryMethod == EOrderDeliveryType.OnDelivery ? Visibility.Visible : Visibility.Collapsed;
+            StackDeliever.Visibility = saleOrder.DeliveryMethod == EOrderDeliveryType.Delivery ? Visibility.Visible : Visibility.Collapsed;
         }
 
         public SaleOrderInfoModel OrderInfo
@@ -70,7 +70,7 @@ namespace Raldalin.RetailPos.UI
         {
             // A return is blocked only when the setting forbids returns after a points deduction
             // and this order used points. Zero points never blocks.
-            if(Api.LoginService.AllIntegralSetting.DeductionLimit == EDeductionLimit.NoReturnWhenIntegralDeduction && this.OrderInfo.DeductionIntegral > 0)
+            if(Api.LoginService.AllIntegralSetting.DeductionLimit == EDeductionLimit.Not && this.OrderInfo.DeductionIntegral > 0)
             {
                 MessageCenter.ShowCautionMessage("积分抵扣订单不允许退货");
                 return;

@@ -34,7 +34,7 @@ namespace Raldalin.RetailPos.UI
             ProductInfo = saleOrderDetailsModel;
             // Exchanged lines get a 【换】 suffix after the name; every other product type keeps the
             // bare name.
-            string changeName = saleOrderDetailsModel.ProductType == EOrderProductType.Change ? "【换】" : "";
+            string changeName = saleOrderDetailsModel.ProductType == EOrderProductType.Repurchase ? "【换】" : "";
             ProductName = saleOrderDetailsModel.ProductName + changeName;
             // Sum of the two price adjustments, each keeping its own sign; for example 3.50 + 1.20
             // gives 4.70.

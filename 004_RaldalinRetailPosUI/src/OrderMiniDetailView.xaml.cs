@@ -66,9 +66,9 @@ namespace Raldalin.RetailPos.UI
             }
             // The address section, the pickup info and the two progress grids are shown in pairs
             // by delivery method, so only one progress grid is visible at a time.
-            StackCustomerAddress.Visibility = OrderInfo.DeliveryMethod == EOrderDeliveryType.SaleDeliver ? Visibility.Visible : Visibility.Collapsed;
+            StackCustomerAddress.Visibility = OrderInfo.DeliveryMethod == EOrderDeliveryType.Delivery ? Visibility.Visible : Visibility.Collapsed;
             StackSelfInfo.Visibility = OrderInfo.DeliveryMethod == EOrderDeliveryType.SelfMention ? Visibility.Visible : Visibility.Collapsed;
-            GridDeliverStatus.Visibility = OrderInfo.DeliveryMethod == EOrderDeliveryType.SaleDeliver ? Visibility.Visible : Visibility.Collapsed;
+            GridDeliverStatus.Visibility = OrderInfo.DeliveryMethod == EOrderDeliveryType.Delivery ? Visibility.Visible : Visibility.Collapsed;
             GridSelfMentionStatus.Visibility = OrderInfo.DeliveryMethod == EOrderDeliveryType.SelfMention ? Visibility.Visible : Visibility.Collapsed;
             SetStateProgress();
             // The last payment entry is treated as the current payment. If the order has no
@@ -85,7 +85,7 @@ namespace Raldalin.RetailPos.UI
             // A payment amount of zero falls back to the product total. For example, PaymentAmount
             // 0 and ProductTotalAmount 58.50 show 58.50, while PaymentAmount 52.00 shows 52.00.
             TotalAmount= OrderInfo.PaymentAmount == 0 ? OrderInfo.ProductTotalAmount : OrderInfo.PaymentAmount;
-            GridDelivery.Visibility = OrderInfo.DeliveryMethod == EOrderDeliveryType.SaleDeliver ? Visibility.Visible : Visibility.Collapsed;
+            GridDelivery.Visibility = OrderInfo.DeliveryMethod == EOrderDeliveryType.Delivery ? Visibility.Visible : Visibility.Collapsed;
             // The receiver, mobile and address are joined with commas, for example
             // "Li,13800000000,No. 5 Road". A null part becomes empty, which leaves adjacent
             // commas.
@@ -117,7 +117,7 @@ namespace Raldalin.RetailPos.UI
         }
 
         public static DependencyProperty MiniOrderStatusProperty =
-            DependencyProperty.Register("MiniOrderStatus", typeof(OrderStatus), typeof(OrderMiniDetailView), new PropertyMetadata(OrderStatus.WaitPay));
+            DependencyProperty.Register("MiniOrderStatus", typeof(OrderStatus), typeof(OrderMiniDetailView), new PropertyMetadata(OrderStatus.CreatedWaitPay));
 
         public SaleOrderInfoModel OrderInfo
         {
@@ -203,8 +203,8 @@ namespace Raldalin.RetailPos.UI
         }
         /// <summary>
         /// This maps the server order state to the display status. Several states share one status:
-        /// refunded, completed, self-mentioned and any unlisted or null state show as WaitComplete,
-        /// and cancelled shows as WaitPay like a new order. SaleDeliver maps to Delayed, not to a
+        /// refunded, completed, self-mentioned and any unlisted or null state show as CustomerReceive,
+        /// and cancelled shows as CreatedWaitPay like a new order. SaleDeliver maps to MailWaitCustomerConfirm, not to a
         /// completed status.
         /// </summary>
         public OrderStatus StateToOrderStatus(EOrderState? value)
@@ -212,23 +212,23 @@ namespace Raldalin.RetailPos.UI
             switch (value)
             {
                 case EOrderState.OrderRefunded:
-                    return OrderStatus.WaitComplete;
+                    return OrderStatus.CustomerReceive;
                 case EOrderState.SaleDeliver:
-                    return OrderStatus.Delayed;
-                case EOrderState.OrderCompleted:
-                    return OrderStatus.WaitComplete;
-                case EOrderState.Created:
-                    return OrderStatus.WaitPay;
-                case EOrderState.Paied:
-                    return OrderStatus.WaitMention;
+                    return OrderStatus.MailWaitCustomerConfirm;
+                case EOrderState.Complete:
+                    return OrderStatus.CustomerReceive;
+                case EOrderState.NoPay:
+                    return OrderStatus.CreatedWaitPay;
+                case EOrderState.NotYetShipped:
+                    return OrderStatus.PayWaitSelf;
                 case EOrderState.SelfMentioned:
-                    return OrderStatus.WaitComplete;
-                case EOrderState.OrderCanceled:
-                    return OrderStatus.WaitPay;
-                case EOrderState.SaleDelivering:
-                    return OrderStatus.WaitDelieve;
+                    return OrderStatus.CustomerReceive;
+                case EOrderState.Cancel:
+                    return OrderStatus.CreatedWaitPay;
+                case EOrderState.Shipped:
+                    return OrderStatus.PayWaitMail;
                 default:
-                    return OrderStatus.WaitComplete;
+                    return OrderStatus.CustomerReceive;
             }
         }
 
@@ -331,11 +331,11 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         public void SetStateProgress()
         {
-            if (OrderInfo.DeliveryMethod == EOrderDeliveryType.SaleDeliver)
+            if (OrderInfo.DeliveryMethod == EOrderDeliveryType.Delivery)
             {
                 switch (OrderInfo.State)
                 {
-                    case EOrderState.Created:
+                    case EOrderState.NoPay:
                         TbMailPay.Foreground = gray;
                         TbMailDeliver.Foreground = gray;
                         TbMailComplete.Foreground = gray;
@@ -343,7 +343,7 @@ namespace Raldalin.RetailPos.UI
                         StackMailDeliver.Visibility = Visibility.Collapsed;
                         StackMailComplete.Visibility = Visibility.Collapsed;
                         break;
-                    case EOrderState.Paied:
+                    case EOrderState.NotYetShipped:
                         TbMailPay.Foreground = red;
                         TbMailDeliver.Foreground = gray;
                         TbMailComplete.Foreground = gray;
@@ -351,7 +351,7 @@ namespace Raldalin.RetailPos.UI
                         StackMailDeliver.Visibility = Visibility.Collapsed;
                         StackMailComplete.Visibility = Visibility.Collapsed;
                         break;
-                    case EOrderState.SaleDelivering:
+                    case EOrderState.Shipped:
                         TbMailPay.Foreground = red;
                         TbMailDeliver.Foreground = red;
                         TbMailComplete.Foreground = gray;
@@ -383,13 +383,13 @@ namespace Raldalin.RetailPos.UI
             {
                 switch (OrderInfo.State)
                 {
-                    case EOrderState.Created:
+                    case EOrderState.NoPay:
                         TbSelfPay.Foreground = gray;
                         TbSelfComplete.Foreground = gray;
                         StackSelfPay.Visibility = Visibility.Collapsed;
                         StackSelfComplete.Visibility = Visibility.Collapsed;
                         break;
-                    case EOrderState.Paied:
+                    case EOrderState.NotYetShipped:
                         TbSelfPay.Foreground = red;
                         TbSelfComplete.Foreground = gray;
                         StackSelfPay.Visibility = Visibility.Visible;

@@ -51,7 +51,7 @@ namespace Raldalin.RetailPos.UI
                 // values; e.g. product -30.00 and delivery 5.00 give 35.00.
                 TotalReturnAmount = Math.Abs(OrderInfo.ProductTotalAmount) + Math.Abs(OrderInfo.DeliveryAmont);
                 // The delivery fee row is shown only for express delivery orders.
-                StackDelivery.Visibility = (OrderInfo.DeliveryMethod == EOrderDeliveryType.ExpressDelivery) ? Visibility.Visible : Visibility.Collapsed;
+                StackDelivery.Visibility = (OrderInfo.DeliveryMethod == EOrderDeliveryType.Delivery) ? Visibility.Visible : Visibility.Collapsed;
                 // Clearing first keeps a reload from stacking a second copy of the item rows.
                 StackOrder.Children.Clear();
                 // Only the first payment record is shown; with none, both labels are blanked so an

@@ -18,7 +18,7 @@ namespace Raldalin.RetailPos.UI
     public partial class OrderMiniView : UserControl
     {
 
-        public EOrderType OrderType { get; set; } = EOrderType.UL;
+        public EOrderType OrderType { get; set; } = EOrderType.Sale;
         public EOrderDeliveryType OrderDeliveryType { get; set; } = EOrderDeliveryType.Delivery;
         //默认页码
         private int _page = 1;
@@ -34,7 +34,7 @@ namespace Raldalin.RetailPos.UI
             InitializeComponent();
             this.Loaded += (s, e) =>
                 {
-                    if (OrderType == EOrderType.UL)
+                    if (OrderType == EOrderType.Sale)
                     {
 
                         RbMini.IsChecked = true;
@@ -150,21 +150,21 @@ namespace Raldalin.RetailPos.UI
 
         /// <summary>
         /// Leaves for the store order page, carrying over the current date range. MenuType 1
-        /// together with UL selects store sales there.
+        /// together with Sale selects store sales there.
         /// </summary>
         private void RbShop_Click(object sender, RoutedEventArgs e)
         {
             var orderView = NavService.NavigateToPage<OrderView>();
             orderView.RbShop.IsChecked = true;
             orderView.MenuType = 1;
-            orderView.OrderType = EOrderType.UL;
+            orderView.OrderType = EOrderType.Sale;
             orderView.OrderTypeStack.Visibility = Visibility.Visible;
             orderView.BeginDate = this.BeginDate;
             orderView.EndDate = this.EndDate;
         }
 
         /// <summary>
-        /// MenuType 2 with FD selects store refunds. The state filter is hidden there, as refunds
+        /// MenuType 2 with Refund selects store refunds. The state filter is hidden there, as refunds
         /// have no state choice.
         /// </summary>
         private void RbRefund_Click(object sender, RoutedEventArgs e)
@@ -173,7 +173,7 @@ namespace Raldalin.RetailPos.UI
             orderView.RbRefund.IsChecked = true;
             orderView.MenuType = 2;
             orderView.OrderTypeStack.Visibility = Visibility.Collapsed;
-            orderView.OrderType = EOrderType.FD;
+            orderView.OrderType = EOrderType.Refund;
             orderView.BeginDate = this.BeginDate;
             orderView.EndDate = this.EndDate;
         }
@@ -184,9 +184,9 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void RbMiniRefund_Click(object sender, RoutedEventArgs e)
         {
-            if (OrderType != EOrderType.FD)
+            if (OrderType != EOrderType.Refund)
             {
-                OrderType = EOrderType.FD;
+                OrderType = EOrderType.Refund;
                 // Setting IsChecked from code does not raise Click, so MailOrder_Click is not run
                 // by this line.
                 RbMail.IsChecked = true;
@@ -199,9 +199,9 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void RbMini_Click(object sender, RoutedEventArgs e)
         {
-            if (OrderType != EOrderType.UL)
+            if (OrderType != EOrderType.Sale)
             {
-                OrderType = EOrderType.UL;
+                OrderType = EOrderType.Sale;
                 RbMail.IsChecked = true;
                 Find_Click(null, null);
             }
@@ -234,7 +234,7 @@ namespace Raldalin.RetailPos.UI
                 {
                     if (result != null && result.Successed)
                     {
-                        if (OrderType == EOrderType.UL)
+                        if (OrderType == EOrderType.Sale)
                         {
                             this.StackResult.Children.Clear();
                             if (result.Data.Data.Count() > 0)
@@ -296,64 +296,64 @@ namespace Raldalin.RetailPos.UI
             query.StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id;
             query.StartTime = BeginDate;
             query.EndTime = EndDate;
-            query.SaleType = EOrderSaleType.Offline;
-            query.SaleProductType = EOrderSaleProductType.MerchandiseSold;
+            query.SaleType = EOrderSaleType.Online;
+            query.SaleProductType = EOrderSaleProductType.Exist;
             query.Type = OrderType;
-            query.MachineType = EMachineType.MiniAPP;
+            query.MachineType = EMachineType.SmallApp;
             query.DeliveryMethod = OrderDeliveryType;
             
-            // Only sale orders (UL) send a State filter. Index 0 matches no case and leaves State
+            // Only sale orders (Sale) send a State filter. Index 0 matches no case and leaves State
             // unset, which means all states. The index-to-state mapping must follow the item order
             // in ComboBoxSources.
-            if (OrderType == EOrderType.UL)
+            if (OrderType == EOrderType.Sale)
             {
                 if (OrderDeliveryType == EOrderDeliveryType.Delivery)
                 {
                     switch (CbOrderType.SelectedIndex)
                     {
                         case 1:
-                            query.State = EOrderState.Locked;
+                            query.State = EOrderState.NoPay;
                             break;
                         case 2:
-                            query.State = EOrderState.WaitPayment;
+                            query.State = EOrderState.NoPay;
                             break;
                         case 3:
-                            query.State = EOrderState.WaitDeliver;
+                            query.State = EOrderState.NotYetShipped;
                             break;
                         case 4:
-                            query.State = EOrderState.Cancled;
+                            query.State = EOrderState.Cancel;
                             break;
                         case 5:
-                            query.State = EOrderState.Completed;
+                            query.State = EOrderState.Complete;
                             break;
                     }
                 }
                 else
                 {
-                    // The self-pickup list has no WaitDeliver entry, so its entries from index 3
+                    // The self-pickup list has no NotYetShipped entry, so its entries from index 3
                     // on map one step earlier than in the mail list. For example, index 4 is
-                    // Completed here but Cancled for mail.
+                    // Complete here but Cancel for mail.
                     switch (CbOrderType.SelectedIndex)
                     {
                         case 1:
-                            query.State = EOrderState.Locked;
+                            query.State = EOrderState.NoPay;
                             break;
                         case 2:
-                            query.State = EOrderState.WaitPayment;
+                            query.State = EOrderState.NoPay;
                             break;
                         case 3:
-                            query.State = EOrderState.Cancled;
+                            query.State = EOrderState.Cancel;
                             break;
                         case 4:
-                            query.State = EOrderState.Completed;
+                            query.State = EOrderState.Complete;
                             break;
                     }
                 }
             }
 
-            // Refunds drop the MiniAPP machine filter and, because of the UL check above, never
+            // Refunds drop the SmallApp machine filter and, because of the Sale check above, never
             // send a State filter.
-            if (OrderType == EOrderType.FD)
+            if (OrderType == EOrderType.Refund)
             {
                 query.MachineType = null;
             }
@@ -423,7 +423,7 @@ namespace Raldalin.RetailPos.UI
         private void SelfOrder_Click(object sender, RoutedEventArgs e)
         {
             CbOrderType.ItemsSource = ComboBoxSources.MiniOrderSelfStateCollection;
-            OrderDeliveryType = EOrderDeliveryType.Self;
+            OrderDeliveryType = EOrderDeliveryType.SelfMention;
         }
     }
 }

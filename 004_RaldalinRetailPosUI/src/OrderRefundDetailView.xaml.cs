@@ -1,4 +1,3 @@
-using Raldalin.Cashier2.KeyBoard;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
 using System;
@@ -57,8 +56,8 @@ namespace Raldalin.RetailPos.UI
                 OrderInfo = result.Data;
 
                 // The whole-order refund button is shown only for orders whose ReturnType is
-                // RETURNZ.
-                if (OrderInfo.ReturnType == EOrderReturnState.RETURNZ)
+                // NewAdd (nothing returned yet).
+                if (OrderInfo.ReturnType == EOrderReturnState.NewAdd)
                 {
                     this.Btn_Refund.Visibility = Visibility.Visible;
                 }
@@ -69,12 +68,12 @@ namespace Raldalin.RetailPos.UI
 
                 // Free and pending bills have no payment breakdown, so the detail button is hidden
                 // and a fixed label is shown.
-                if (OrderInfo.BillType == EOrderBillType.FREE)
+                if (OrderInfo.BillType == EOrderBillType.NoMoney)
                 {
                     this.paymentDetail.Visibility = Visibility.Collapsed;
                     payMethod = "免单";
                 }
-                else if (OrderInfo.BillType == EOrderBillType.PENDING)
+                else if (OrderInfo.BillType == EOrderBillType.Hang)
                 {
                     this.paymentDetail.Visibility = Visibility.Collapsed;
                     payMethod = "挂账";
@@ -85,8 +84,8 @@ namespace Raldalin.RetailPos.UI
 
                     foreach (var item in OrderInfo.PaymentDetails)
                     {
-                        // Only payments in the OVER state are listed as the payment method.
-                        if (item.State == EPaymentState.OVER)
+                        // Only payments in the Success state are listed as the payment method.
+                        if (item.State == EPaymentState.Success)
                         {
                             payMethod += $"{item.PayWayName}、";
                         }
@@ -153,7 +152,7 @@ namespace Raldalin.RetailPos.UI
                 RefundDetailsDtos.ReturnPrice = saleOrderDetailsModel.BetweenThePrice;
                 RefundDetailsDtos.RefundReason = "七天无理由退货";
                 RefundDetailsDtos.RefundRemark = "";
-                RefundDetailsDtos.RefundStockType = EOrderRefundStockType.TO_BACK;
+                RefundDetailsDtos.RefundStockType = EOrderRefundStockType.Warehousing;
                 OrderRefundDetailsDtos.Add(RefundDetailsDtos);
 
                 // The row reports edits through Save and removal through Delete; both keep the
@@ -504,9 +503,9 @@ namespace Raldalin.RetailPos.UI
 
         private void Back_Click(object sender, RoutedEventArgs e)
         {
-            // MINI machine orders return to the mini order list; all others go to the standard
+            // SmallApp machine orders return to the mini order list; all others go to the standard
             // order list.
-            if (this.OrderInfo.MachineType == EMachineType.MINI)
+            if (this.OrderInfo.MachineType == EMachineType.SmallApp)
             {
                 Api.NavService.NavigateToPage<OrderMiniView>();
             }
@@ -529,9 +528,9 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void Refund_Click(object sender, RoutedEventArgs e)
         {
-            // Whole-order refund is refused only when points deduction is set to ALLOW and this
+            // Whole-order refund is refused only when points deduction is set to Not and this
             // order used points.
-            if (Api.LoginService.AllIntegralSetting.DeductionLimit == EDeductionLimit.ALLOW && OrderInfo.DeductionIntegral > 0)
+            if (Api.LoginService.AllIntegralSetting.DeductionLimit == EDeductionLimit.Not && OrderInfo.DeductionIntegral > 0)
             {
                 MessageCenter.ShowCautionMessage("积分抵扣订单不允许退货");
                 return;
@@ -546,7 +545,7 @@ namespace Raldalin.RetailPos.UI
                     if (o)
                     {
                         SaleRefundModel dto = new SaleRefundModel();
-                        dto.OrderType = EPaymentOrderType.SELL;
+                        dto.OrderType = EPaymentOrderType.Sale;
                         dto.OrderId = OrderInfo.Id;
                         // The whole-order amount is OrderAmount as it stands and is not derived
                         // from the line prices built below.
@@ -574,16 +573,16 @@ namespace Raldalin.RetailPos.UI
                             detailsDto.ReturnPrice = item.RetailPrice;
                             detailsDto.RefundReason = "整单退款";
                             detailsDto.RefundRemark = "整单退款";
-                            detailsDto.RefundStockType = EOrderRefundStockType.TO_BACK;
+                            detailsDto.RefundStockType = EOrderRefundStockType.Warehousing;
                             refundDtos.Add(detailsDto);
                         }
                         dto.RefundProducts = refundDtos;
                         var viewItemMount = Api.NavService.NavigateToPage<OrderRefundMethodView>();
                         viewItemMount.Set(dto, OrderInfo.SaleType);
 
-                        // The refund is treated as a delivery order only when it came from a MINI
+                        // The refund is treated as a delivery order only when it came from a SmallApp
                         // machine and was delivered.
-                        viewItemMount.IsDeliverOrder = OrderInfo.MachineType == EMachineType.MINI && OrderInfo.DeliveryMethod == EOrderDeliveryType.DELIVERY;
+                        viewItemMount.IsDeliverOrder = OrderInfo.MachineType == EMachineType.SmallApp && OrderInfo.DeliveryMethod == EOrderDeliveryType.Delivery;
                     }
                 });
             }
@@ -595,7 +594,7 @@ namespace Raldalin.RetailPos.UI
         private void Submit_Click(object sender, RoutedEventArgs e)
         {
             SaleRefundModel dto = new SaleRefundModel();
-            dto.OrderType = EPaymentOrderType.SELL;
+            dto.OrderType = EPaymentOrderType.Sale;
             dto.OrderId = OrderInfo.Id;
             dto.RefundAmount = RefundAmount;
             dto.OrderNo = OrderInfo.OrderNo;
@@ -607,7 +606,7 @@ namespace Raldalin.RetailPos.UI
             var viewItem = Api.NavService.NavigateToPage<OrderRefundMethodView>();
             viewItem.Set(dto, OrderInfo.SaleType);
 
-            viewItem.IsDeliverOrder = OrderInfo.MachineType == EMachineType.MINI && OrderInfo.DeliveryMethod == EOrderDeliveryType.DELIVERY;
+            viewItem.IsDeliverOrder = OrderInfo.MachineType == EMachineType.SmallApp && OrderInfo.DeliveryMethod == EOrderDeliveryType.Delivery;
             // After the refund completes, the whole-order button is hidden and Submit is disabled
             // whatever flag is passed, so the same selection cannot be sent twice; Loaded enables
             // Submit again.

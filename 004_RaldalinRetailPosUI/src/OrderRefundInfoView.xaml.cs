@@ -44,31 +44,31 @@ namespace Raldalin.RetailPos.UI
             if (_result != null && _result.Successed == true)
             {
                 OrderInfo = _result.Data;
-                // The refund-progress button only appears while the order is still in the Refund
-                // state.
-                if (OrderInfo.State == EOrderState.Refund)
+                // The refund-progress button only appears while the refund is still in the NoPay
+                // state (its money not yet paid back).
+                if (OrderInfo.State == EOrderState.NoPay)
                     Btn_RefundQuery.Visibility = System.Windows.Visibility.Visible;
                 else
                     Btn_RefundQuery.Visibility = System.Windows.Visibility.Collapsed;
-                CreateTime = _result.Data.CreateTime.GetDateTimeSection();
+                CreateTime = Formater.GetDateTimeSection(_result.Data.CreateTime);
                 OrderInfo.ProductTotalNum = OrderInfo.Details.Sum(o => o.TotalNum);
                 // Line amount is BetweenThePrice times TotalNum, e.g. 2 items at 3.50 add 7.00.
                 OrderInfo.ProductTotalAmount = OrderInfo.Details.Sum(o => o.BetweenThePrice * o.TotalNum);
                 var psy = "";
-                // Present and OnBill orders start PayMethod with their bill label and hide the
+                // NoMoney and Hang orders start PayMethod with their bill label and hide the
                 // payment-detail button.
-                if (OrderInfo.BillType == EOrderBillType.Present)
+                if (OrderInfo.BillType == EOrderBillType.NoMoney)
                 {
                     paymentDetail.Visibility = System.Windows.Visibility.Collapsed;
                     psy = "免单";
                 }
 
-                if (OrderInfo.BillType == EOrderBillType.OnBill)
+                if (OrderInfo.BillType == EOrderBillType.Hang)
                 {
                     paymentDetail.Visibility = System.Windows.Visibility.Collapsed;
                     psy = "挂账";
                 }
-                // Any payment records re-show the payment-detail button even for Present or OnBill
+                // Any payment records re-show the payment-detail button even for NoMoney or Hang
                 // orders; successful payments are appended after the label, each followed by a
                 // separator.
                 if (OrderInfo.PaymentDetails.Count() > 0)
@@ -76,7 +76,7 @@ namespace Raldalin.RetailPos.UI
                     paymentDetail.Visibility = System.Windows.Visibility.Visible;
                     foreach (var model in OrderInfo.PaymentDetails)
                     {
-                        if (model.State == EPaymentState.True)
+                        if (model.State == EPaymentState.Success)
                         {
                             psy += model.PayWayName + "、";
                         }
@@ -162,12 +162,12 @@ namespace Raldalin.RetailPos.UI
 
         private void RefundQuery_Click(object sender, RoutedEventArgs e)
         {
-            // When the order is still in the Refund state a notice is shown; any other state means
+            // When the order is still in the NoPay state (refund not yet paid back) a notice is shown; any other state means
             // progress changed, so the view reloads.
             var result = Api.OrderService.RefundQuery(null, OrderInfo.Id);
             if (result != null && result.Successed == true)
             {
-                if (result.Data.State == EOrderState.Refund)
+                if (result.Data.State == EOrderState.NoPay)
                 {
                     MessageCenter.ShowCautionMessage("退款处理中");
                 }

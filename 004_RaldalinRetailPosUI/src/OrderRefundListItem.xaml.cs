@@ -138,12 +138,12 @@ namespace Raldalin.RetailPos.UI
         }
 
         /// <summary>
-        /// MiniShopping orders use their own refund view; every other sale type uses
+        /// Online (mini-app) orders use their own refund view; every other sale type uses
         /// OrderRefundInfoView. SetContent runs on the page returned by navigation.
         /// </summary>
         private void Detail_Click(object sender, RoutedEventArgs e)
         {
-            if (OrderInfo.SaleType == EOrderSaleType.MiniShopping)
+            if (OrderInfo.SaleType == EOrderSaleType.Online)
             {
                 var mini = NavService.NavigateToPage<OrderMiniRefundInfoView>();
                 mini.SetContent(OrderInfo.Id);

@@ -20,7 +20,7 @@ namespace Raldalin.RetailPos.UI
         /// comes back.
         /// </summary>
         public int MenuType { get; set; } = 1;
-        public EOrderType OrderType { get; set; } = EOrderType._1_Sale;
+        public EOrderType OrderType { get; set; } = EOrderType.Sale;
 
         /// <summary>
         /// One-based page index. Only the pager changes it, so a new search or tab switch keeps the
@@ -102,7 +102,7 @@ namespace Raldalin.RetailPos.UI
         private void RbShop_Click(object sender, RoutedEventArgs e)
         {
             MenuType = 1;
-            OrderType = EOrderType._1_Sale;
+            OrderType = EOrderType.Sale;
             OrderTypeStack.Visibility = Visibility.Visible;
             GetData();
         }
@@ -112,7 +112,7 @@ namespace Raldalin.RetailPos.UI
             // Refund lists have no state filter, so the state picker is hidden and GetQueryInfo
             // skips it.
             OrderTypeStack.Visibility = Visibility.Collapsed;
-            OrderType = EOrderType._2_Return;
+            OrderType = EOrderType.Refund;
             GetData();
         }
         private void Reset()
@@ -138,7 +138,7 @@ namespace Raldalin.RetailPos.UI
                 {
                     if (result != null && result.Successed)
                     {
-                        if (OrderType == EOrderType._1_Sale)
+                        if (OrderType == EOrderType.Sale)
                         {
                             StackResult.Children.Clear();
                             if (result.Data.Data.Count() > 0)
@@ -192,23 +192,23 @@ namespace Raldalin.RetailPos.UI
                 StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
                 StartTime = BeginDate,
                 EndTime = EndDate,
-                SaleType = EOrderSaleType._1_OnlineOrder,
-                SaleProductType = EOrderSaleProductType._1_Goods,
-                MachineType = CbxSource.SelectedIndex == 0 ? EMachineType._2_Phone : EMachineType._1_PC,
+                SaleType = EOrderSaleType.Retail,
+                SaleProductType = EOrderSaleProductType.Exist,
+                MachineType = CbxSource.SelectedIndex == 0 ? EMachineType.PC : EMachineType.APP,
                 Type = OrderType,
             };
-            if (OrderType == EOrderType._1_Sale)
+            if (OrderType == EOrderType.Sale)
             {
                 // The state is set only for the three known indexes; any other index sends no
                 // state filter.
                 switch (CbOrderType.SelectedIndex)
                 {
                     case 0:
-                        model.State = EOrderState._1_Hung; break;
+                        model.State = EOrderState.NoPay; break;
                     case 1:
-                        model.State = EOrderState._2_Paying; break;
+                        model.State = EOrderState.PartialPayment; break;
                     case 2:
-                        model.State = EOrderState._5_Over; break;
+                        model.State = EOrderState.Complete; break;
                 }
             }
             // An empty box means no order number filter, not a search for an empty number.
@@ -297,7 +297,7 @@ namespace Raldalin.RetailPos.UI
             m.RbMiniRefund.IsChecked=true;
             m.BeginDate = BeginDate;
             m.EndDate = EndDate;
-            m.OrderType = EOrderType._2_Return; 
+            m.OrderType = EOrderType.Refund; 
         }
 
         private void RbWx_Click(object sender, RoutedEventArgs e)
@@ -307,7 +307,7 @@ namespace Raldalin.RetailPos.UI
             m.RbMini.IsChecked=true;
             m.BeginDate = BeginDate;
             m.EndDate = EndDate;
-            m.OrderType = EOrderType._1_Sale; 
+            m.OrderType = EOrderType.Sale; 
         }
     }
 }

@@ -164,9 +164,9 @@ namespace Raldalin.RetailPos.UI
         {
             NavService.NavigateToPage<PayNullView>(true);
             var view = NavService.NavigateToPage<OrderView>(true);
-            view.OrderType = EOrderType.PCMiniApp;
+            view.OrderType = EOrderType.Refund;
             // The menu index picks the order list tab: 2 for POS sales, 4 for any other sale type.
-            view.MenuType = SaleType == EOrderSaleType.Pos ? 2 : 4;
+            view.MenuType = SaleType == EOrderSaleType.Retail ? 2 : 4;
         }
 
         private void Close_Click(object sender, EventArgs e)

@@ -55,7 +55,7 @@ namespace Raldalin.RetailPos.UI
             // the order list.
             NavService.NavigateToPage<PayNullView>();
             var view = NavService.NavigateToPage<OrderView>();
-            view.OrderType = EOrderType.Depend;
+            view.OrderType = EOrderType.Refund;
             // Retail sales open menu 2; every other sale type opens menu 4.
             view.MenuType = SaleType == EOrderSaleType.Retail ? 2 : 4;
         }

@@ -13,15 +13,15 @@ namespace Raldalin.RetailPos.UI
     public partial class OrderRefundMethodView : UserControl
     {
         /// <summary>
-        /// Invoked with true once a refund reaches Refunded, even when printing the receipt fails,
+        /// Invoked with true once a refund reaches Complete, even when printing the receipt fails,
         /// and with false on a failed or rejected refund. It is not invoked when the refund goes to
         /// audit.
         /// </summary>
         internal Action<bool> refund_CallBack;
         #region 构造
         bool isRunning = false;
-        public EOrderRefundType RefundType = EOrderRefundType.Account;
-        public EOrderSaleType SaleType = EOrderSaleType.Store;
+        public EOrderRefundType RefundType = EOrderRefundType.Cash;
+        public EOrderSaleType SaleType = EOrderSaleType.Retail;
         public OrderRefundMethodView()
         {
             InitializeComponent();
@@ -54,17 +54,17 @@ namespace Raldalin.RetailPos.UI
             ErpEventCenter.RefundQueryHandler += (s, e) =>
             {
                 // The cast to long requires the sender to be the boxed refund id.
-                var result = Api.OrderService.RefundQuery((long)s);
+                var result = Api.OrderService.RefundQuery(null, (long)s);
                 if (result != null && result.Successed)
                 {
-                    if (result.Data.State == EOrderState.RefundFailed)//退款失败？
+                    if (result.Data.State == EOrderState.Failure)//退款失败？
                     {
                         MessageCenter.ShowCautionMessage(result.Data.Remark);
                         refund_CallBack?.Invoke(false);
                     }
-                    // Only a Refunded state prints the receipt. RefundFailed, and any other state,
+                    // Only a Complete state prints the receipt. Failure, and any other state,
                     // still falls through to the navigation below.
-                    if (result.Data.State == EOrderState.Refunded)//退款成功
+                    if (result.Data.State == EOrderState.Complete)//退款成功
                     {
                         try
                         {
@@ -104,7 +104,7 @@ namespace Raldalin.RetailPos.UI
                     var orderView = NavService.NavigateToPage<OrderView>();
                     orderView.OrderType = EOrderType.Refund;
                     // The menu index is 2 for store sales and 4 for any other sale type.
-                    orderView.MenuType = SaleType == EOrderSaleType.Store ? 2 : 4;
+                    orderView.MenuType = SaleType == EOrderSaleType.Retail ? 2 : 4;
                 }
                 else
                 {
@@ -115,7 +115,7 @@ namespace Raldalin.RetailPos.UI
                     isRunning = false;
                     var orderView = NavService.NavigateToPage<OrderView>();
                     orderView.OrderType = EOrderType.Refund;
-                    orderView.MenuType = SaleType == EOrderSaleType.Store ? 2 : 4;
+                    orderView.MenuType = SaleType == EOrderSaleType.Retail ? 2 : 4;
                 }
             };
         }
@@ -287,19 +287,19 @@ namespace Raldalin.RetailPos.UI
             {
                 // A refund waiting for audit hands its id to RefundQueryView and leaves the
                 // callback uncalled. The RefundQueryHandler above finishes the flow later.
-                if (result.Data.State == EOrderState.RefundForAudit)//待审核
+                if (result.Data.State == EOrderState.NoPay)//待审核
                 {
                     isRunning = false;
                     RefundInfo = null;
                     NavService.NavigateToPage<RefundQueryView>().Set(result.Data.Id, SaleType); ;
                     return;
                 }
-                if (result.Data.State == EOrderState.RefundFailed)//退款失败？
+                if (result.Data.State == EOrderState.Failure)//退款失败？
                 {
                     MessageCenter.ShowCautionMessage(result.Data.Remark);
                     refund_CallBack?.Invoke(false);
                 }
-                if (result.Data.State == EOrderState.Refunded)//退款成功
+                if (result.Data.State == EOrderState.Complete)//退款成功
                 {
                     try
                     {
@@ -341,7 +341,7 @@ namespace Raldalin.RetailPos.UI
                 isRunning = false;
                 var orderView = NavService.NavigateToPage<OrderView>();
                 orderView.OrderType = EOrderType.Refund;
-                orderView.MenuType = SaleType == EOrderSaleType.Store ? 2 : 4;
+                orderView.MenuType = SaleType == EOrderSaleType.Retail ? 2 : 4;
             }
             else
             {
@@ -352,7 +352,7 @@ namespace Raldalin.RetailPos.UI
                 isRunning = false;
                 var orderView = NavService.NavigateToPage<OrderView>();
                 orderView.OrderType = EOrderType.Refund;
-                orderView.MenuType = SaleType == EOrderSaleType.Store ? 2 : 4;
+                orderView.MenuType = SaleType == EOrderSaleType.Retail ? 2 : 4;
             }
         }
 
@@ -366,13 +366,13 @@ namespace Raldalin.RetailPos.UI
         {
             if (CbMethod.SelectedIndex == 0)
             {
-                RefundType = EOrderRefundType.Account;
+                RefundType = EOrderRefundType.Cash;
                 if (RefundInfo != null)
                     GetRefundShowDetails();
             }
             else
             {
-                RefundType = EOrderRefundType.Origin;
+                RefundType = EOrderRefundType.OriginalRoad;
                 if (RefundInfo != null)
                     GetRefundShowDetails();
             }

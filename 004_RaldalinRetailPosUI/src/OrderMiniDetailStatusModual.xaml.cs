@@ -152,7 +152,7 @@ namespace Raldalin.RetailPos.UI
         {
             // A completed refund overrides the order state. Only the refund panel shows, whatever
             // value is passed, and the checks below are skipped.
-            if (OrderInfo.ReturnType == EOrderReturnState.Success)
+            if (OrderInfo.ReturnType == EOrderReturnState.AllRefund)
             {//已退货，只显示退款完成的单
                 this.StackRefund.Visibility = System.Windows.Visibility.Visible;
                 this.StackCreatedWaitPay.Visibility = System.Windows.Visibility.Collapsed;
@@ -168,17 +168,17 @@ namespace Raldalin.RetailPos.UI
                 this.StackRefund.Visibility = System.Windows.Visibility.Collapsed;
             }
             // At most one panel ends up visible, because the compared states are distinct and the
-            // two Paid panels need different delivery methods. This matters because all panels
+            // two NotYetShipped panels need different delivery methods. This matters because all panels
             // share one Grid cell. A null state, or a state not listed here, collapses every
             // panel.
-            this.StackCreatedWaitPay.Visibility = value == Raldalin.RetailPos.Common.EOrderState.Created ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
-            // A paid order shows the pick-up panel only for SELF_MENTION and the ship/edit-address
-            // panel only for MAIL. Any other delivery method leaves a paid order with no panel.
-            this.StackPayWaitSelf.Visibility = OrderInfo.DeliveryMethod == Raldalin.RetailPos.Common.EOrderDeliveryType.SELF_MENTION && value == Raldalin.RetailPos.Common.EOrderState.Paid ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
-            this.StackClosed.Visibility = value == Raldalin.RetailPos.Common.EOrderState.Closed ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
-            this.StackPayWaitMail.Visibility = OrderInfo.DeliveryMethod == Raldalin.RetailPos.Common.EOrderDeliveryType.MAIL && value == Raldalin.RetailPos.Common.EOrderState.Paid ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            this.StackCreatedWaitPay.Visibility = value == Raldalin.RetailPos.Common.EOrderState.NoPay ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            // A paid order shows the pick-up panel only for SelfMention and the ship/edit-address
+            // panel only for Delivery. Any other delivery method leaves a paid order with no panel.
+            this.StackPayWaitSelf.Visibility = OrderInfo.DeliveryMethod == Raldalin.RetailPos.Common.EOrderDeliveryType.SelfMention && value == Raldalin.RetailPos.Common.EOrderState.NotYetShipped ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            this.StackClosed.Visibility = value == Raldalin.RetailPos.Common.EOrderState.Cancel ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            this.StackPayWaitMail.Visibility = OrderInfo.DeliveryMethod == Raldalin.RetailPos.Common.EOrderDeliveryType.Delivery && value == Raldalin.RetailPos.Common.EOrderState.NotYetShipped ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
             this.StackMailWaitConfirm.Visibility = value == Raldalin.RetailPos.Common.EOrderState.Shipped ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
-            this.StackCustomerReceive.Visibility = value == Raldalin.RetailPos.Common.EOrderState.CustomerReceive ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            this.StackCustomerReceive.Visibility = value == Raldalin.RetailPos.Common.EOrderState.Complete ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
         }
     }
 }
