@@ -114,11 +114,11 @@ namespace PosApiServer
             }
             if (lines.Count == 0) return ApiReply.Fail("Pick the goods to return.", "NoLines");
 
-            // The money: the lines' share of what was paid; the last goods back take all that is left, delivery fee on request.
+            // The money: the lines' share of what was paid for goods; the last goods back take all that is left; the delivery fee on request.
             bool all = order["Details"].OfType<JObject>().All(d => (Dec(d, "TotalNum") ?? 0) - (Dec(d, "RefundNum") ?? 0) == lines.Where(l => l.Detail == d).Sum(l => l.Num));
-            decimal paidBack = RefundsOf(order).Sum(o => Dec(o, "OrderAmount") ?? 0), paid = Dec(order, "PaymentAmount") ?? 0;
-            decimal amount = (all ? paid - paidBack : Math.Min(paid - paidBack, lines.Sum(l => l.Amount)))
-                + (Bool(r.Body, "isRefundDeliveryAmont") ? (Dec(order, "DeliveryAmont") ?? 0) - (Dec(order, "RefundDeliveryAmont") ?? 0) : 0);
+            decimal fee = Dec(order, "DeliveryAmont") ?? 0, feeBack = Dec(order, "RefundDeliveryAmont") ?? 0, feeNow = Bool(r.Body, "isRefundDeliveryAmont") ? fee - feeBack : 0;
+            decimal goodsLeft = (Dec(order, "PaymentAmount") ?? 0) - fee - (RefundsOf(order).Sum(o => Dec(o, "OrderAmount") ?? 0) - feeBack);
+            decimal amount = (all ? goodsLeft : Math.Min(goodsLeft, lines.Sum(l => l.Amount))) + feeNow;
             if (RefundSplit(order, amount, Str(r.Body, "RefundType"), out var split) is string refused) return ApiReply.Fail(refused, "RefundRefused");
             var reply = new JObject { ["Id"] = 0, ["OrderId"] = order["Id"], ["State"] = OrderNoPay, ["ProductNum"] = lines.Sum(l => l.Num), ["ReturnAmount"] = amount, ["Remark"] = null };
             if (Bool(r.Body, "IsCalculation")) return ApiReply.Ok(reply);
@@ -131,7 +131,7 @@ namespace PosApiServer
                 ["Id"] = id, ["OrderNo"] = "RO" + DateTime.Now.ToString("yyyyMMdd") + id, ["Type"] = RefundType, ["OriginalOrderId"] = order["Id"], ["ReturnType"] = ReturnNone,
                 ["MachineNo"] = UserOf(r)?["MachineNo"], ["CashierUid"] = UserOf(r)?["Id"], ["CashierName"] = UserOf(r)?["UserName"], ["CreateTime"] = DateTime.Now,
                 ["ProductTotalNum"] = lines.Sum(l => l.Num), ["TotalAmount"] = amount, ["OrderAmount"] = amount, ["PaymentAmount"] = amount, ["SurplusAmount"] = 0m,
-                ["RefundDeliveryAmont"] = Bool(r.Body, "isRefundDeliveryAmont") ? order["DeliveryAmont"] : 0m,
+                ["RefundDeliveryAmont"] = feeNow,
             });
             refund["Details"] = new JArray(lines.Select((l, i) =>
             {
@@ -169,7 +169,7 @@ namespace PosApiServer
                 var sku = FindSku(Long(l.Detail, "ProductSkuId"), null).Sku;
                 if (l.ToStock && sku != null) sku["Stock"] = (Dec(sku, "Stock") ?? 0) + l.Num;
             }
-            order["RefundDeliveryAmont"] = (Dec(order, "RefundDeliveryAmont") ?? 0) + (Dec(refund, "RefundDeliveryAmont") ?? 0);
+            order["RefundDeliveryAmont"] = feeBack + feeNow;
             order["ReturnType"] = all ? ReturnAll : ReturnPart;
             order["ReturnTypeName"] = all ? "AllRefund" : "PartRefund";
             return ApiReply.Ok(RefundView(refund));

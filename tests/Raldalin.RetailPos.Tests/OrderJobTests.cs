@@ -18,8 +18,8 @@ namespace Raldalin.RetailPos.Tests
     public class OrderJobTests : IDisposable
     {
         private const long Cola = 50011, Shirt = 50021, Cash = 100006;
-        // Mini-app orders of the seed: paid pickup (code 861234), paid delivery, unpaid pickup, paid pickup (code 861299).
-        private const long PickUpOrder = 9001, DeliveryOrder = 9002, UnpaidOrder = 9003, PaidOnPhone = 9004;
+        // Mini-app orders of the seed, paid on the phone or not: paid pickup (code 861234), paid delivery (59.00 and 5.00 fee), unpaid pickup.
+        private const long PickUpOrder = 9001, DeliveryOrder = 9002, UnpaidOrder = 9003;
         private readonly PosServerFixture pos;
 
         public OrderJobTests(PosServerFixture pos)
@@ -100,9 +100,9 @@ namespace Raldalin.RetailPos.Tests
                 StoreId = 101, StartTime = new DateTime(2024, 1, 6), EndTime = new DateTime(2024, 1, 6), SaleType = EOrderSaleType.Online,
                 SaleProductType = EOrderSaleProductType.Exist, Type = EOrderType.Sale, MachineType = EMachineType.SmallApp, DeliveryMethod = EOrderDeliveryType.SelfMention,
             };
-            Assert.Equal(new[] { PaidOnPhone, UnpaidOrder, PickUpOrder }, Ids(mini));
+            Assert.Equal(new[] { UnpaidOrder, PickUpOrder }, Ids(mini));
             mini.State = EOrderState.NotYetShipped;
-            Assert.Equal(new[] { PaidOnPhone, PickUpOrder }, Ids(mini));
+            Assert.Equal(new[] { PickUpOrder }, Ids(mini));
             mini.DeliveryMethod = EOrderDeliveryType.Delivery;
             Assert.Equal(new[] { DeliveryOrder }, Ids(mini));
         }
@@ -173,17 +173,21 @@ namespace Raldalin.RetailPos.Tests
         [Fact]
         public void ARefundThroughTheProviderIsPendingUntilItHasPaidTheMoneyBack()
         {
-            var order = Api.OrderService.GetSaleOrderDetail(PaidOnPhone).Data;
-            var refund = Refund(WholeOrder(order), EOrderRefundType.OriginalRoad);
+            var order = Api.OrderService.GetSaleOrderDetail(DeliveryOrder).Data;
+            var whole = WholeOrder(order);
+            whole.IsCalculation = true;
+            Assert.Equal(59.00m, Api.OrderService.Refund(whole).Data.ReturnAmount);
+            whole.isRefundDeliveryAmont = true;
+            var refund = Refund(whole, EOrderRefundType.OriginalRoad);
             Assert.True(refund.Successed, refund.Message);
             Assert.Equal(EOrderState.NoPay, refund.Data.State);
 
             var query = Api.OrderService.RefundQuery(null, refund.Data.Id);
             Assert.Equal(EOrderState.NoPay, query.Data.State);
-            Assert.Equal(10.50m, query.Data.ReturnAmount);
+            Assert.Equal(64.00m, query.Data.ReturnAmount);
             pos.Server.ProviderRefunds(refund.Data.Id);
             Assert.Equal(EOrderState.Complete, Api.OrderService.RefundQuery(null, refund.Data.Id).Data.State);
-            Assert.False(Api.OrderService.RefundQuery(null, PaidOnPhone).Successed);
+            Assert.False(Api.OrderService.RefundQuery(null, DeliveryOrder).Successed);
         }
 
         [Fact]
@@ -192,7 +196,7 @@ namespace Raldalin.RetailPos.Tests
             Assert.Equal(PickUpOrder, Api.OrderService.SmallAppBySelfMentionCode("861234").Data.Id);
             Assert.False(Api.OrderService.SmallAppBySelfMentionCode("000000").Successed);
 
-            Assert.False(Api.OrderService.ConfirmSelfMention(new ConfirmSelfMentionRequestModel { OrderId = PickUpOrder, SelfMentionCode = "861299" }).Successed);
+            Assert.False(Api.OrderService.ConfirmSelfMention(new ConfirmSelfMentionRequestModel { OrderId = PickUpOrder, SelfMentionCode = "000001" }).Successed);
             var confirm = new ConfirmSelfMentionRequestModel { OrderId = PickUpOrder, SelfMentionCode = "861234" };
             Assert.True(Api.OrderService.ConfirmSelfMention(confirm).Successed);
             Assert.Equal(EOrderState.Complete, Api.OrderService.GetSaleOrderDetail(PickUpOrder).Data.State);
