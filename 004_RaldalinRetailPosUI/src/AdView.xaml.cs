@@ -31,7 +31,7 @@ namespace Raldalin.RetailPos.UI
                 // come from whatever Info holds when the event fires.
                 switch (InfoType)
                 {
-                    case SecondType.Advertain:
+                    case SecondType.Cart:
                         var rect = Api.SecondScreenService.Info;
                         ImageCart.Source = rect.BmpSource;
                         BillInfo.OriginalPrice = rect.OriginalPrice;

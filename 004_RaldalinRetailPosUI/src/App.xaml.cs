@@ -44,6 +44,9 @@ namespace Raldalin.RetailPos.UI
             // The region manager exists before the main window's XAML declares its regions.
             container.Resolve<IRegionManager>();
             MainWindow = container.Resolve<MainWindow>();
+            // The customer display: MainWindow shows it after login when the screen type asks for it.
+            if (Api.SecondScreenService.IsOn)
+                Properties["SecondWindow"] = new SecondWindow();
             ShutdownMode = ShutdownMode.OnMainWindowClose;
             MainWindow.Show();
         }

@@ -30,7 +30,7 @@ namespace Raldalin.RetailPos.UI
         public Carousel()
         {
             InitializeComponent();
-            if (Api.SecondScreenService.IsOn && Api.SecondScreenService.ScreenType == Common.Enums.CustomerScreenType.广告)
+            if (Api.SecondScreenService.IsOn && Api.SecondScreenService.ScreenType == Common.Enums.CustomerScreenType.SecondScreenForCustomer)
             {
                 GetLocalImages();
             }

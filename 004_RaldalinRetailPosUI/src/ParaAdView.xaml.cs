@@ -117,7 +117,7 @@ namespace Raldalin.RetailPos.UI
             {
                 IsOn = IsOpen,
                 AdPeriod = CbPeriod.SelectedIndex == -1 ? 5 : (int)CbPeriod.SelectedValue,
-                ScreenType =  CbType.SelectedIndex == 0? CustomerScreenType.DoubleScreen: CustomerScreenType.Serial
+                ScreenType =  CbType.SelectedIndex == 0? CustomerScreenType.SecondScreenForCustomer: CustomerScreenType.EscPosCustomerScreen
             };
             // The screen info is saved first, so it stays saved even if the serial save below
             // throws.
@@ -152,7 +152,7 @@ namespace Raldalin.RetailPos.UI
             // The items are Int32, so only a stored period from the list gets selected; any other
             // value leaves no selection, and saving then writes 5.
             CbPeriod.SelectedValue = Api.SecondScreenService.AdPeriod;
-            CbType.SelectedIndex = Api.SecondScreenService.ScreenType == CustomerScreenType.DoubleScreen ? 0 : 1;
+            CbType.SelectedIndex = Api.SecondScreenService.ScreenType == CustomerScreenType.SecondScreenForCustomer ? 0 : 1;
 
             #region 获取数据
             #region 可用端口

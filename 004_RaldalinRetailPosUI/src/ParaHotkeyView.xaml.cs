@@ -69,12 +69,12 @@ namespace Raldalin.RetailPos.UI
 
         private void Submit_Click(object sender, RoutedEventArgs e)
         {
-            NavService.NavigateToPage<ShopView>(needAction:true);
+            NavService.NavigateToPage<ShopView>();
         }
 
         private void Back_Click(object sender, RoutedEventArgs e)
         {
-            NavService.NavigateToPage<ShopView>(needAction:true);
+            NavService.NavigateToPage<ShopView>();
         }
 
         private void GetData()

@@ -171,7 +171,7 @@ namespace Raldalin.RetailPos.UI
 
         private void Back_Click(object sender, RoutedEventArgs e)
         {
-            NavService.NavigateToPage<ShopView>(needAction: true);
+            NavService.NavigateToPage<ShopView>();
 
         }
 
