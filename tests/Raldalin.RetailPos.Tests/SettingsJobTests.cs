@@ -1,9 +1,15 @@
 using System;
 using System.IO.Ports;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Text;
 using System.Windows.Input;
+using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Enums;
 using Raldalin.RetailPos.Interface;
+using Raldalin.RetailPos.UI;
 using Xunit;
+using ZXing;
 
 namespace Raldalin.RetailPos.Tests
 {
@@ -83,6 +89,47 @@ namespace Raldalin.RetailPos.Tests
             var read = new OrderService();
             Assert.True(read.CanHangOrderMemo);
             Assert.False(read.CanMiniOrderTip);
+        }
+
+        [Fact]
+        public void ScaleSettingsAreSavedAndReadBack()
+        {
+            // WeightService can't be made under Mono (its constructor sets SerialPort.ReceivedBytesThreshold,
+            // not implemented there): its own save and load run on instances made without the constructor.
+            var scale = (WeightService)FormatterServices.GetUninitializedObject(typeof(WeightService));
+            scale.IsOn = true;
+            scale.Port = "COM3";
+            scale.CurrentScale = ScaleType.Custom;
+            scale.SaveWeightDevSetting();
+            var read = (WeightService)FormatterServices.GetUninitializedObject(typeof(WeightService));
+            read.GetWeightDevSetting();
+            Assert.True(read.IsOn);
+            Assert.Equal("COM3", read.Port);
+            Assert.Equal(ScaleType.Custom, read.CurrentScale);
+        }
+
+        [Theory]
+        [InlineData("+001.250kg\r\n", true, false, 1.250)]
+        [InlineData("OL,GS,------kg\r\n", false, false, 0)]
+        public void ThePreviewTellsAnUnsettledOrUnreadableScaleFrame(string frame, bool valid, bool stable, double weight)
+        {
+            var reading = WeightService.GetWeightScaleInfo(Encoding.ASCII.GetBytes(frame));
+            Assert.Equal(valid, reading.IsValid);
+            Assert.Equal(stable, reading.IsStable);
+            Assert.Equal((decimal)weight, reading.Weight);
+        }
+
+        [Fact]
+        public void TerminalPairingQrCodeCarriesTheTillsAddressStoreAndMachine()
+        {
+            pos.LogIn();
+            var user = Api.LoginService.CurrentLoginUserInfo;
+            // The text ParaPosDevView puts in the code for the payment terminal to scan.
+            var text = DnsHelper.GetIpv4Address().FirstOrDefault() + "|3034|" + user.Store.Id + "|" + user.Store.StoreName + "|" + user.MachineNo;
+            var read = new BarcodeReader().Decode(QrCoderHelper.GeneratorQR(text));
+            Assert.Equal(BarcodeFormat.QR_CODE, read.BarcodeFormat);
+            Assert.Equal(text, read.Text);
+            Assert.Equal(new[] { "3034", "101", "Demo Store Downtown", "POS01" }, read.Text.Split('|').Skip(1));
         }
     }
 }
