@@ -88,7 +88,7 @@ namespace Raldalin.RetailPos.UI
             {
                 Page = 1,
                 StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
-                SaleType = EOrderSaleType.Normal,
+                SaleType = EOrderSaleType.Retail,
                 StartTime = this.BeginDate
             };
             var rs = Api.AnalyzeService.GetSaleOrderReportDetail(info);

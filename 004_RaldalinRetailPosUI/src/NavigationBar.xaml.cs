@@ -1,4 +1,6 @@
+using System.Windows;
 using System.Windows.Controls;
+using static Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
 {
@@ -10,6 +12,23 @@ namespace Raldalin.RetailPos.UI
         public NavigationBar()
         {
             InitializeComponent();
+            JoinShiftHotkeys();
+        }
+
+        /// <summary>
+        /// F8 and F11 open the shift pages (NavigationBar.Shift.cs, built with the store pages; until then
+        /// this call does nothing). The bar is made once, after log-in.
+        /// </summary>
+        partial void JoinShiftHotkeys();
+
+        private void ShopReport_Click(object sender, RoutedEventArgs e)
+        {
+            NavService.NavigateToPage<AnalyzeShopDailyView>();
+        }
+
+        private void ShiftReport_Click(object sender, RoutedEventArgs e)
+        {
+            NavService.NavigateToPage<AnalyzeCashierView>();
         }
     }
 }

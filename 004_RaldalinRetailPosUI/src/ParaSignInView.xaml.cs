@@ -125,7 +125,7 @@ namespace Raldalin.RetailPos.UI
                 var result1 = MessageCenter.ShowSucceedMessage(createResponse.Message);
                 // The combo text, not the id, is passed on so other views show the shift name.
                 ErpEventCenter.UpdateShift(CbShifts.Text);
-                NavService.NavigateToPage<ShoppingCartView>(myAction: null);
+                NavService.NavigateToPage<ShoppingCartView>();
             }
             else
             {
@@ -161,7 +161,7 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void Back_Click(object sender, RoutedEventArgs e)
         {
-            NavService.NavigateToPage<ShopView>(myAction: null);
+            NavService.NavigateToPage<ShopView>();
         }
 
         /// <summary>
