@@ -213,7 +213,9 @@ namespace PosApiServer
             {
                 int eq = pair.IndexOf('=');
                 string key = Unescape(eq < 0 ? pair : pair.Substring(0, eq));
-                request.Query[key] = eq < 0 ? "" : Unescape(pair.Substring(eq + 1));
+                string value = eq < 0 ? "" : Unescape(pair.Substring(eq + 1));
+                // A key sent twice (names differing only in case count as one) keeps both values, comma-joined, as a list.
+                request.Query[key] = request.Query.TryGetValue(key, out var before) ? before + "," + value : value;
             }
 
             string text;
@@ -229,7 +231,8 @@ namespace PosApiServer
 
         private Route Match(ApiRequest request, string[] segments)
         {
-            foreach (var route in routes)
+            // Routes whose segments are all literal win over routes with {name} segments (SaleOrder/GetLast before SaleOrder/{id}).
+            foreach (var route in routes.OrderBy(x => x.Segments.Count(t => t.StartsWith("{"))))
             {
                 if (route.Method != request.Method || route.Segments.Length != segments.Length) continue;
                 var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
@@ -267,6 +270,17 @@ namespace PosApiServer
         // ---- small helpers shared by the handlers ----
 
         private JArray Table(string name) => db[name] as JArray ?? new JArray();
+
+        /// <summary>A stored table, made on first use.</summary>
+        private JArray Stored(string name)
+        {
+            if (!(db[name] is JArray table)) db[name] = table = new JArray();
+            return table;
+        }
+
+        /// <summary>The next id of a table: one past its largest, at least first.</summary>
+        private static long NextId(IEnumerable<JToken> rows, long first) =>
+            Math.Max(first, rows.OfType<JObject>().Select(o => Long(o, "Id") ?? 0).DefaultIfEmpty(0).Max() + 1);
 
         private static JToken Field(JToken o, string name) =>
             (o as JObject)?.GetValue(name, StringComparison.OrdinalIgnoreCase);
