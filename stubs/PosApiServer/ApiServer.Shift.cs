@@ -12,10 +12,10 @@ namespace PosApiServer
     public partial class ApiServer
     {
         // Wire values of the program's enums (Common/EShiftsFlowingState, EOrderType, EOrderState,
-        // EOrderBillType, EPaymentState, EPaymentType, EParametersKeyName, EOrderSaleType).
+        // EOrderBillType, EPaymentState, EPaymentType, EPaymentOrderType, EParametersKeyName, EOrderSaleType).
         private const int ShiftOpen = 1, ShiftPassed = 2;
         private const int ReportRefundOrder = 2, ReportOrderComplete = 5, ReportHangBill = 2, ReportNoMoneyBill = 3;
-        private const int ReportPaymentSuccess = 3, ReportPay = 1, ReportRefund = 2;
+        private const int ReportPaymentSuccess = 3, ReportPay = 1, ReportRefund = 2, ReportSalePayment = 1;
         private const int ParameterSaleNegativeStock = 100000;
 
         private static readonly Dictionary<string, int> ShiftStateNames = Names("SignIn", ShiftOpen, "HandPass", ShiftPassed);
@@ -186,10 +186,10 @@ namespace PosApiServer
             view["ReceiptsAmount"] = view["BusinessAmount"] = saleReceipts + refunded;
             view["ReceiptsCount"] = view["BusinessCount"] = saleReceiptsCount + refundedCount;
             view["MolingAmount"] = sales.Sum(o => Dec(o, "WipeZeroAmount") ?? 0); view["MolingCount"] = sales.Count(o => Dec(o, "WipeZeroAmount") > 0);
-            view["DiscountProductAmount"] = sales.Sum(o => Dec(o, "AutomaticPreferentialAmount") ?? 0);
-            view["DiscountProductCount"] = sales.Count(o => Dec(o, "AutomaticPreferentialAmount") > 0);
-            view["DiscountOrderAmount"] = sales.Sum(o => Dec(o, "ManualPreferentialAmount") ?? 0);
-            view["DiscountOrderCount"] = sales.Count(o => Dec(o, "ManualPreferentialAmount") > 0);
+            view["DiscountProductAmount"] = sales.Sum(o => LineDiscount(o));
+            view["DiscountProductCount"] = sales.Count(o => LineDiscount(o) > 0);
+            view["DiscountOrderAmount"] = sales.Sum(o => OrderDiscount(o));
+            view["DiscountOrderCount"] = sales.Count(o => OrderDiscount(o) > 0);
             view["IntegralDeductionAmount"] = sales.Sum(o => Dec(o, "IntegralDeductionAmount") ?? 0);
             view["IntegralDeductionNum"] = sales.Count(o => Dec(o, "IntegralDeductionAmount") > 0);
             view["FirstOrderTime"] = orders.Count == 0 ? null : (JToken)orders.Min(o => Time(o, "CreateTime"));
@@ -254,10 +254,10 @@ namespace PosApiServer
                 ["HangNum"] = sales.Count(o => Long(o, "BillType") == ReportHangBill),
                 ["HangAmount"] = sales.Where(o => Long(o, "BillType") == ReportHangBill).Sum(o => OrderAmount(o)),
                 ["NoMoneyNum"] = sales.Count(o => Long(o, "BillType") == ReportNoMoneyBill),
-                ["AutomaticPreferentialAmount"] = sales.Sum(o => Dec(o, "AutomaticPreferentialAmount") ?? 0),
-                ["AutomaticPreferentialNum"] = sales.Count(o => Dec(o, "AutomaticPreferentialAmount") > 0),
-                ["ManualPreferentialAmount"] = sales.Sum(o => Dec(o, "ManualPreferentialAmount") ?? 0),
-                ["ManualPreferentialNum"] = sales.Count(o => Dec(o, "ManualPreferentialAmount") > 0),
+                ["AutomaticPreferentialAmount"] = sales.Sum(o => LineDiscount(o)),
+                ["AutomaticPreferentialNum"] = sales.Count(o => LineDiscount(o) > 0),
+                ["ManualPreferentialAmount"] = sales.Sum(o => OrderDiscount(o)),
+                ["ManualPreferentialNum"] = sales.Count(o => OrderDiscount(o) > 0),
                 ["IntegralDeductionAmount"] = sales.Sum(o => Dec(o, "IntegralDeductionAmount") ?? 0),
                 ["DeductionIntegral"] = sales.Sum(o => Dec(o, "DeductionIntegral") ?? 0), ["DeductionNum"] = sales.Count(o => Dec(o, "DeductionIntegral") > 0),
                 ["MemberNum"] = sales.Count(o => Long(o, "BuyerUid") > 0), ["MemberAmount"] = sales.Where(o => Long(o, "BuyerUid") > 0).Sum(o => OrderAmount(o)),
@@ -277,6 +277,12 @@ namespace PosApiServer
 
         private static bool IsRefundOrder(JObject order) => Long(order, "Type") == ReportRefundOrder;
 
+        /// <summary>商品优惠: what the lines came to below their list prices (member, offer, gift or changed prices).</summary>
+        private static decimal LineDiscount(JObject order) => (Dec(order, "ProductTotalAmount") ?? 0) - (Dec(order, "TotalAmount") ?? 0);
+
+        /// <summary>整单优惠: what the whole order was changed down by.</summary>
+        private static decimal OrderDiscount(JObject order) => Dec(order, "OrderChangeAmount") ?? 0;
+
         /// <summary>An order's amount; a refund's as a negative amount.</summary>
         private static decimal OrderAmount(JObject order) =>
             IsRefundOrder(order) ? -Math.Abs(Dec(order, "OrderAmount") ?? 0) : Dec(order, "OrderAmount") ?? 0;
@@ -286,7 +292,7 @@ namespace PosApiServer
         {
             var ids = new HashSet<long?>(orders.Select(o => Long(o, "Id")));
             return new JArray(Table("payments").OfType<JObject>()
-                .Where(p => ids.Contains(Long(p, "SourceId")) && Long(p, "State") == ReportPaymentSuccess)
+                .Where(p => Long(p, "OrderType") == ReportSalePayment && ids.Contains(Long(p, "SourceId")) && Long(p, "State") == ReportPaymentSuccess)
                 .GroupBy(p => Long(p, "BaseId") ?? 0).OrderBy(g => g.Key)
                 .Select(g => new JObject
                 {
