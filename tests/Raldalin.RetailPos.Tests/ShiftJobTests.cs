@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using PosApiServer;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Request;
 using Raldalin.RetailPos.Common.Response;
@@ -8,17 +10,54 @@ using Xunit;
 
 namespace Raldalin.RetailPos.Tests
 {
-    /// <summary>J46 sign in with a float, J47 hand over, J48 shift schedule, J52 staff accounts, J53 negative-stock parameter.</summary>
+    /// <summary>
+    /// J46 sign in with a float, J47 hand over, J48 shift schedule, J50 day report, J51 shift report, J52 staff accounts,
+    /// J53 negative-stock parameter.
+    /// </summary>
     [Collection("pos")]
-    public class ShiftJobTests
+    public class ShiftJobTests : IDisposable
     {
+        private const long Cola = 50011, Shirt = 50021, Gum = 50041, Eve = 3001, Frank = 3002, Cash = 100006, MemberBalance = 100001;
         private readonly PosServerFixture pos;
 
+        /// <summary>Each test starts from the seed (no shifts, no orders today) and leaves the seed behind.</summary>
         public ShiftJobTests(PosServerFixture pos)
         {
             this.pos = pos;
+            pos.Server.LoadSeed(ApiServer.DefaultSeedPath);
             pos.LogIn();
-            HandOverOpenShift();
+        }
+
+        public void Dispose() => pos.Server.LoadSeed(ApiServer.DefaultSeedPath);
+
+        /// <summary>A cash sale as the pay page makes it: the cart settled, the order created at the first payment and paid.</summary>
+        private SaleOrderInfoModel CashSale(decimal given, params (long Sku, decimal Num)[] lines)
+        {
+            PayJobTests.Checkout(pos, null, lines);
+            var paid = PayJobTests.Pay(PayJobTests.CreateOrder(), given, Cash);
+            Assert.True(paid.Successed, paid.Message);
+            return paid.Data.SaleOrder;
+        }
+
+        /// <summary>Two paid sales: 66.00 in cash (100 given), and Frank's shirt, 10 in cash and the rest from his balance.</summary>
+        private (SaleOrderInfoModel Cash, SaleOrderInfoModel Mixed) TwoPaidSales()
+        {
+            var cash = CashSale(100m, (Cola, 2m), (Shirt, 1m));
+            PayJobTests.Checkout(pos, Frank, (Shirt, 1m));
+            var order = PayJobTests.CreateOrder();
+            Assert.True(PayJobTests.Pay(order, 10m, Cash).Successed);
+            var mixed = PayJobTests.Pay(order, order.OrderAmount - 10m, MemberBalance, p => p.PassWord = "8888");
+            Assert.True(mixed.Successed, mixed.Message);
+            Assert.Equal((66m, EOrderState.Complete, EOrderState.Complete), (cash.OrderAmount, cash.State, mixed.Data.SaleOrder.State));
+            return (cash, mixed.Data.SaleOrder);
+        }
+
+        private static void AssertTakings(IEnumerable<PayWayReceiptStatisticsDto> groups, decimal cash, int cashCount, decimal balance)
+        {
+            var byWay = groups.ToDictionary(g => g.PayWayId);
+            Assert.Equal((cash, cashCount), (byWay[Cash].TotalAmount, byWay[Cash].TotalCount));
+            Assert.Equal((balance, 1), (byWay[MemberBalance].TotalAmount, byWay[MemberBalance].TotalCount));
+            Assert.Equal(2, byWay.Count);
         }
 
         /// <summary>Hands over the logged-in cashier's open shift, if one is open.</summary>
@@ -172,6 +211,71 @@ namespace Raldalin.RetailPos.Tests
                 parameter.KeyValue = "0";
                 Api.LoginService.UpdateParameters(new List<ParametersResponseModel> { parameter });
             }
+        }
+
+        [Fact]
+        public void TheShiftPreviewSumsTheCashiersPaidSalesSinceSignInByPayWay()
+        {
+            CashSale(2m, (Gum, 1m));
+            Assert.True(SignIn("50").Successed);
+            var (cash, mixed) = TwoPaidSales();
+            PayJobTests.Checkout(pos, null, (Cola, 1m));
+            Assert.Equal(EOrderState.NoPay, PayJobTests.CreateOrder().State);
+
+            var preview = Api.AnalyzeService.GetShiftsFlowingPreview();
+            Assert.True(preview.Successed, preview.Message);
+            Assert.Equal(50m, preview.Data.StartAmount);
+            Assert.Equal((2, cash.OrderAmount + mixed.OrderAmount), (preview.Data.SaleOnlyCount, preview.Data.SaleOnlyAmount));
+            AssertTakings(preview.Data.PaymentGroup, 76m, 2, mixed.OrderAmount - 10m);
+            Assert.Equal(cash.OrderAmount + mixed.OrderAmount, preview.Data.ReceiptsAmount);
+            Assert.Empty(preview.Data.RefundGroup);
+        }
+
+        [Fact]
+        public void TheDayReportSumsTheStoresOrdersOfTheDayByPayWay()
+        {
+            var (cash, mixed) = TwoPaidSales();
+            PayJobTests.Checkout(pos, Eve, (Gum, 3m));
+            var onAccount = Api.OrderService.FreeOrHangSaleOrder(EOrderBillType.Hang).Data;
+
+            // The day page's request (AnalyzeShopDetailView.GetData) for today, and the day list row it is opened from.
+            var request = new GetSaleOrderReportRequestModel { Page = 1, StoreId = 101, SaleType = EOrderSaleType.Retail, StartTime = DateTime.Today };
+            var day = Api.AnalyzeService.GetSaleOrderReportDetail(request);
+            Assert.True(day.Successed, day.Message);
+            Assert.Equal((3, cash.OrderAmount + mixed.OrderAmount + onAccount.OrderAmount), (day.Data.SaleNum, day.Data.SaleAmount));
+            Assert.Equal((1, onAccount.OrderAmount), (day.Data.HangNum, day.Data.HangAmount));
+            var cashDay = day.Data.PaymentDay.Single(p => p.PayWayId == Cash);
+            var balanceDay = day.Data.PaymentDay.Single(p => p.PayWayId == MemberBalance);
+            Assert.Equal((2, 76m), (cashDay.RealityNum, cashDay.RealityAmount));
+            Assert.Equal((1, mixed.OrderAmount - 10m), (balanceDay.RealityNum, balanceDay.RealityAmount));
+            Assert.Equal(cash.OrderAmount + mixed.OrderAmount, day.Data.PaymenAmount);
+
+            var list = Api.AnalyzeService.GetSaleOrderReport(request);
+            Assert.True(list.Successed, list.Message);
+            Assert.Equal((DateTime.Today, day.Data.SaleAmount), (list.Data.Data.Single().Date, list.Data.Data.Single().SaleAmount));
+            request.StartTime = DateTime.Today.AddDays(-1);
+            Assert.Equal(0, Api.AnalyzeService.GetSaleOrderReportDetail(request).Data.SaleNum);
+        }
+
+        [Fact]
+        public void AHandedOverShiftIsReportedByIdWithItsSalesOnly()
+        {
+            Assert.True(SignIn("20").Successed);
+            var (cash, mixed) = TwoPaidSales();
+            long id = Api.AnalyzeService.GetShiftsFlowingPreview().Data.Id;
+            Assert.True(Api.ShiftService.PassShiftsFlowing(new ShiftsFlowingPassRequestModel { id = id, endAmount = 120 }).Successed);
+            CashSale(2m, (Gum, 1m));
+
+            // The shift list page (AnalyzeCashierView) lists handed-over shifts; its row opens the report by id.
+            var page = Api.AnalyzeService.GetShiftsFlowingPage(new GetShiftsFlowingPagerRequestModel { Page = 1, StoreId = 101, State = EShiftsFlowingState.HandPass });
+            Assert.True(page.Successed, page.Message);
+            Assert.Equal(id, page.Data.Data.Single().Id);
+            var report = Api.AnalyzeService.GetShiftsFlowingById(id);
+            Assert.True(report.Successed, report.Message);
+            Assert.Equal((EShiftsFlowingState.HandPass, 20m, 120m), (report.Data.State, report.Data.StartAmount, report.Data.EndAmount));
+            Assert.Equal((2, cash.OrderAmount + mixed.OrderAmount), (report.Data.SaleOnlyCount, report.Data.SaleOnlyAmount));
+            AssertTakings(report.Data.PaymentGroup, 76m, 2, mixed.OrderAmount - 10m);
+            Assert.False(Api.AnalyzeService.GetShiftsFlowingById(id + 1000).Successed);
         }
     }
 }
