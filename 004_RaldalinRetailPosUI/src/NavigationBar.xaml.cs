@@ -1,4 +1,6 @@
+using System.Windows;
 using System.Windows.Controls;
+using static Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
 {
@@ -10,6 +12,16 @@ namespace Raldalin.RetailPos.UI
         public NavigationBar()
         {
             InitializeComponent();
+        }
+
+        private void Goods_Click(object sender, RoutedEventArgs e)
+        {
+            NavService.NavigateToPage<GoodsView>();
+        }
+
+        private void Storage_Click(object sender, RoutedEventArgs e)
+        {
+            NavService.NavigateToPage<StorageView>();
         }
     }
 }

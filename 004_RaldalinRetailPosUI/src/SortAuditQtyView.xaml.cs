@@ -118,12 +118,12 @@ namespace Raldalin.RetailPos.UI
         private void Enter_Click(object sender, RoutedEventArgs e)
         {
             StockTakingInfo info = Api.SortService.CurrentStocktakingInfo;
-            // Approval sends state 2, rejection state 3; companyId takes the count's storeId and
-            // the audit fields are copied from the current count.
+            // Approval sends state 2, rejection state 3; companyId and the audit fields are copied
+            // from the current count.
             StackTakingAuditInfo model = new StackTakingAuditInfo()
             {
                 state = IsCheck ? 2 : 3,
-                companyId = info.storeId,
+                companyId = info.companyId,
                 createTime = info.createTime,
                 createUid = info.createUid,
                 updateTime = info.updateTime,

@@ -316,9 +316,10 @@ namespace Raldalin.RetailPos.UI
 
         private void GoodCode_KeyUp(object sender, KeyEventArgs e)
         {
+            // By order every line is listed already, so a scanned code opens its count.
             if (e.Key == Key.Return)
             {
-                AddNewSortItem();
+                if (IsOrderScan) AddScanSort(); else AddNewSortItem();
             }
         }
 
@@ -333,9 +334,9 @@ namespace Raldalin.RetailPos.UI
                 if (orderItem.StockTakingDetail == item)
                 {
                     orderItem.CbMode.SelectedIndex = item.mode-1;
-                    // Convert.ToInt16 throws on counts above 32767, and gives 0 when inventoryNum
-                    // is null.
-                    orderItem.Qty = Convert.ToInt16(item.inventoryNum);
+                    // Counts are whole numbers (the row and the request hold int?); a count that
+                    // is not one, such as "1.5", leaves the row uncounted.
+                    orderItem.Qty = int.TryParse(item.inventoryNum, out int qty) ? qty : (int?)null;
                     break;
                 }
             }

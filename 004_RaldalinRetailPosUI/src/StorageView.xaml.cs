@@ -21,7 +21,7 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private int _page = 1;
         private int _pageSize = 10;
-        private EAuditState _auditState = EAuditState.UnAudit;//默认待确定
+        private EAuditState _auditState = EAuditState.Unaudited;//默认待确定
         public static DependencyProperty KeywordProperty = DependencyProperty.Register("Keyword", typeof(string), typeof(StorageView), new PropertyMetadata(""));//单号关键字
 
         public StorageView()
@@ -61,14 +61,14 @@ namespace Raldalin.RetailPos.UI
         {
             // _page is not reset when the tab changes, so the other tab's query uses the current
             // page number.
-            _auditState = EAuditState.Audited;
+            _auditState = EAuditState.AuditPass;
             GetData();
         }
 
         //待确定
         private void UnIn_Click(object sender, RoutedEventArgs e)
         {
-            _auditState = EAuditState.UnAudit;
+            _auditState = EAuditState.Unaudited;
             GetData();
         }
 
@@ -105,11 +105,11 @@ namespace Raldalin.RetailPos.UI
                     {
                         switch (_auditState)
                         {
-                            case EAuditState.Audited:
+                            case EAuditState.AuditPass:
                                 StorageInTabItem InTagitem = new StorageInTabItem(item);
                                 StackIn.Children.Add(InTagitem);
                                 break;
-                            case EAuditState.UnAudit:
+                            case EAuditState.Unaudited:
                                 StorageUnInTabItem UnInTabItem = new StorageUnInTabItem(item);
                                 StackUnIn.Children.Add(UnInTabItem);
                                 break;
