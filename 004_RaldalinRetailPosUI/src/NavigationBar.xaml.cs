@@ -30,5 +30,15 @@ namespace Raldalin.RetailPos.UI
         {
             NavService.NavigateToPage<AnalyzeCashierView>();
         }
+
+        private void Goods_Click(object sender, RoutedEventArgs e)
+        {
+            NavService.NavigateToPage<GoodsView>();
+        }
+
+        private void Storage_Click(object sender, RoutedEventArgs e)
+        {
+            NavService.NavigateToPage<StorageView>();
+        }
     }
 }
