@@ -5,19 +5,23 @@ using System.Windows.Media.Imaging;
 namespace Raldalin.RetailPos.UI
 {
     /// <summary>
-    /// Product pictures for the views: the picture at the address the back office gives, or a default one.
+    /// 商品图片
     /// </summary>
     public static class ImageHelper
     {
         /// <summary>
-        /// The picture of a product that has none (the program ships none: null shows no picture).
+        /// The program ships no picture of its own, so goods without one show none.
         /// </summary>
-        public static ImageSource DefaultProductImage { get; set; }
+        public static ImageSource DefaultProductImage => null;
 
         /// <summary>
-        /// The picture at an absolute address (WPF downloads it as it is shown), else defaultImage, else DefaultProductImage.
+        /// The picture at an absolute URL (loaded in the background), else the given default.
         /// </summary>
-        public static ImageSource GetRemoteImage(string url, ImageSource defaultImage = null) =>
-            Uri.TryCreate(url, UriKind.Absolute, out var uri) ? new BitmapImage(uri) : defaultImage ?? DefaultProductImage;
+        public static ImageSource GetRemoteImage(string url, ImageSource defaultImage = null)
+        {
+            if (!Uri.TryCreate(url, UriKind.Absolute, out Uri uri))
+                return defaultImage ?? DefaultProductImage;
+            return new BitmapImage(uri);
+        }
     }
 }
