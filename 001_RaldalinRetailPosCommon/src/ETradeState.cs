@@ -27,6 +27,12 @@ namespace Raldalin.RetailPos.Common
         PayFail = 2,
 
         /// <summary>
+        /// 交易关闭
+        /// </summary>
+        [Description("交易关闭")]
+        Closed = 3,
+
+        /// <summary>
         /// 支付超时
         /// </summary>
         [Description("支付超时")]

@@ -44,5 +44,10 @@ namespace Raldalin.RetailPos.Common
         /// 支付密码
         /// </summary>
         public string PassWord { get; set; }
+
+        /// <summary>
+        /// 付款码（扫码支付时顾客出示的码）
+        /// </summary>
+        public string CodeStr { get; set; }
     }
 }

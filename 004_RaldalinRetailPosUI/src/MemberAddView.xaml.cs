@@ -159,9 +159,9 @@ namespace Raldalin.RetailPos.UI
             {
                 StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
                 RealName = User,
-                Sex = IsMale ? ECSexType.Man : ECSexType.WoMen,
+                Sex = IsMale ? ECSexType.Male : ECSexType.Female,
                 VerificationCode = Code,
-                SourceCode = EMemberSourceChannel.POS,
+                SourceCode = EMemberSourceChannel.PCPos,
                 MobilePhone = Tel,
                 VipNo = MemberNo
             };
@@ -176,6 +176,8 @@ namespace Raldalin.RetailPos.UI
                 // binding; false or null both return to the empty pay page.
                 if (isRe==true)
                 {
+                    // Data is the new member's id: the card is bound to that member.
+                    Api.MemberService.FindMemberById(long.Parse(result.Data));
                     NavService.NavigateToPage<MemberCardBindingView>();
                     return;
                 }
@@ -215,7 +217,7 @@ namespace Raldalin.RetailPos.UI
                 {
                     var postMobileModel = new MobileVerificationRequestModel()
                     {
-                        VerificationType = EMobileVerificationType.MembersRegisteringVerification,
+                        VerificationType = EMobileVerificationType.AddMember,
                         Mobile = Tel
                     };
                     var re = Api.MemberService.SendValidateCode(postMobileModel);

@@ -153,7 +153,7 @@ namespace Raldalin.RetailPos.UI
                 return;
             }
             // Cards already in use are refused here, before any bind request is sent.
-            if (CardInfo.BindingState == EMemberShipCardBindingState.Used)
+            if (CardInfo.BindingState == EMemberShipCardBindingState.Binding)
             {
                 MessageCenter.ShowMessage(NoticeDatas.TipCardUsed);
                 return;

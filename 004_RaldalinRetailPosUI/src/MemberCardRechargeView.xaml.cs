@@ -135,7 +135,7 @@ namespace Raldalin.RetailPos.UI
                 CompanyId = Api.LoginService.CurrentLoginUserInfo.CompanyId,
                 MemberId = Api.MemberService.CurrentMemberInfo.Id,
                 StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
-                CardType = EMemberShipCardType.Value
+                CardType = EMemberShipCardType.Recharge
             };
 
             var result = Api.MemberService.GetMemberCardList(request);
@@ -147,14 +147,14 @@ namespace Raldalin.RetailPos.UI
                 {
                     Id = Api.MemberService.CurrentMemberInfo.Id,
                     CardName = "会员钱包",
-                    RechargeCardType = ERechargeCardType.MemberCard
+                    RechargeCardType = ERechargeCardType.Member
                 };
                 CardCollection.Add(CardItem);
                 var Cards = result.Data;
                 foreach (var card in Cards)
                 {
                     //虚拟卡类型，是外卡
-                    card.RechargeCardType = ERechargeCardType.Card;
+                    card.RechargeCardType = ERechargeCardType.Entity;
                     CardCollection.Add(card);
                 }
                 CardList_CB.SelectedIndex = 0;
@@ -236,7 +236,7 @@ namespace Raldalin.RetailPos.UI
             CurrentMemberShipCard = (MemberShipCardModel)CardList_CB.SelectedItem;
             var request = new CreateRechargeOrderRequestModel();
             //来源
-            request.RechargeSource = EMachineType.SS;
+            request.RechargeSource = EMachineType.PC;
             //会员储值门店Id 
             request.RechargeStoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id;
             request.RechargeStoreName = Api.LoginService.CurrentLoginUserInfo.Store.StoreName;

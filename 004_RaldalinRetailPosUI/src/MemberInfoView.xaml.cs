@@ -217,7 +217,7 @@ namespace Raldalin.RetailPos.UI
                 Page = _page,
                 PageSize = _pageSize,
                 StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
-                SaleType = EOrderSaleType.MemberBuy,
+                SaleType = EOrderSaleType.Retail,
                 BuyerUid = Api.MemberService.CurrentMemberInfo.Id
             };
             OperateResult<PageInfoResponseModel<SaleOrderInfoModel>> orderListInfo = Api.OrderService.GetSaleOrderList(requestModel);
@@ -229,7 +229,7 @@ namespace Raldalin.RetailPos.UI
                     {
                         // Voided orders are skipped after the server has paged and counted them. A
                         // page can show fewer than 9 rows while the total still includes them.
-                        if (item.State == EOrderState.Voided)
+                        if (item.State == EOrderState.Cancel)
                             continue;
                         MemberDealTabItem dd = new MemberDealTabItem(item);
                         StackDeal.Children.Add(dd);

@@ -1,3 +1,4 @@
+using System.Windows;
 using System.Windows.Controls;
 
 namespace Raldalin.RetailPos.UI
@@ -11,5 +12,15 @@ namespace Raldalin.RetailPos.UI
         {
             InitializeComponent();
         }
+
+        private void Member_Click(object sender, RoutedEventArgs e)
+        {
+            OpenMemberView();
+        }
+
+        /// <summary>
+        /// Opens MemberView (NavigationBar.Member.cs, built with the member pages; until then this call does nothing).
+        /// </summary>
+        partial void OpenMemberView();
     }
 }

@@ -74,7 +74,7 @@ namespace Raldalin.RetailPos.UI
                     if (saleOrderModel3.IsRePrintOrder) prefixStr = "【重打印】";
                     switch (saleOrderModel3.Type)
                     {
-                        case EOrderType.退货销售:
+                        case EOrderType.Refund:
                             return prefixStr + "退货单";
                         default:
                             return prefixStr + "销售单";
@@ -108,8 +108,8 @@ namespace Raldalin.RetailPos.UI
                     var saleOrderModel11 = (SaleOrderInfoModel) model;
                     // If the bill is free or on account, that label comes first and the pay way
                     // names follow it.
-                    if (saleOrderModel11.BillType == EOrderBillType.免单) saleOrderType = "免单";
-                    if (saleOrderModel11.BillType == EOrderBillType.记账) saleOrderType = "挂账";
+                    if (saleOrderModel11.BillType == EOrderBillType.NoMoney) saleOrderType = "免单";
+                    if (saleOrderModel11.BillType == EOrderBillType.Hang) saleOrderType = "挂账";
                     if (saleOrderModel11.PaymentDetails.Count() > 0)
                     {
                         foreach (var item in saleOrderModel11.PaymentDetails)
@@ -135,7 +135,7 @@ namespace Raldalin.RetailPos.UI
                     var ProductSkuNameStr =
                         string.IsNullOrEmpty(saleOrderModel14.ProductSkuName) ? "" : "_" + saleOrderModel14.ProductSkuName;
                     var ProductTypeStr =
-                        saleOrderModel14.ProductType == EOrderProductType.最优换购 ? "【换】" : "";
+                        saleOrderModel14.ProductType == EOrderProductType.Repurchase ? "【换】" : "";
                     return this.Format(saleOrderModel14.ProductName + ProductSkuNameStr + ProductTypeStr, formatText, null);
                 case "数量":
                     var saleOrderModel15 = (SaleOrderDetailsModel) model;
@@ -162,7 +162,7 @@ namespace Raldalin.RetailPos.UI
                 case "扫码支付":
                     var saleOrderModel20 = (SaleOrderInfoModel) model;
                     var list2 = saleOrderModel20.PaymentDetails.Where(o =>
-                        o.State == EPaymentState.支付成功 &&
+                        o.State == EPaymentState.Success &&
                         (o.BaseId == 100000L ||
                          o.BaseId == 100007L ||
                          o.BaseId == 100008L ||
@@ -172,13 +172,13 @@ namespace Raldalin.RetailPos.UI
                 case "终端刷卡":
                     var saleOrderModel21 = (SaleOrderInfoModel) model;
                     var list3 = saleOrderModel21.PaymentDetails
-                        .Where(o => o.BaseId == 900002L && o.State == EPaymentState.支付成功).ToList();
+                        .Where(o => o.BaseId == 900002L && o.State == EPaymentState.Success).ToList();
                     return this.Format(list3.Sum(o => o.PaymentAmount), formatText, "N2");
                 case "终端扫码":
                     var saleOrderModel22 = (SaleOrderInfoModel) model;
                     var list4 = saleOrderModel22.PaymentDetails.Where(o =>
                         o.BaseId == 900001L &&
-                        o.State == EPaymentState.支付成功).ToList();
+                        o.State == EPaymentState.Success).ToList();
                     return this.Format(list4.Sum(o => o.PaymentAmount), formatText, "N2");
                 case "会员钱包":
                     var saleOrderModel23 = (SaleOrderInfoModel) model;

@@ -179,7 +179,7 @@ namespace Raldalin.RetailPos.UI
                     var order = rechargeOrder.Data;
                     var orderPaymentModel = new OrderPaymentModel();
                     orderPaymentModel.OrderId = order.Id;
-                    orderPaymentModel.OrderType = EPaymentOrderType.RechargeOrder;
+                    orderPaymentModel.OrderType = EPaymentOrderType.Recharge;
                     orderPaymentModel.PaymentAmount = RechargeMoney;
                     orderPaymentModel.PayWayGroupBaseId = payWayGroupBaseId;
 
@@ -411,7 +411,7 @@ namespace Raldalin.RetailPos.UI
                         case EPaymentState.Cancel: //支付取消
                             isRunning = false;
                             break;
-                        case EPaymentState.Complet: //支付完成
+                        case EPaymentState.Success: //支付完成
                             NavService.NavigateToPage<MovieNullView>();
                             var paySuccedView = NavService.NavigateToPage<PaySucceedView>();
                             paySuccedView.Set(RechargeMoney);
@@ -425,20 +425,20 @@ namespace Raldalin.RetailPos.UI
                             }
                             isRunning = false;
                             break;
-                        case EPaymentState.Defeated: //支付失败
+                        case EPaymentState.Failure: //支付失败
                             NavService.NavigateToPage<MovieNullView>();
                             var payFailView = NavService.NavigateToPage<PayFailView>();
-                            payFailView.Set(EPaymentOrderType.RechargeOrder, model.Remark);
+                            payFailView.Set(EPaymentOrderType.Recharge, model.Remark);
                             isRunning = false;
                             break;
                         // Payment is still pending, so the busy flag stays set while
                         // searchTradeService polls the trade; a later completion event finishes
                         // the flow.
-                        case EPaymentState.Paying: // 正在支付中
+                        case EPaymentState.DuringThePayment: // 正在支付中
                             searchTradeService.IsTrade = true;
                             searchTradeService.ListenOutTradeResult(model.Id);
                             break;
-                        case EPaymentState.UndisposedPayItems:
+                        case EPaymentState.Overtime:
                             isRunning = false;
                             break;
                     }
@@ -489,11 +489,11 @@ namespace Raldalin.RetailPos.UI
                     string PaymentNo = Api.PayService.CurrentPaymentInfoModel.PaymentNo;
                     var notify = new EquipmentNotifyModel();
                     notify.PaymentNo = PaymentNo;
-                    notify.State = EPaymentState.Complet;
+                    notify.State = EPaymentState.Success;
 
                     var paymentInfo = Api.PayService.EquipmentNotify(notify);
 
-                    if (paymentInfo.Data.RechargeOrder.OrderState == Common.ERechargeOrderState.Paid)//订单已支付
+                    if (paymentInfo.Data.RechargeOrder.OrderState == Common.ERechargeOrderState.Success)//订单已支付
                     {
                         NavService.NavigateToPage<MovieNullView>();
                         // 打印小票
@@ -526,7 +526,7 @@ namespace Raldalin.RetailPos.UI
                         var payFailView = NavService.NavigateToPage<PayFailView>();
                         if (!string.IsNullOrEmpty(model2.ResultMessage))
                         {
-                            payFailView.Set(EPaymentOrderType.RechargeOrder, model2.ResultMessage);
+                            payFailView.Set(EPaymentOrderType.Recharge, model2.ResultMessage);
                         }
                     }
                 }

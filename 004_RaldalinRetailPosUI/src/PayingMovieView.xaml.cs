@@ -160,7 +160,7 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void Cancel_Click(object sender, RoutedEventArgs e)
         {
-            ErpEventCenter.StopPayingMovie();
+            ErpEventCenter.StopPayingMovie(null);
             NavService.NavigateToPage<MovieNullView>(true);
             ErpEventCenter.SetPayToCancelHandler();
         }

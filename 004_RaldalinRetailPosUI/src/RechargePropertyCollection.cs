@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
 
@@ -11,6 +12,14 @@ namespace Raldalin.RetailPos.UI
     {
         public RechargePropertyCollection()
         {
+        }
+
+        /// <summary>
+        /// The recharge receipt has no repeating list.
+        /// </summary>
+        public IEnumerable GetItems(string binding, object model)
+        {
+            return null;
         }
 
         /// <summary>

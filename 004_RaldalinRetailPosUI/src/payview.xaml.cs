@@ -1,4 +1,3 @@
-using Raldalin.Cashier2.KeyBoard.View;
 using Raldalin.Pay;
 using Raldalin.Pay.Models;
 using Raldalin.Pay.PayEnum;
@@ -48,6 +47,10 @@ namespace Raldalin.RetailPos.UI
 
             ErpEventCenter.QuickCardPayment += PosEventCenter_QuickCardPayment;
             ErpEventCenter.QuickCodePayment += PosEventCenter_QuickCodePayment;
+            // Pay-page hotkeys: X cash, J code and K card on the payment terminal.
+            KeyEventCenter.CashSelected += (s, e) => { if (IsAlive) Cash_Click(null, null); };
+            KeyEventCenter.CodeSelected += PosEventCenter_QuickCodePayment;
+            KeyEventCenter.UnionCardSelected += PosEventCenter_QuickCardPayment;
             //加载页面
             this.Loaded += (s, e) =>
             {
@@ -88,7 +91,7 @@ namespace Raldalin.RetailPos.UI
                     //查询支付方式
                     GetPayWay();
 
-                    var addOrderResult = Api.OrderService.CreateSaleOrder();
+                    var addOrderResult = Api.OrderService.CreateSaleOrder(false);
                     if (addOrderResult.Successed)
                     {
                         OrderInfo = Api.OrderService.OrderInfo;
@@ -118,7 +121,7 @@ namespace Raldalin.RetailPos.UI
                 // Points deduction needs an active rule, a member with usable points and a
                 // positive deduction ratio. Promotional orders are also excluded unless overlap
                 // with marketing is allowed.
-                CanScore = allIntegralRule.DeductionRule != EDeductionRule.Stop;
+                CanScore = allIntegralRule.DeductionRule != EDeductionRule.Not;
                 if (CanScore)
                 {
                     if (memberInfo == null || memberInfo.UsableIntegral <= 0)
@@ -237,7 +240,7 @@ namespace Raldalin.RetailPos.UI
                 SyncSecondScreen();
 
                 //是否完成支付
-                if (OrderInfo.State == EOrderState.Payed)
+                if (OrderInfo.State == EOrderState.Complete)
                 {
                     PaySuccessed();
                 }
@@ -273,23 +276,23 @@ namespace Raldalin.RetailPos.UI
                     // releases the flag.
                     switch (currentPaymentInfo.State)
                     {
-                        case EPaymentState.Failed:  //支付失败
+                        case EPaymentState.Failure:  //支付失败
 
                             //失败页面
                             NavService.NavigateToPage<MovieNullView>(true);
                             PayFailView failView = NavService.NavigateToPage<PayFailView>(true);
                             if (!string.IsNullOrEmpty(currentPaymentInfo.Remark))
                             {
-                                failView.Set(EPaymentOrderType.Sell, currentPaymentInfo.Remark);
+                                failView.Set(EPaymentOrderType.Sale, currentPaymentInfo.Remark);
                             }
                             else
                             {
-                                failView.Set(EPaymentOrderType.Sell, "支付失败");
+                                failView.Set(EPaymentOrderType.Sale, "支付失败");
                             }
                             //重置状态
                             isRunning = false;
                             break;
-                        case EPaymentState.Payed:   //支付成功
+                        case EPaymentState.Success:   //支付成功
 
                             try
                             {
@@ -306,20 +309,20 @@ namespace Raldalin.RetailPos.UI
                                 isRunning = false;
                             }
                             break;
-                        case EPaymentState.Paying:  //支付中（监听结果）
+                        case EPaymentState.DuringThePayment:  //支付中（监听结果）
 
                             //开启交易查询
                             searchTradeService.IsTrade = true;
                             searchTradeService.ListenOutTradeResult(currentPaymentInfo.Id);
 
                             break;
-                        case EPaymentState.Unknown: //重试
+                        case EPaymentState.Overtime: //重试
 
                             //重置状态
                             isRunning = false;
 
                             break;
-                        case EPaymentState.Closed:
+                        case EPaymentState.Cancel:
 
                             //重置状态
                             isRunning = false;
@@ -422,7 +425,7 @@ namespace Raldalin.RetailPos.UI
                         OrderInfo = res.Data;
                         OrderId = res.Data.Id;
 
-                        if (OrderInfo.State == EOrderState.Payed)
+                        if (OrderInfo.State == EOrderState.Complete)
                         {
                             //完成支付
                             PlayVoice("订单已完成");
@@ -476,7 +479,7 @@ namespace Raldalin.RetailPos.UI
                                     OrderInfo = res.Data;
                                     OrderId = res.Data.Id;
 
-                                    if (OrderInfo.State == EOrderState.Payed)
+                                    if (OrderInfo.State == EOrderState.Complete)
                                     {
                                         //完成支付
                                         PaySuccessed();
@@ -496,7 +499,7 @@ namespace Raldalin.RetailPos.UI
                             var orderPayment = new OrderPaymentModel
                             {
                                 OrderId = OrderId,
-                                OrderType = isSaleOrder ? EPaymentOrderType.Sell : EPaymentOrderType.Current,
+                                OrderType = isSaleOrder ? EPaymentOrderType.Sale : EPaymentOrderType.Recharge,
                                 PaymentAmount = paymentAmount,
                                 PayWayGroupBaseId = payWayGroupBaseId,
                             };
@@ -645,7 +648,7 @@ namespace Raldalin.RetailPos.UI
                                                     // This case differs from 900001 only in the
                                                     // TradeType set on the order payment and the Payment
                                                     // code sent to the device.
-                                                    orderPayment.TradeType = EPayEasyType.ReUniting;
+                                                    orderPayment.TradeType = EPayEasyType.Card;
 
                                                     var defaultPay = Api.PayService.Pay(orderPayment);
 
@@ -719,7 +722,7 @@ namespace Raldalin.RetailPos.UI
                                             var result = Api.PayService.Pay(orderPayment);
                                             if (result != null && result.Successed)
                                             {
-                                                if (result.Data.State == EPaymentState.Payed)
+                                                if (result.Data.State == EPaymentState.Success)
                                                 {
                                                     //完成支付
                                                     shuaxin(result.Data);
@@ -765,7 +768,7 @@ namespace Raldalin.RetailPos.UI
                                                     {
                                                         if (defaultPay != null && defaultPay.Successed)
                                                         {
-                                                            if (defaultPay.Data.State == EPaymentState.Payed)
+                                                            if (defaultPay.Data.State == EPaymentState.Success)
                                                             {
                                                                 //完成支付
                                                                 shuaxin(defaultPay.Data);
@@ -813,7 +816,7 @@ namespace Raldalin.RetailPos.UI
                                                     {
                                                         if (defaultPay != null && defaultPay.Successed)
                                                         {
-                                                            if (defaultPay.Data.State == EPaymentState.Payed)
+                                                            if (defaultPay.Data.State == EPaymentState.Success)
                                                             {
                                                                 //完成支付
                                                                 shuaxin(defaultPay.Data);
@@ -873,7 +876,7 @@ namespace Raldalin.RetailPos.UI
                                             {
                                                 if (defaultPay != null && defaultPay.Successed)
                                                 {
-                                                    if (defaultPay.Data.State == EPaymentState.Payed)
+                                                    if (defaultPay.Data.State == EPaymentState.Success)
                                                     {
                                                         //完成支付
                                                         shuaxin(defaultPay.Data);
@@ -975,7 +978,7 @@ namespace Raldalin.RetailPos.UI
                 ErpEventCenter.SetShoppingCartClear();
 
                 //通知副屏（感谢光临）
-                Api.SecondScreenService.Info.InfoType = SecondType.Over;
+                Api.SecondScreenService.Info.InfoType = SecondType.Payed;
                 ErpEventCenter.ChangeCart();
             }));
         }
@@ -1070,7 +1073,7 @@ namespace Raldalin.RetailPos.UI
                             PayingMovieView payingView = NavService.NavigateToPage<PayingMovieView>(true);
 
                             //免单
-                            var result = Api.OrderService.FreeOrHangSaleOrder(EOrderBillType.Free);
+                            var result = Api.OrderService.FreeOrHangSaleOrder(EOrderBillType.NoMoney);
                             if (result != null && result.Successed)
                             {
                                 OrderId = result.Data.Id;
@@ -1129,7 +1132,7 @@ namespace Raldalin.RetailPos.UI
                             PayingMovieView payingView = NavService.NavigateToPage<PayingMovieView>(true);
 
                             //挂账
-                            var result = Api.OrderService.FreeOrHangSaleOrder(EOrderBillType.Debt);
+                            var result = Api.OrderService.FreeOrHangSaleOrder(EOrderBillType.Hang);
                             if (result != null && result.Successed)
                             {
                                 OrderId = result.Data.Id;
@@ -1332,7 +1335,7 @@ namespace Raldalin.RetailPos.UI
                 switch (paymentInfo.TradeState)
                 {
                     // Success is handled by the payment flow itself, so nothing is done here.
-                    case ETradeState.Success:   //交易成功
+                    case ETradeState.PaySuccess:   //交易成功
                         return;
 
                     case ETradeState.Closed:
@@ -1342,7 +1345,7 @@ namespace Raldalin.RetailPos.UI
 
                         break;
 
-                    case ETradeState.Failed:    //交易失败
+                    case ETradeState.PayFail:    //交易失败
 
                         MessageCenter.ShowCautionMessage("支付失败");
 
@@ -1358,12 +1361,12 @@ namespace Raldalin.RetailPos.UI
 
                         break;
 
-                    case ETradeState.Timeout:   //支付超时
+                    case ETradeState.OverTime:   //支付超时
                         MessageCenter.ShowCautionMessage("支付超时");
 
                         break;
 
-                    case ETradeState.Unknown:   //未知
+                    case ETradeState.OtherError:   //未知
                         MessageCenter.ShowCautionMessage("其它错误");
 
                         break;
@@ -1436,10 +1439,10 @@ namespace Raldalin.RetailPos.UI
             // The custom screen receives the full payment breakdown, while any other display type
             // receives only the remaining amount over serial.
             if (!Api.SecondScreenService.IsOn) return;
-            if (Api.SecondScreenService.ScreenType == CustomerScreenType.CustomScreen)
+            if (Api.SecondScreenService.ScreenType == CustomerScreenType.SecondScreenForCustomer)
             {
                 var info = Api.SecondScreenService.Info;
-                info.InfoType = SecondType.Collection;
+                info.InfoType = SecondType.Paying;
                 info.PaymentAmount = OrderInfo.PaymentAmount;
                 info.SurplusAmount = OrderInfo.SurplusAmount;
                 info.FindOutAmount = OrderInfo.FindOutAmount;
@@ -1449,7 +1452,7 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                Api.SerialService.SentMsgToEscPos(OrderInfo.SurplusAmount, EscCmdType.ARMER);
+                Api.SerialService.SentMsgToEscPos(OrderInfo.SurplusAmount, EscCmdType.Total);
             }
         }
 
@@ -1481,7 +1484,7 @@ namespace Raldalin.RetailPos.UI
                     string PaymentNo = Api.PayService.CurrentPaymentInfoModel.PaymentNo;
                     EquipmentNotifyModel equipmentModel = new EquipmentNotifyModel();
                     equipmentModel.PaymentNo = PaymentNo;
-                    equipmentModel.State = EPaymentState.Payed;
+                    equipmentModel.State = EPaymentState.Success;
 
                     var result = Api.PayService.EquipmentNotify(equipmentModel);
                     if (result != null && result.Successed)
@@ -1505,7 +1508,7 @@ namespace Raldalin.RetailPos.UI
                     PayFailView failView = NavService.NavigateToPage<PayFailView>(true);
                     if (!string.IsNullOrEmpty(payResultModel.ResultMessage))
                     {
-                        failView.Set(EPaymentOrderType.Sell, payResultModel.ResultMessage);
+                        failView.Set(EPaymentOrderType.Sale, payResultModel.ResultMessage);
                     }
                 }
 
@@ -1559,7 +1562,7 @@ namespace Raldalin.RetailPos.UI
                 // Change is whatever exceeds the unpaid remainder and is never negative. For
                 // example, 100.00 received against 86.50 open gives 13.50, and 50.00 received
                 // gives 0.
-                decimal changeAmount = IncomeAmount - OrderInfo.SurplusAmount;
+                decimal changeAmount = e - OrderInfo.SurplusAmount;
                 if (changeAmount > 0)
                 {
                     ChangeAmount = changeAmount;

@@ -97,7 +97,7 @@ namespace Raldalin.RetailPos.UI
             if (result != null && result.Successed)
             {
                 var model = result.Data;
-                if (model.BindingState == EMemberShipCardBindingState.noBindingState)//判断卡是否绑定
+                if (model.BindingState == EMemberShipCardBindingState.NoBinding)//判断卡是否绑定
                 {
                     MessageCenter.ShowCautionMessage("该卡未绑定。");
                     TbCode.Text = "";

@@ -2,7 +2,9 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using Raldalin.Pay;
 using Raldalin.RetailPos.Common;
+using Raldalin.RetailPos.Interface;
 using Raldalin.RetailPos.UI.ViewModels;
+using static Raldalin.RetailPos.Interface.Api;
 using System.Windows.Input;
 using System.Xml.Serialization;
 
@@ -15,14 +17,55 @@ namespace Raldalin.RetailPos.UI.ViewModels
         public PayMethodViewModel()
         {
             PayQCodeCommand = new RelayCommand(DoPayQCode);
-           
+            BackCommand = new RelayCommand(DoBack);
         }
 
+        private OrderPaymentModel orderPayment;
+
+        /// <summary>
+        /// The payment the scanned code pays (a sale's or a recharge's).
+        /// </summary>
+        public OrderPaymentModel OrderPayment
+        {
+            get { return orderPayment; }
+            set { Set(ref orderPayment, value); }
+        }
+
+        private bool IsRecharge => orderPayment?.OrderType == EPaymentOrderType.Recharge;
+
+        /// <summary>
+        /// Sends the payment with the customer's code, back on the order's pay page, which follows the payment's state
+        /// (a payment still waiting for the customer is polled until paid).
+        /// </summary>
         private void DoPayQCode()
         {
             if (scanCode.Length != 18)
             {
+                MessageCenter.ShowCautionMessage("请扫描顾客的付款码");
+                ScanCode = "";
+                return;
             }
+            orderPayment.CodeStr = scanCode;
+            orderPayment.NeedTrade = true;
+            orderPayment.TradeType = EPayEasyType.BeScan;
+            NavService.NavigateToPage<PayingMovieView>();
+            var result = Api.PayService.Pay(orderPayment);
+            ScanCode = "";
+            if (!result.Successed)
+            {
+                NavService.NavigateToPage<MovieNullView>();
+                MessageCenter.ShowCautionMessage("支付失败：" + result.Message);
+                return;
+            }
+            DoBack();
+            if (IsRecharge) ErpEventCenter.SetRechargePayCompleted(true);
+            else ErpEventCenter.SetPayCompleted(true);
+        }
+
+        private void DoBack()
+        {
+            if (IsRecharge) NavService.NavigateToPage<PayRechargeView>();
+            else NavService.NavigateToPage<PayView>();
         }
 
         public string ScanCode
