@@ -40,5 +40,15 @@ namespace Raldalin.RetailPos.UI
         {
             NavService.NavigateToPage<StorageView>();
         }
+
+        private void Member_Click(object sender, RoutedEventArgs e)
+        {
+            OpenMemberView();
+        }
+
+        /// <summary>
+        /// Opens MemberView (NavigationBar.Member.cs, built with the member pages; until then this call does nothing).
+        /// </summary>
+        partial void OpenMemberView();
     }
 }
