@@ -30,6 +30,18 @@ namespace Raldalin.RetailPos.Common
         /// 人工赠送
         /// </summary>
         [Description("人工赠送")]
-        ManualGive = 4
+        ManualGive = 4,
+
+        /// <summary>
+        /// 积分兑换商品
+        /// </summary>
+        [Description("积分兑换商品")]
+        CreditExchangeGoods = 5,
+
+        /// <summary>
+        /// 积分抵扣
+        /// </summary>
+        [Description("积分抵扣")]
+        PointsDeduction = 6
     }
 }

@@ -13,5 +13,9 @@ namespace Raldalin.RetailPos.Interface
         /// 全局热键
         /// </summary>
         bool IsGlobalHotKey(Key key);
+        /// <summary>
+        /// 购物车热键
+        /// </summary>
+        bool IsCartHotKey(Key key);
     }
 }

@@ -37,7 +37,7 @@ namespace Raldalin.RetailPos.UI
         public static DependencyProperty IsCheckProperty = DependencyProperty.Register("IsCheck", typeof(bool),
            typeof(CartItem), new PropertyMetadata(false));
         public static DependencyProperty CartItemTypeProperty = DependencyProperty.Register("CartItemType", typeof(CartItemType),
-          typeof(CartItem), new PropertyMetadata(CartItemType.None));
+          typeof(CartItem), new PropertyMetadata(CartItemType.Normal));
 
         /// <summary>
         /// Receives this line after it is tapped and marked checked.
@@ -74,7 +74,7 @@ namespace Raldalin.RetailPos.UI
 
             // Gift and points-deduction lines show a unit price of zero. This runs after
             // classification, and TotalPrice is left as sent.
-            if (saleOrderDetailsModel.ProductType == EOrderProductType.Gift
+            if (saleOrderDetailsModel.ProductType == EOrderProductType.Give
                 || saleOrderDetailsModel.ProductType == EOrderProductType.PointsDeduction)
             {
                 this.Price = 0;
@@ -221,18 +221,18 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void GetCartItemType(SaleOrderDetailsModel model)
         {
-            if (model.ProductType == EOrderProductType.Gift)
+            if (model.ProductType == EOrderProductType.Give)
                 CartItemType = CartItemType.Gift;
             else if (model.ProductType == EOrderProductType.CreditExchangeGoods)
                 CartItemType = CartItemType.Credit_Exchange_Goods;
             else if (model.ProductType == EOrderProductType.PointsDeduction)
                 CartItemType = CartItemType.Credit_Discoount_Item;
             else if (model.ManuallyChangePrice > 0M)
-                CartItemType = CartItemType.Manul;
+                CartItemType = CartItemType.Discount;
             else if (Price < SysPrice)
-                CartItemType = CartItemType.Vip;
+                CartItemType = CartItemType.Preferential;
             else
-                CartItemType = CartItemType.None;
+                CartItemType = CartItemType.Normal;
         }
         /// <summary>
         /// 名称过宽时截取并加省略号

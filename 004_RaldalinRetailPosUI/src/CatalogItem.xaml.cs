@@ -53,7 +53,7 @@ namespace Raldalin.RetailPos.UI
             // Rounds SysPrice to two decimals through a string round trip, e.g. 12.3456 becomes
             // 12.35. Both steps use the current culture, so the text parses back.
             this.UnitPrice = decimal.Parse(productModel.SysPrice.ToString("f2"));
-            this.IsWeight = productModel.ProductType == EProductType.Weight;
+            this.IsWeight = productModel.ProductType == EProductType.Weighting;
             this.GoodImage = ImageHelper.GetRemoteImage(productModel.ImageUrl, null);
         }
 
@@ -69,7 +69,7 @@ namespace Raldalin.RetailPos.UI
             // The SKU tile shows MemberPrice unrounded, while the product tile shows a rounded
             // SysPrice. The XAML still displays two decimals.
             this.UnitPrice = productSku.MemberPrice;
-            this.IsWeight = productSku.ProductType == EProductType.Weight;
+            this.IsWeight = productSku.ProductType == EProductType.Weighting;
             // An empty image URL falls back to a local resource here. The product constructor
             // passes its URL on as it is.
             this.GoodImage =string.IsNullOrEmpty(productSku.ImageUrl)? 
@@ -154,10 +154,10 @@ namespace Raldalin.RetailPos.UI
                 ProductSkuModel productSku = ProductInfo.ProductSkus.FirstOrDefault();
                 switch (ProductInfo.SkuType)
                 {
-                    case ESkuType.Single:
+                    case ESkuType.SingleSku:
                         // The weighing dialog opens only while the scale service is on. Otherwise
                         // a weighed item is added as quantity 1, like a normal item.
-                        if (ProductInfo.ProductType == Common.EProductType.Weight &&
+                        if (ProductInfo.ProductType == Common.EProductType.Weighting &&
                             Api.WeightService.IsOn)
                         {
                             WeightGoodView weight = NavService.NavigateToPage<WeightGoodView>();
@@ -187,7 +187,7 @@ namespace Raldalin.RetailPos.UI
                             item_CallBack?.Invoke(itemModel.ProductSkuId);
                         }
                         break;
-                    case ESkuType.Mulit:
+                    case ESkuType.MultipleSku:
                         MultiSpecView multiSpec = NavService.NavigateToPage<MultiSpecView>();
 
                         multiSpec.Set(ProductInfo);
@@ -200,7 +200,7 @@ namespace Raldalin.RetailPos.UI
                         };
 
                         break;
-                    case ESkuType.ChangePrice:
+                    case ESkuType.SingleSkuWithoutPrice:
                         PriceChangeView priceChange = NavService.NavigateToPage<PriceChangeView>();
 
                         priceChange.Set(ProductInfo);
@@ -220,7 +220,7 @@ namespace Raldalin.RetailPos.UI
             {
                 // Price entry is checked before weighing, so a weighed SKU that needs price entry
                 // opens the price dialog.
-                if (ProductSkuInfo.SkuType == ESkuType.ChangePrice)
+                if (ProductSkuInfo.SkuType == ESkuType.SingleSkuWithoutPrice)
                 {
                     PriceChangeView priceChange = NavService.NavigateToPage<PriceChangeView>();
 
@@ -236,7 +236,7 @@ namespace Raldalin.RetailPos.UI
                     return;
                 }
 
-                if (ProductSkuInfo.ProductType == Common.EProductType.Weight &&
+                if (ProductSkuInfo.ProductType == Common.EProductType.Weighting &&
                     Api.WeightService.IsOn)
                 {
                     WeightGoodView weight = NavService.NavigateToPage<WeightGoodView>();

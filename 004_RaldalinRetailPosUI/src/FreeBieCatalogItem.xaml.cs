@@ -112,7 +112,7 @@ namespace Raldalin.RetailPos.UI
             // The price is rounded to two decimals by formatting and parsing it back, so 3.456
             // becomes 3.46. Both steps use the current culture, so the round trip matches.
             UnitPrice = decimal.Parse(productModel.SysPrice.ToString("f2"));
-            IsWeight = productModel.ProductType == EProductType.WeightProduct;
+            IsWeight = productModel.ProductType == EProductType.Weighting;
             GoodImage = ImageHelper.GetRemoteImage(productModel.ImageUrl);
 
         }
@@ -128,7 +128,7 @@ namespace Raldalin.RetailPos.UI
 
             GoodName = productSku.ProductName + productSku.ProductSkuName;
             GoodCode = productSku.BarCode;
-            IsWeight = productSku.ProductType == EProductType.WeightProduct;
+            IsWeight = productSku.ProductType == EProductType.Weighting;
             UnitPrice = productSku.MemberPrice;
             GoodImage = string.IsNullOrEmpty(productSku.ImageUrl) ? Application.Current.FindResource("Images.Demo.Good.None") as BitmapImage : ImageHelper.GetRemoteImage(productSku.ImageUrl);
         }
@@ -150,7 +150,7 @@ namespace Raldalin.RetailPos.UI
                 var sku = ProductInfo.ProductSkus.FirstOrDefault();
                 switch (ProductInfo.SkuType)
                 {
-                    case ESkuType.Common:
+                    case ESkuType.SingleSku:
                         ShoppingCartItemRequestModel model = new ShoppingCartItemRequestModel();
                         model.ProductType = EOrderProductType.Normal;
                         model.ProductSkuId = sku.Id;
@@ -160,24 +160,24 @@ namespace Raldalin.RetailPos.UI
                         Api.ShoppingCartService.AddShoppingCartItem(model);
                         item_CallBack?.Invoke(model.ProductSkuId);
                         break;
-                    case ESkuType.AttributeSku:
+                    case ESkuType.MultipleSku:
                         // The current page is closed. The callback is set after navigation and
                         // only runs when the variant page confirms a choice.
-                        MultiSpecView multiSpecView = Api.NavService.NavigateToPage<MultiSpecView>(isCloseCurrentPage: true);
+                        MultiSpecView multiSpecView = Api.NavService.NavigateToPage<MultiSpecView>();
                         multiSpecView.Set(ProductInfo);
                         multiSpecView.multiSpec_CallBack = o =>
                         {
                             Api.ShoppingCartService.AddShoppingCartItem(o);
                             // Unlike the price path, adding a chosen variant also moves on to
                             // PayNullView.
-                            Api.NavService.NavigateToPage<PayNullView>(isCloseCurrentPage: true);
+                            Api.NavService.NavigateToPage<PayNullView>();
                             item_CallBack?.Invoke(o.ProductSkuId);
                         };
                         break;
-                    case ESkuType.AmoutSku:
+                    case ESkuType.SingleSkuWithoutPrice:
                         // The item is added only once a price is confirmed on the price page, so
                         // item_CallBack fires then, not on this tap.
-                        var changePriceView = Api.NavService.NavigateToPage<PriceChangeView>(isCloseCurrentPage: true);
+                        var changePriceView = Api.NavService.NavigateToPage<PriceChangeView>();
                         changePriceView.Set(ProductInfo);
                         changePriceView.ChangePrice_CallBack = o =>
                         {
@@ -193,11 +193,11 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                // For a bare SKU, only AmoutSku asks for a price first; every other type adds one
+                // For a bare SKU, only one without a set price asks for a price first; every other type adds one
                 // unit straight away.
-                if (ProductSkuInfo.SkuType == ESkuType.AmoutSku)
+                if (ProductSkuInfo.SkuType == ESkuType.SingleSkuWithoutPrice)
                 {
-                    var changePriceView = Api.NavService.NavigateToPage<PriceChangeView>(isCloseCurrentPage: true);
+                    var changePriceView = Api.NavService.NavigateToPage<PriceChangeView>();
                     changePriceView.Set(ProductSkuInfo);
                     changePriceView.ChangePrice_CallBack = o =>
                     {

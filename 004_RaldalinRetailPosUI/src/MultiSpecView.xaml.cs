@@ -255,7 +255,7 @@ namespace Raldalin.RetailPos.UI
             }
             var item = new ShoppingCartItemRequestModel()
             {
-                ProductType = EOrderProductType.SaleGood,
+                ProductType = EOrderProductType.Normal,
                 ProductSkuId = ((BaseModel)productSkuModel).Id,
                 BarCode=productSkuModel.BarCode,
                 Num = decimal.One,

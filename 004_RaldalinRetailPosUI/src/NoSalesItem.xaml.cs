@@ -22,7 +22,7 @@ namespace Raldalin.RetailPos.UI
             // The guide is cleared before the update is raised, so listeners read null rather than
             // the previous guide.
             ErpEventCenter.SetCurrentSalesUpdated();
-            NavService.NavigateToPage<PayNullView>(isCloseCurrentView: true);
+            NavService.NavigateToPage<PayNullView>();
         }
     }
 }

@@ -353,7 +353,7 @@ namespace Raldalin.RetailPos.UI
             if (viewModel != null)
             {
                 var d = viewModel.ProductSkus.FirstOrDefault();
-                model.ProductType = EOrderProductType.ProductTypeProduct;
+                model.ProductType = EOrderProductType.Normal;
                 model.ProductSkuId = d.Id;
                 model.BarCode = d.BarCode;
                 model.ChangePrice = RetailPrice;
@@ -361,7 +361,7 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                model.ProductType = EOrderProductType.ProductTypeProduct;
+                model.ProductType = EOrderProductType.Normal;
                 model.ProductSkuId = ProductSkuId;
                 model.BarCode = Code;
                 model.ChangePrice = RetailPrice;

@@ -85,7 +85,7 @@ namespace Raldalin.RetailPos.UI
             Api.ShoppingCartService.CurrentGuideInfo = ShoppGuideInfo;
 
             ErpEventCenter.SetCurrentSalesUpdated();
-            NavService.NavigateToPage<PayNullView>(isCloseCurrentView: true);
+            NavService.NavigateToPage<PayNullView>();
         }
     }
 }

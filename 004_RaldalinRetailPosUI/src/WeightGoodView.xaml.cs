@@ -151,20 +151,20 @@ namespace Raldalin.RetailPos.UI
                 IsStable = e.IsStable;
                 TbStable.Text = e.IsStable ? "设备已稳定" : "设备未稳定";
                 TbStable.Visibility = e.IsValid ? Visibility.Visible : Visibility.Collapsed;
-                // Status sets the two indicator flags: Tk sets IsTk, Zk sets IsZk, Both sets both
-                // and Otherance clears both. Any other value leaves the flags as they were.
+                // Status sets the two indicator flags: Peel (tare) sets IsTk, Zero sets IsZk,
+                // ZeroPeel sets both and None clears both. Any other value leaves the flags as they were.
                 switch (e.Status)
                 {
-                    case WeightStatus.Otherance:
+                    case WeightStatus.None:
                         IsZk = false; IsTk = false;
                         break;
-                    case WeightStatus.Tk:
+                    case WeightStatus.Peel:
                         IsZk = false; IsTk = true;
                         break;
-                    case WeightStatus.Zk:
+                    case WeightStatus.Zero:
                         IsZk = true; IsTk = false;
                         break;
-                    case WeightStatus.Both:
+                    case WeightStatus.ZeroPeel:
                         IsZk = true; IsTk = true;
                         break;
                     default:
@@ -180,7 +180,7 @@ namespace Raldalin.RetailPos.UI
         private void Close_Click(object sender, EventArgs e)
         {
             NavService.NavigateToPage<PayNullView>();
-            ErpEventCenter.ReloadShopCart();
+            ErpEventCenter.ReloadShopCart(true);
         }
 
         void Cancel_Click(object sender, EventArgs e)
@@ -240,7 +240,7 @@ namespace Raldalin.RetailPos.UI
                 // away either way.
                 if (weight_CallBack != null)
                 {
-                    ShoppingCartItemRequestModel currItem = new ShoppingCartItemRequestModel { ProductType = EOrderProductType.CommonOrder, ProductSkuId = ProductSkuId, BarCode = BarCode, Num = Convert.ToDecimal(Weight) };
+                    ShoppingCartItemRequestModel currItem = new ShoppingCartItemRequestModel { ProductType = EOrderProductType.Normal, ProductSkuId = ProductSkuId, BarCode = BarCode, Num = Convert.ToDecimal(Weight) };
                     weight_CallBack(currItem);
                 }
                 NavService.NavigateToPage<PayNullView>();

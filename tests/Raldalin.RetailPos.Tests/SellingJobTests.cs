@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Input;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Common.Enums;
 using Raldalin.RetailPos.Interface;
@@ -232,6 +234,29 @@ namespace Raldalin.RetailPos.Tests
             var order = Priced();
             Assert.Equal(0.352m, order.Details.Single().TotalNum);
             Assert.Equal(4.51m, order.OrderAmount);
+        }
+
+        [Fact]
+        public void TheCartsKeysRaiseTheirEventsAndLeaveEscToTheWindow()
+        {
+            // The cart page hands each key to IsCartHotKey; the main window already raised Esc through IsGlobalHotKey.
+            int hung = 0, escaped = 0;
+            EventHandler onHang = (s, e) => hung++, onEsc = (s, e) => escaped++;
+            KeyEventCenter.OrderHanged += onHang;
+            KeyEventCenter.EscPressed += onEsc;
+            try
+            {
+                Assert.True(Api.HotkeyService.IsCartHotKey(Key.F7));
+                Assert.True(Api.HotkeyService.IsCartHotKey(Key.Escape));
+                Assert.False(Api.HotkeyService.IsCartHotKey(Key.D6));
+                Assert.Equal(1, hung);
+                Assert.Equal(0, escaped);
+            }
+            finally
+            {
+                KeyEventCenter.OrderHanged -= onHang;
+                KeyEventCenter.EscPressed -= onEsc;
+            }
         }
     }
 }

@@ -15,6 +15,8 @@ namespace Raldalin.RetailPos.Common.Enums
 
         Preferential = 7,//优惠活动产生的项目
         Repurchase=8,//回购项
-        Give=9//人工加赠
+        Give=9,//人工加赠
+        Credit_Exchange_Goods = 10,//积分兑换商品
+        Credit_Discoount_Item = 11//积分抵扣项目
     }
 }
