@@ -10,15 +10,12 @@ namespace Raldalin.RetailPos.UI
     public static class ImageHelper
     {
         /// <summary>
-        /// The picture of a product that has none. No picture ships with the program, so it is
-        /// null and such a product shows no picture.
+        /// The program ships no picture of its own, so goods without one show none.
         /// </summary>
-        public static ImageSource DefaultProductImage { get; } = null;
+        public static ImageSource DefaultProductImage => null;
 
         /// <summary>
-        /// The picture at an absolute address (http, https or a file), loaded in the background.
-        /// No address, or one that is not absolute, gives defaultImage, or DefaultProductImage
-        /// when none is given.
+        /// The picture at an absolute URL (loaded in the background), else the given default.
         /// </summary>
         public static ImageSource GetRemoteImage(string url, ImageSource defaultImage = null)
         {
