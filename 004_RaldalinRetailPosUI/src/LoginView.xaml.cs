@@ -43,12 +43,7 @@ namespace Raldalin.RetailPos.UI
             }
             Api.LoginService.SaveCacheInfo(TbAccount.Text.Trim(), TbPassword.Password);
             ErpEventCenter.Login();
-            NavService.NavigateToPage(new object[]
-            {
-                new RegionView<MainLayout>("LayoutRegion", "MainLayout"),
-                new RegionView<HeadBar>("HeaderRegion", "Header"),
-                new RegionView<NavigationBar>("NavigationRegion", "Navigation")
-            });
+            NavService.NavigateToPage<ShoppingCartView>();
             NavService.NavigateToPage<LoginNullView>();
         }
 

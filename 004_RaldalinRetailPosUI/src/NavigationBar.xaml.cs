@@ -21,6 +21,11 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         partial void JoinShiftHotkeys();
 
+        private void Cart_Click(object sender, RoutedEventArgs e)
+        {
+            NavService.NavigateToPage<ShoppingCartView>();
+        }
+
         private void ShopReport_Click(object sender, RoutedEventArgs e)
         {
             NavService.NavigateToPage<AnalyzeShopDailyView>();
