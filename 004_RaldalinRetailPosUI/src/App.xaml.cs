@@ -46,7 +46,10 @@ namespace Raldalin.RetailPos.UI
             MainWindow = container.Resolve<MainWindow>();
             // The customer display: MainWindow shows it after login when the screen type asks for it.
             if (Api.SecondScreenService.IsOn)
+            {
                 Properties["SecondWindow"] = new SecondWindow();
+                Api.NavService.NavigateToPage<AdView>(false);
+            }
             ShutdownMode = ShutdownMode.OnMainWindowClose;
             MainWindow.Show();
         }

@@ -1,3 +1,4 @@
+using Raldalin.RetailPos.Interface;
 using System.Windows;
 using System.Windows.Controls;
 using static Raldalin.RetailPos.Interface.Api;
@@ -12,14 +13,17 @@ namespace Raldalin.RetailPos.UI
         public NavigationBar()
         {
             InitializeComponent();
-            JoinShiftHotkeys();
+            // 班次热键：F8 签到，F11 交班（同门店页的备用金与交班按钮）. The bar is made once, after log-in.
+            KeyEventCenter.SignInSelected += (s, e) => NavService.NavigateToPage<ParaSignInView>();
+            KeyEventCenter.NextShiftSelected += (s, e) =>
+            {
+                var response = Api.AnalyzeService.GetShiftsFlowingPreview();
+                if (response != null && response.Successed)
+                    NavService.NavigateToPage<ParaShiftsView>().Set(response.Data);
+                else
+                    MessageCenter.ShowCautionMessage("请先签到！");
+            };
         }
-
-        /// <summary>
-        /// F8 and F11 open the shift pages (NavigationBar.Shift.cs, built with the store pages; until then
-        /// this call does nothing). The bar is made once, after log-in.
-        /// </summary>
-        partial void JoinShiftHotkeys();
 
         private void Cart_Click(object sender, RoutedEventArgs e)
         {
@@ -48,12 +52,12 @@ namespace Raldalin.RetailPos.UI
 
         private void Member_Click(object sender, RoutedEventArgs e)
         {
-            OpenMemberView();
+            NavService.NavigateToPage<MemberView>();
         }
 
-        /// <summary>
-        /// Opens MemberView (NavigationBar.Member.cs, built with the member pages; until then this call does nothing).
-        /// </summary>
-        partial void OpenMemberView();
+        private void Shop_Click(object sender, RoutedEventArgs e)
+        {
+            NavService.NavigateToPage<ShopView>();
+        }
     }
 }
