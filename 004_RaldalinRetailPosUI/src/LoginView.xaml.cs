@@ -43,6 +43,12 @@ namespace Raldalin.RetailPos.UI
             }
             Api.LoginService.SaveCacheInfo(TbAccount.Text.Trim(), TbPassword.Password);
             ErpEventCenter.Login();
+            // The mini-app order alert, when switched on (ParaTipView), listens from log-in on.
+            if (Api.OrderService.CanMiniOrderTip)
+            {
+                MqHelper.Initialization();
+                MqHelper.StartTimer();
+            }
             NavService.NavigateToPage<ShoppingCartView>();
             NavService.NavigateToPage<LoginNullView>();
         }
