@@ -72,6 +72,15 @@ namespace Raldalin.RetailPos.Tests
             Assert.Equal("\x1Bs2\x1BQA" + 12.5m.ToString("N2") + "\r", SerialConverter.Decimal2AmountStr(12.5m, EscCmdType.Total));
         }
 
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void VoiceOnOffIsSavedAndReadBack(bool on)
+        {
+            Assert.True(Api.VoiceService.SaveVoiceSetting(on));
+            Assert.Equal(on, new VoiceService().GetVoiceSetting());
+        }
+
         [Fact]
         public void HotkeyListHoldsTheCheckoutKeys()
         {
