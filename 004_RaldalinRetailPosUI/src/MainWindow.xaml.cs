@@ -31,13 +31,13 @@ namespace Raldalin.RetailPos.UI
 
             };
 
-            // The second window is shown only for the second-screen customer display and only if one was stored
-            // under "SecondWindow". The main window is then re-activated so keyboard focus, and
-            // with it the hotkeys, stays on the main window.
             // Notices show in the notice strip; a new mini-app order's tip (MqHelper → NoticeService) is shown as a notice.
             ErpEventCenter.NoticeShowed += (s, e) => Dispatcher.Invoke(() => Api.NavService.NavigateToPage<NoticeView>());
             ErpEventCenter.TipShowed += (s, tip) => Api.NoticeService.ShowMessage(new Common.NoticeInfo { Message = tip.Message, Type = NoticeType.INFO, IsAutoClose = tip.IsAutoClose, Period = tip.Period });
 
+            // The second window is shown only for the second-screen customer display and only if one was stored
+            // under "SecondWindow". The main window is then re-activated so keyboard focus, and
+            // with it the hotkeys, stays on the main window.
             ErpEventCenter.Logined += (s, e) =>
             {
                 if (Api.SecondScreenService.ScreenType == CustomerScreenType.SecondScreenForCustomer)
