@@ -17,5 +17,9 @@ namespace Raldalin.RetailPos.Interface
         /// 购物车热键
         /// </summary>
         bool IsCartHotKey(Key key);
+        /// <summary>
+        /// 结账热键
+        /// </summary>
+        bool IsHotkey(Key key);
     }
 }

@@ -7,6 +7,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
 using static Raldalin.RetailPos.Interface.Api;
 
 namespace Raldalin.RetailPos.UI
@@ -103,8 +105,10 @@ namespace Raldalin.RetailPos.UI
 
         private void Uc_PreviewKeyDown(object sender, KeyEventArgs e)
         {
-            // A cart key is acted on here and does not reach the code box.
-            if (IsAlive) e.Handled = Api.HotkeyService.IsCartHotKey(KeyBoardHelper.GetRealKey(e));
+            // A cart key is acted on here and does not reach the code box; text typed in the code box
+            // (letters, digits, space, signs) reaches the box.
+            bool isText = e.Key == Key.Space || e.Key >= Key.D0 && e.Key <= Key.Z || e.Key >= Key.NumPad0 && e.Key <= Key.Divide || e.Key >= Key.Oem1 && e.Key <= Key.Oem102;
+            if (IsAlive && !(isText && TbCode.IsKeyboardFocused)) e.Handled = Api.HotkeyService.IsCartHotKey(KeyBoardHelper.GetRealKey(e));
         }
 
         /// <summary>
@@ -123,11 +127,12 @@ namespace Raldalin.RetailPos.UI
         /// Prices the cart again (members' level prices, promotions, the whole-order change) and shows it.
         /// Lines the back office does not price leave the cart.
         /// </summary>
-        private void Reprice(decimal changedAmount = 0)
+        private bool Reprice(decimal changedAmount = 0)
         {
             var result = Api.ShoppingCartService.SaleOrder(changedAmount);
             if (!result.Successed) MessageCenter.ShowCautionMessage(result.Message);
             ShowCart();
+            return result.Successed;
         }
 
         private void ShowCart()
@@ -152,6 +157,37 @@ namespace Raldalin.RetailPos.UI
             TbMember.Text = cart.CurrentMemberInfo == null ? "" : cart.CurrentMemberInfo.RealName + " " + cart.CurrentMemberInfo.MobilePhone;
             TbGuide.Text = cart.CurrentGuideInfo?.UserName ?? "";
             BtnPick.Txt = "取单 (" + cart.HistoricalListModels.Count + ")";
+            SyncSecondScreen(order);
+        }
+
+        /// <summary>
+        /// 同步购物车客显
+        /// </summary>
+        private void SyncSecondScreen(SaleOrderInfoModel order)
+        {
+            // As PayView's: the custom screen receives a picture of the lines and the totals, while any
+            // other display type receives only the amount over serial.
+            if (!Api.SecondScreenService.IsOn) return;
+            if (Api.SecondScreenService.ScreenType == CustomerScreenType.SecondScreenForCustomer)
+            {
+                CartStack.UpdateLayout();
+                var picture = new RenderTargetBitmap(Math.Max(1, (int)CartStack.ActualWidth), Math.Max(1, (int)CartStack.ActualHeight), 96, 96, PixelFormats.Pbgra32);
+                picture.Render(CartStack);
+
+                var info = Api.SecondScreenService.Info;
+                info.InfoType = SecondType.Cart;
+                info.BmpSource = picture;
+                info.OriginalPrice = order.ProductTotalAmount;
+                info.FinalPrice = order.OrderAmount;
+                info.DiscountPrice = order.TotalDeductionAmount;
+                info.Qty = order.ProductTotalNum.ToString("0.###");
+
+                ErpEventCenter.ChangeCart();
+            }
+            else
+            {
+                Api.SerialService.SentMsgToEscPos(order.OrderAmount, EscCmdType.Total);
+            }
         }
 
         /// <summary>
@@ -460,7 +496,8 @@ namespace Raldalin.RetailPos.UI
         }
 
         /// <summary>
-        /// The whole order is changed to the amount the discount view gives, then paid.
+        /// The whole order is changed to the amount the discount view gives, then paid. A change the
+        /// back office refuses throws, so the discount view stays and the pay page does not open.
         /// </summary>
         private void Discount()
         {
@@ -469,7 +506,7 @@ namespace Raldalin.RetailPos.UI
             view.Set(Api.ShoppingCartService.LastSaleOrderInfo.OrderAmount);
             view.discount_CallBack = amount =>
             {
-                Reprice(amount);
+                if (!Reprice(amount)) throw new InvalidOperationException("The discounted amount was refused.");
                 Api.ShoppingCartService.Settlement(amount);
             };
         }

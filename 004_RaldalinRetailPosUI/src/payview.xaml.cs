@@ -1420,12 +1420,15 @@ namespace Raldalin.RetailPos.UI
                         e.Handled = true;
                     }
                     // Only digits, Delete, Backspace, Enter and the period keys pass. The
-                    // ImeProcessed check lets input method keys through.
+                    // ImeProcessed check lets input method keys through. Any other key is a pay-page
+                    // key (X cash, J code, K card); Esc, F1, F8 and F11 the main window has already
+                    // raised through IsGlobalHotKey.
                     if (((e.Key < Key.D0 || e.Key > Key.D9) && (e.Key < Key.NumPad0 || e.Key > Key.NumPad9))
                         && e.Key != Key.Delete && e.Key != Key.Back && e.Key != Key.Return &&
                         e.Key != Key.Decimal && e.Key != Key.ImeProcessed && e.Key != Key.OemPeriod)
                     {
                         e.Handled = true;
+                        if (key != Key.Escape && key != Key.F1 && key != Key.F8 && key != Key.F11) Api.HotkeyService.IsHotkey(key);
                     }
                 }
             }
