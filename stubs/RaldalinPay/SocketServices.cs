@@ -47,11 +47,14 @@ namespace Raldalin.Pay.SocketServices
 
     /// <summary>
     /// The terminals paired with the till, and payments sent to them; a terminal's answer is raised as
-    /// ErpEventCenter.PayResult (a PayResultModel).
+    /// ErpEventCenter.PayResult (a PayResultModel). The one terminal is the stand-in, paired and connected.
     /// </summary>
     public static class RaldalinSocketServer
     {
-        public static List<RaldalinSocketClientModel> RaldalinSocketClientModel { get; } = new List<RaldalinSocketClientModel>();
+        public static List<RaldalinSocketClientModel> RaldalinSocketClientModel { get; } = new List<RaldalinSocketClientModel>
+        {
+            new RaldalinSocketClientModel { DeviceNo = "StandIn", DeviceType = "01", SessionState = true, UpDateTime = DateTime.Now, SocketObj = new StandInTerminal() }
+        };
 
         public static bool IsSocketConnection(object socketObj)
         {

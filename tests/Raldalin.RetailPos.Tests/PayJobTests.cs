@@ -157,23 +157,22 @@ namespace Raldalin.RetailPos.Tests
         [Fact]
         public void TerminalPayIsAnsweredCancelledUnlessTheTerminalTakesTheMoney()
         {
-            var terminal = new StandInTerminal();
-            var client = new RaldalinSocketClientModel { DeviceNo = "T1", DeviceType = "01", SessionState = true, UpDateTime = DateTime.Now, SocketObj = terminal };
+            // PayView's 900001 branch: the newest paired terminal must be connected; the SDK lists its stand-in terminal.
+            var device = RaldalinSocketServer.RaldalinSocketClientModel.OrderByDescending(x => x.UpDateTime).First(x => x.SessionState);
+            Assert.True(RaldalinSocketServer.IsSocketConnection(device.SocketObj));
+            var terminal = (StandInTerminal)device.SocketObj;
             var answers = new List<PayResultModel>();
             EventHandler<object> onResult = (s, r) => answers.Add((PayResultModel)r);
-            RaldalinSocketServer.RaldalinSocketClientModel.Add(client);
             ErpEventCenter.PayResult += onResult;
             try
             {
                 Checkout(pos, null, (Shirt, 1));
                 var order = CreateOrder();
-                // PayView's 900001 branch: the server registers the payment, the newest open terminal takes the trade.
+                // The server registers the payment, the terminal takes the trade.
                 void PayOnTerminal()
                 {
                     var payment = Pay(order, order.OrderAmount, Terminal, p => p.NeedTrade = false);
                     Assert.True(payment.Successed, payment.Message);
-                    var device = RaldalinSocketServer.RaldalinSocketClientModel.OrderByDescending(x => x.UpDateTime).First(x => x.SessionState);
-                    Assert.True(RaldalinSocketServer.IsSocketConnection(device.SocketObj));
                     RaldalinSocketServer.StartPay(new RaldalinSocketSendModel { Type = RaldalinSocketSendType.PayStart, DeviceNo = device.DeviceNo, DeviceType = device.DeviceType },
                         new RaldalinPayModel { TradeType = "01", Payment = "03", SerialNo = payment.Data.CrmTrade.TradeNo, Amount = order.OrderAmount.ToString("f2") });
                 }
@@ -181,7 +180,7 @@ namespace Raldalin.RetailPos.Tests
                 PayOnTerminal();
                 Assert.Equal("02", answers.Single().ResultCode);
                 Assert.False(bool.Parse(answers.Single().ResultState));
-                Assert.Equal("59.00", terminal.Received.Single().Amount);
+                Assert.Equal("59.00", terminal.Received.Last().Amount);
                 Assert.Equal(EOrderState.NoPay, StateOf(order.Id));
 
                 terminal.NextAnswer = new PayResultModel { ResultState = "True", ResultCode = "00" };
@@ -194,7 +193,6 @@ namespace Raldalin.RetailPos.Tests
             finally
             {
                 ErpEventCenter.PayResult -= onResult;
-                RaldalinSocketServer.RaldalinSocketClientModel.Remove(client);
             }
         }
 
