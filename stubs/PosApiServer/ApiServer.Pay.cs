@@ -13,7 +13,8 @@
 //   ProductType, ProductId, ProductSkuId, BarCode, names, TotalNum, RefundNum, SysPrice, RetailPrice, TotalAmount,
 //   BetweenThePrice / BetweenTheDiffAmount = what the line was sold for, IsAllowReturn) and PaymentDetails[]
 //   (SaleOrderPaymentDetailsModel of each payment that went through: PaymentId, BaseId, PayWayName, PaymentAmount,
-//   State 3, StateName). Stock (products[].Skus[].Stock) is taken off when an order completes: when it is fully paid,
+//   State 3, StateName). Stock (products[].Skus[].Stock) and the points spent (DeductionIntegral, off the member's
+//   UsableIntegral) are taken off when an order completes: when it is fully paid,
 //   or created free, on account or with nothing to pay.
 // - "payments": each payment tried, in the PaymentInfoModel JSON shape: Id, PaymentNo ("PM" Id), OrderType (EPaymentOrderType:
 //   1 sale, 2 recharge), SourceId (the sale order or recharge order Id), BaseId (pay way id), PayWayName, PaymentAmount (what
@@ -117,12 +118,14 @@ namespace PosApiServer
             return ApiReply.Ok(order.DeepClone(), dropped.Count == 0 ? null : "Lines dropped: " + string.Join("; ", dropped));
         }
 
-        /// <summary>Closes the order and takes its goods off the stock.</summary>
+        /// <summary>Closes the order, takes its goods off the stock and the points it spent off its member.</summary>
         private void CompleteOrder(JObject order)
         {
             order["State"] = OrderComplete;
             order["StateName"] = "Complete";
             order["CompleteTime"] = DateTime.Now;
+            var member = ById(Table("members"), Long(order, "MemberId"));
+            if (member != null && Dec(order, "DeductionIntegral") > 0) member["UsableIntegral"] = Dec(member, "UsableIntegral") - Dec(order, "DeductionIntegral");
             foreach (var line in ((JArray)order["Details"]).OfType<JObject>())
             {
                 var sku = FindSku(Long(line, "ProductSkuId"), null).Sku;

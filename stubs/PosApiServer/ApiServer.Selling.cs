@@ -424,12 +424,27 @@ namespace PosApiServer
             }
 
             decimal amount = subtotal - orderChange, wipe = 0;
+            // Member points as cash, by the integral setting served (Integral/GetAllIntegralSetting): DeductionRatioIntegral points
+            // pay DeductionRatioAmount, up to what is owed and the setting's cap (DeductionType 2: DeductionMoney, 3: DeductionIntegral points).
+            bool isPromotion = details.Any(d => d["PromotionId"].Type != JTokenType.Null);
+            var rule = db["integralSetting"];
+            decimal points = 0, pointsAmount = 0, ratio = Dec(rule, "DeductionRatioIntegral") ?? 0, perPoint = ratio > 0 ? (Dec(rule, "DeductionRatioAmount") ?? 0) / ratio : 0;
+            if (member != null && Bool(Field(body, "Member"), "IsUseIntegral") && Long(rule, "DeductionRule") == 2 && perPoint > 0 && (Bool(rule, "IsOverlapMarketing") || !isPromotion))
+            {
+                points = Dec(member, "UsableIntegral") ?? 0;
+                if (Long(rule, "DeductionType") == 3) points = Math.Min(points, Dec(rule, "DeductionIntegral") ?? 0);
+                pointsAmount = Math.Min(amount, Math.Floor(points * perPoint * 100) / 100);
+                if (Long(rule, "DeductionType") == 2) pointsAmount = Math.Min(pointsAmount, Dec(rule, "DeductionMoney") ?? 0);
+                points = Math.Ceiling(pointsAmount / perPoint);
+                amount -= pointsAmount;
+            }
             if (Bool(body, "IsWipeZero"))
             {
                 wipe = amount - Math.Floor(amount);
                 amount -= wipe;
             }
             decimal productTotal = details.Sum(d => Money((decimal)d["SysPrice"] * (decimal)d["TotalNum"]));
+            decimal lineChange = details.Sum(d => (decimal)d["ManuallyChangePrice"]);
 
             order = new JObject
             {
@@ -447,11 +462,14 @@ namespace PosApiServer
                 ["ChangedAmount"] = changedAmount,
                 ["OrderChangeAmount"] = orderChange,
                 ["WipeZeroAmount"] = wipe,
+                ["AutomaticPreferentialAmount"] = productTotal - subtotal - lineChange,
+                ["ManualPreferentialAmount"] = lineChange + orderChange,
+                ["IntegralDeductionAmount"] = pointsAmount,
                 ["TotalDeductionAmount"] = productTotal - amount,
                 ["OrderAmount"] = amount,
                 ["PaymentAmount"] = 0m, ["SurplusAmount"] = amount, ["FindOutAmount"] = 0m,
-                ["DeductionIntegral"] = 0, ["IsUseIntegral"] = Bool(Field(body, "Member"), "IsUseIntegral"),
-                ["IsPromotion"] = details.Any(d => d["PromotionId"].Type != JTokenType.Null),
+                ["DeductionIntegral"] = points, ["IsUseIntegral"] = Bool(Field(body, "Member"), "IsUseIntegral"),
+                ["IsPromotion"] = isPromotion,
                 ["PaymentDetails"] = new JArray(),
                 ["CreateTime"] = DateTime.Now,
             };

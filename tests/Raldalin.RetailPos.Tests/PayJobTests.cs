@@ -41,6 +41,7 @@ namespace Raldalin.RetailPos.Tests
             }
             Assert.True(cart.Settlement(0).Successed);
             Api.OrderService.IsSubZero = false;
+            Api.OrderService.IsScore = false;
             Assert.True(Api.PayService.GetPayWayConfig().Successed);
             var priced = Api.OrderService.CreateSaleOrder(false);
             Assert.True(priced.Successed, priced.Message);
@@ -200,17 +201,23 @@ namespace Raldalin.RetailPos.Tests
         public void MemberStoredValueNeedsThePayPasswordAndTakesTheBalance()
         {
             Checkout(pos, Frank, (Shirt, 2));
+            // Score_Click: Frank's 300 points, 100 a yuan, take 3.00 off; the receipt's figures add up to what he owes.
+            var scored = Api.OrderService.SetScore(true).Data;
+            Assert.Equal((97.00m, 300m, 3.00m, 18.00m), (scored.OrderAmount, scored.DeductionIntegral, scored.IntegralDeductionAmount, scored.AutomaticPreferentialAmount));
+            Assert.Equal(scored.OrderAmount, scored.ProductTotalAmount - scored.AutomaticPreferentialAmount - scored.ManualPreferentialAmount - scored.IntegralDeductionAmount);
             var order = CreateOrder();
             Assert.False(Api.MemberService.GetMemberPaySetting(Frank).Data.IsDensityFree);
 
             var wrong = Pay(order, order.OrderAmount, MemberBalance, p => p.PassWord = "0000");
             Assert.False(wrong.Successed);
             Assert.Equal(500.00m, Stored("members", Frank).Value<decimal>("UsableBalance"));
+            Assert.Equal(300m, Stored("members", Frank).Value<decimal>("UsableIntegral"));
 
             var paid = Pay(order, order.OrderAmount, MemberBalance, p => p.PassWord = "8888");
             Assert.True(paid.Successed, paid.Message);
             Assert.Equal(EOrderState.Complete, paid.Data.SaleOrder.State);
             Assert.Equal(500.00m - order.OrderAmount, Stored("members", Frank).Value<decimal>("UsableBalance"));
+            Assert.Equal(0m, Stored("members", Frank).Value<decimal>("UsableIntegral"));
         }
 
         [Fact]

@@ -217,6 +217,7 @@ namespace Raldalin.RetailPos.Tests
             Assert.True(order.Successed, order.Message);
             Assert.Equal(11.90m, order.Data.OrderAmount);
             Assert.Equal(14.00m, order.Data.TotalAmount);
+            Assert.Equal(2.10m, order.Data.ManualPreferentialAmount);
         }
 
         [Fact]
