@@ -315,37 +315,34 @@ namespace Raldalin.RetailPos.UI
                             query.State = EOrderState.NoPay;
                             break;
                         case 2:
-                            query.State = EOrderState.NoPay;
-                            break;
-                        case 3:
                             query.State = EOrderState.NotYetShipped;
                             break;
+                        case 3:
+                            query.State = EOrderState.Shipped;
+                            break;
                         case 4:
-                            query.State = EOrderState.Cancel;
+                            query.State = EOrderState.Complete;
                             break;
                         case 5:
-                            query.State = EOrderState.Complete;
+                            query.State = EOrderState.Cancel;
                             break;
                     }
                 }
                 else
                 {
-                    // The self-pickup list has no NotYetShipped entry, so its entries from index 3
-                    // on map one step earlier than in the mail list. For example, index 4 is
-                    // Complete here but Cancel for mail.
                     switch (CbOrderType.SelectedIndex)
                     {
                         case 1:
                             query.State = EOrderState.NoPay;
                             break;
                         case 2:
-                            query.State = EOrderState.NoPay;
+                            query.State = EOrderState.NotYetShipped;
                             break;
                         case 3:
-                            query.State = EOrderState.Cancel;
+                            query.State = EOrderState.Complete;
                             break;
                         case 4:
-                            query.State = EOrderState.Complete;
+                            query.State = EOrderState.Cancel;
                             break;
                     }
                 }

@@ -194,7 +194,7 @@ namespace Raldalin.RetailPos.UI
                 EndTime = EndDate,
                 SaleType = EOrderSaleType.Retail,
                 SaleProductType = EOrderSaleProductType.Exist,
-                MachineType = CbxSource.SelectedIndex == 0 ? EMachineType.PC : EMachineType.APP,
+                MachineType = CbxSource.SelectedIndex == 0 ? EMachineType.APP : EMachineType.PC,
                 Type = OrderType,
             };
             if (OrderType == EOrderType.Sale)
