@@ -28,6 +28,12 @@ namespace Raldalin.RetailPos.UI
             : this()
         {
             OrderInfo = saleOrder;
+            OrderId = saleOrder.OrderNo;
+            Status = saleOrder.StateName;
+            RefundName = saleOrder.CashierName;
+            SalesName = saleOrder.GuiderName;
+            GoodCount = saleOrder.ProductTotalNum.ToString("0.##");
+            RefundAmount = saleOrder.OrderAmount.ToString("F2");
             CreateTime = Formater.GetDateTimeSection(saleOrder.CreateTime);
             // The phone number is shown only when BuyerName is non-empty. With an empty name it
             // shows "散客", even if a phone number is present.
@@ -104,6 +110,12 @@ namespace Raldalin.RetailPos.UI
         }
 
         public static DependencyProperty SalesNameProperty = DependencyProperty.Register("SalesName", typeof(string), typeof(OrderRefundListItem), new PropertyMetadata("导购员"));
+
+        public string SalesName
+        {
+            get { return (string)GetValue(SalesNameProperty); }
+            set { SetValue(SalesNameProperty, value); }
+        }
 
         public static DependencyProperty GoodCountProperty = DependencyProperty.Register("GoodCount", typeof(string), typeof(OrderRefundListItem), new PropertyMetadata("商品数量"));
 

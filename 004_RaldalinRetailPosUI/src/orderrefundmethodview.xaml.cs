@@ -72,7 +72,7 @@ namespace Raldalin.RetailPos.UI
                             {
                                 Dispatcher.Invoke(new Action(() =>
                                 {
-                                    var data = Api.OrderService.GetSaleOrderDetail(result.Data.OrderId);
+                                    var data = Api.OrderService.GetSaleOrderDetail(result.Data.Id);
                                     if (data != null && data.Successed)
                                     {
                                         var propertys = new OrderPropertyCollection();
@@ -310,7 +310,7 @@ namespace Raldalin.RetailPos.UI
                         {
                             Dispatcher.Invoke(new Action(() =>
                             {
-                                var data = Api.OrderService.GetSaleOrderDetail(result.Data.OrderId);
+                                var data = Api.OrderService.GetSaleOrderDetail(result.Data.Id);
                                 if (data != null && data.Successed)
                                 {
                                     var propertys = new OrderPropertyCollection();
