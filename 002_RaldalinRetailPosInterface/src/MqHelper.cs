@@ -70,11 +70,11 @@ namespace Raldalin.RetailPos.Interface
                                 {
                                     try
                                     {
-                                        string path = Environment.CurrentDirectory + "\\订单提醒.wav";
+                                        string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "订单提醒.wav");
                                         if (!File.Exists(path))
                                         {
                                             WebClient client = new WebClient();
-                                            client.DownloadFile($"http://downloads.example:9026/fs/pos/Erp/订单提醒.wav", "订单提醒.wav");
+                                            client.DownloadFile($"http://downloads.example:9026/fs/pos/Erp/订单提醒.wav", path);
                                         }
                                         SoundPlayer _player = new SoundPlayer();
                                         _player.SoundLocation = path;

@@ -52,10 +52,10 @@ namespace Raldalin.RetailPos.UI
                     return this.Format(Api.LoginService.CurrentLoginUserInfo.Store.StoreTel ?? "4000-000-000", formatText, null);
                 case "设备号":
                     var saleOrder1 = (SaleOrderInfoModel) model;
-                    return this.Format(saleOrder1.MachineNo, formatText, null);
+                    return this.Format(saleOrder1.MachineNo ?? string.Empty, formatText, null);
                 case "收银员":
                     var saleOrder = (SaleOrderInfoModel) model;
-                    return this.Format(saleOrder.CashierName, formatText, null);
+                    return this.Format(saleOrder.CashierName ?? string.Empty, formatText, null);
                 case "流水号":
                     var saleOrderModel = (SaleOrderInfoModel) model;
                     return this.Format(saleOrderModel.OrderNo, formatText, null);

@@ -131,7 +131,7 @@ namespace PosApiServer
                 ["Id"] = id, ["OrderNo"] = "RO" + DateTime.Now.ToString("yyyyMMdd") + id, ["Type"] = RefundType, ["OriginalOrderId"] = order["Id"], ["ReturnType"] = ReturnNone,
                 ["MachineNo"] = UserOf(r)?["MachineNo"], ["CashierUid"] = UserOf(r)?["Id"], ["CashierName"] = UserOf(r)?["UserName"], ["CreateTime"] = DateTime.Now,
                 ["ProductTotalNum"] = lines.Sum(l => l.Num), ["TotalAmount"] = amount, ["OrderAmount"] = amount, ["PaymentAmount"] = amount, ["SurplusAmount"] = 0m,
-                ["RefundDeliveryAmont"] = feeNow,
+                ["DeliveryAmont"] = feeNow, ["RefundDeliveryAmont"] = feeNow,
             });
             refund["Details"] = new JArray(lines.Select((l, i) =>
             {

@@ -9,6 +9,7 @@ using PosApiServer;
 using RabbitMQ.Client;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
+using Raldalin.RetailPos.UI;
 using Xunit;
 
 namespace Raldalin.RetailPos.Tests
@@ -178,13 +179,17 @@ namespace Raldalin.RetailPos.Tests
             whole.IsCalculation = true;
             Assert.Equal(59.00m, Api.OrderService.Refund(whole).Data.ReturnAmount);
             whole.isRefundDeliveryAmont = true;
+            Assert.Equal(64.00m, Api.OrderService.Refund(whole).Data.ReturnAmount);
+            whole.isRefundDeliveryAmont = false;
             var refund = Refund(whole, EOrderRefundType.OriginalRoad);
             Assert.True(refund.Successed, refund.Message);
             Assert.Equal(EOrderState.NoPay, refund.Data.State);
 
             var query = Api.OrderService.RefundQuery(null, refund.Data.Id);
             Assert.Equal(EOrderState.NoPay, query.Data.State);
-            Assert.Equal(64.00m, query.Data.ReturnAmount);
+            Assert.Equal(59.00m, query.Data.ReturnAmount);
+            // OrderMiniRefundInfoView shows the refund order's delivery fee as the fee paid back.
+            Assert.Equal(0m, Api.OrderService.GetSaleOrderDetail(refund.Data.Id).Data.DeliveryAmont);
             pos.Server.ProviderRefunds(refund.Data.Id);
             Assert.Equal(EOrderState.Complete, Api.OrderService.RefundQuery(null, refund.Data.Id).Data.State);
             Assert.False(Api.OrderService.RefundQuery(null, DeliveryOrder).Successed);
@@ -201,6 +206,10 @@ namespace Raldalin.RetailPos.Tests
             Assert.True(Api.OrderService.ConfirmSelfMention(confirm).Successed);
             Assert.Equal(EOrderState.Complete, Api.OrderService.GetSaleOrderDetail(PickUpOrder).Data.State);
             Assert.False(Api.OrderService.ConfirmSelfMention(confirm).Successed);
+
+            // OrderMiniDetailView.Print_Click: OrderTemplate.xml's till line of a mini-app order, which has no till or cashier.
+            var receipt = new DefaultModelProcessor(new OrderPropertyCollection());
+            Assert.StartsWith("设备号：  收银员：  导购员：", receipt.GetBindingValue("设备号：##设备号##  收银员：##收银员##  导购员：##导购员##", Api.OrderService.GetSaleOrderDetail(PickUpOrder).Data));
         }
 
         [Fact]
@@ -238,10 +247,10 @@ namespace Raldalin.RetailPos.Tests
         [Fact]
         public void ANewMiniAppOrderPublishedToTheBrokerReachesTheNoticeService()
         {
-            // The alert's sound is where MqHelper looks for it. Mono plays it through ALSA, and this machine has no sound
+            // The alert plays the sound shipped beside the program. Mono plays it through ALSA, and this machine has no sound
             // card: ALSA gets a null device (Mono's own fallback for no device never finishes a sound).
-            string sound = Environment.CurrentDirectory + "\\订单提醒.wav", alsa = Path.GetFullPath("alsa-null.conf");
-            File.WriteAllBytes(sound, SilentWave());
+            string alsa = Path.GetFullPath("alsa-null.conf");
+            Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "订单提醒.wav")), "No sound beside the program.");
             File.WriteAllText(alsa, "pcm.!default { type null }\n");
             string alsaBefore = Environment.GetEnvironmentVariable("ALSA_CONFIG_PATH");
             Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
@@ -278,32 +287,9 @@ namespace Raldalin.RetailPos.Tests
                 MqHelper.QueueUnind();
                 MqHelper.StopTimer();
                 MqHelper._connection?.Close();
-                File.Delete(sound);
                 Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsaBefore);
                 File.Delete(alsa);
             }
-        }
-
-        /// <summary>A tenth of a second of silence as an 8 kHz, 8-bit mono PCM wave file.</summary>
-        private static byte[] SilentWave()
-        {
-            const int samples = 800;
-            var wave = new MemoryStream();
-            var writer = new BinaryWriter(wave);
-            writer.Write(Encoding.ASCII.GetBytes("RIFF"));
-            writer.Write(36 + samples);
-            writer.Write(Encoding.ASCII.GetBytes("WAVEfmt "));
-            writer.Write(16);
-            writer.Write((short)1);
-            writer.Write((short)1);
-            writer.Write(8000);
-            writer.Write(8000);
-            writer.Write((short)1);
-            writer.Write((short)8);
-            writer.Write(Encoding.ASCII.GetBytes("data"));
-            writer.Write(samples);
-            writer.Write(Enumerable.Repeat((byte)128, samples).ToArray());
-            return wave.ToArray();
         }
     }
 }
