@@ -108,7 +108,7 @@ namespace PosApiServer
             long id = NextId(members, 3001);
             var member = new JObject
             {
-                ["Id"] = id, ["CompanyId"] = store?["CompanyId"], ["MemberNo"] = string.IsNullOrEmpty(vipNo) ? "M" + id : vipNo, ["RealName"] = name,
+                ["Id"] = id, ["CompanyId"] = store?["CompanyId"], ["MemberNo"] = string.IsNullOrEmpty(vipNo) ? id.ToString() : vipNo, ["RealName"] = name,
                 ["NickName"] = name, ["MobilePhone"] = mobile, ["Sex"] = Long(r.Body, "Sex") ?? 0, ["MemberLevelId"] = 0, ["StoreId"] = store?["Id"],
                 ["UsableBalance"] = 0m, ["UsableIntegral"] = 0, ["RechargeTotal"] = 0m, ["IntegralTotal"] = 0, ["ConsumeTotal"] = 0m,
                 ["SourceCode"] = Long(r.Body, "SourceCode"), ["State"] = 1, ["PayPassword"] = "", ["IsDensityFree"] = true, ["Remark"] = "",
@@ -191,7 +191,7 @@ namespace PosApiServer
                 ["RechargeSource"] = Long(b, "RechargeSource"), ["RechargeStoreId"] = Long(b, "RechargeStoreId"), ["RechargeStoreName"] = Str(b, "RechargeStoreName"),
                 ["RechargeActivityNo"] = activity?["ActivityNo"], ["RechargeActivityName"] = activity?["ActivityName"],
                 ["RechargeMoney"] = money, ["DiscountMoney"] = bonus, ["ActualMoney"] = money + bonus, ["AmountMoney"] = money + bonus, ["ActualPayMoney"] = 0m,
-                ["OrderState"] = RechargeWaiting, ["OrderStateDescription"] = "WaitPay", ["PayWay"] = null, ["PayWayName"] = null,
+                ["OrderState"] = RechargeWaiting, ["OrderStateDescription"] = "WaitPay", ["PayWay"] = 0, ["PayWayName"] = null,
                 ["Operator"] = Str(b, "Operator"), ["Remark"] = Str(b, "Remark"),
             };
             orders.Add(order);

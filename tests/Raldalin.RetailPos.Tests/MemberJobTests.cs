@@ -91,17 +91,19 @@ namespace Raldalin.RetailPos.Tests
             var sale = PayJobTests.CreateOrder();
             Assert.True(PayJobTests.Pay(sale, sale.OrderAmount, Cash).Successed);
             Assert.True(Recharge(user, Eve, null, 20m, null).Successed);
+            // PayRechargeView makes a new order on every tap: one left unpaid is listed too.
+            Assert.True(Api.MemberService.CreateRechargeOrder(new CreateRechargeOrderRequestModel { RechargeStoreId = user.Store.Id, CompanyId = 1, MemberId = Eve, CardType = ERechargeCardType.Member, RechargeMoney = 5m }).Successed);
 
             var member = Api.MemberService.FindMemberById(Eve);
             Assert.Same(member.Data, Api.MemberService.CurrentMemberInfo);
             var recharges = Api.MemberService.GetRechargeOrderList(new GetRechargeOrderListRequestModel { CompanyId = 1, RechargeStoreId = user.Store.Id, MemberId = Eve, Page = 1, PageSize = 9 }).Data;
-            Assert.Equal(20m, recharges.Data.Single().RechargeMoney);
+            Assert.Equal(new[] { 5m, 20m }, recharges.Data.Select(r => r.RechargeMoney));
             var purchases = Api.OrderService.GetSaleOrderList(new GetSaleOrderRequestModel { Page = 1, PageSize = 9, StoreId = user.Store.Id, SaleType = EOrderSaleType.Retail, BuyerUid = Eve }).Data;
             Assert.Equal(sale.Id, purchases.Data.Single().Id);
             var coupons = Api.MemberService.GetMemberCouponList(new GetMemberCouponListRequestModel { CompanyId = 1, MemberId = Eve, Page = 1, PageSize = 9 }).Data;
             Assert.Equal("CP8001", coupons.Data.Single().CouponNo);
             var cards = Api.MemberService.GetMemberShipCardList(new GetMemberShipCardListRequestModel { CompanyId = 1, MemberId = Eve, StoreId = user.Store.Id, Page = 1, PageSize = 9 }).Data;
-            Assert.Equal("C0001", cards.Data.Single().CardNo);
+            Assert.Equal("60001", cards.Data.Single().CardNo);
             Assert.Empty(Api.OrderService.GetSaleOrderList(new GetSaleOrderRequestModel { StoreId = user.Store.Id, BuyerUid = Frank }).Data.Data);
         }
 
@@ -109,15 +111,15 @@ namespace Raldalin.RetailPos.Tests
         public void AFreeCardIsBoundAndABoundCardIsRefused()
         {
             pos.LogIn();
-            var card = Api.MemberService.FindMemberShipCardByCardNo("C0003");
+            var card = Api.MemberService.FindMemberShipCardByCardNo("60003");
             Assert.Equal(EMemberShipCardBindingState.NoBinding, card.Data.BindingState);
 
-            var bound = Api.MemberService.BindingMemberShipCard(new BindingMemberShipCardRequestModel { CompanyId = 1, MemberId = Frank, CardNo = "C0003" });
+            var bound = Api.MemberService.BindingMemberShipCard(new BindingMemberShipCardRequestModel { CompanyId = 1, MemberId = Frank, CardNo = "60003" });
             Assert.True(bound.Successed, bound.Message);
             Assert.Equal(Frank, (long)Stored("memberShipCards", card.Data.Id)["MemberId"]);
-            Assert.Equal(EMemberShipCardBindingState.Binding, Api.MemberService.FindMemberShipCardByCardNo("C0003").Data.BindingState);
+            Assert.Equal(EMemberShipCardBindingState.Binding, Api.MemberService.FindMemberShipCardByCardNo("60003").Data.BindingState);
 
-            Assert.False(Api.MemberService.BindingMemberShipCard(new BindingMemberShipCardRequestModel { CompanyId = 1, MemberId = Eve, CardNo = "C0003" }).Successed);
+            Assert.False(Api.MemberService.BindingMemberShipCard(new BindingMemberShipCardRequestModel { CompanyId = 1, MemberId = Eve, CardNo = "60003" }).Successed);
         }
 
         [Fact]

@@ -221,12 +221,12 @@ namespace Raldalin.RetailPos.Tests
             Checkout(pos, Eve, (Cola, 4));
             var order = CreateOrder();
             // ShopPayModule: the card is found by number and must be bound, usable here and the cart member's.
-            var card = Api.MemberService.FindMemberShipCardByCardNo("C0001").Data;
+            var card = Api.MemberService.FindMemberShipCardByCardNo("60001").Data;
             Assert.Equal(EMemberShipCardBindingState.Binding, card.BindingState);
             Assert.Contains("101", card.StoreIds);
             Assert.Equal(Api.OrderService.CurrentShoppingCartInfoModel.CurrentMemberInfo.MobilePhone, card.MobilePhone);
 
-            var othersCard = Api.MemberService.FindMemberShipCardByCardNo("C0002").Data;
+            var othersCard = Api.MemberService.FindMemberShipCardByCardNo("60002").Data;
             Assert.False(Pay(order, order.OrderAmount, ShopCard, p => p.MerberCardId = othersCard.Id).Successed);
 
             var paid = Pay(order, order.OrderAmount, ShopCard, p => p.MerberCardId = card.Id);

@@ -174,7 +174,7 @@ namespace Raldalin.RetailPos.Tests
             Assert.True(Cart.Guadan("").Successed);
             Assert.Empty(Cart.GetGudanList().Data);
             Cart.CurrentGuideInfo = Api.ShoppingGuideService.GetShoppingGuideList().Data.First();
-            Cart.CurrentMemberInfo = Api.MemberService.FindMemberByKeyWord(new FindMemberByKeyWordRequestModel { CompanyId = 1, KeyWord = "M3001" }).Data;
+            Cart.CurrentMemberInfo = Api.MemberService.FindMemberByKeyWord(new FindMemberByKeyWordRequestModel { CompanyId = 1, KeyWord = "3001" }).Data;
             Scan(Cola, 2);
             Assert.True(Cart.Guadan("back soon").Successed);
             Assert.Null(Cart.CurrentMemberInfo);
