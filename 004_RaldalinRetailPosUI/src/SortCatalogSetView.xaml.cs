@@ -82,6 +82,7 @@ namespace Raldalin.RetailPos.UI
                 MessageCenter.ShowMessage(NoticeDatas.TipDirEmpty);
                 return;
             }
+            Api.SortService.RequestStockTakingDetailModel.Mode = 20;  //20：根据分类添加
             Api.SortService.RequestStockTakingDetailModel.Target = string.Join(",", chosen.Select(c => c.Tag));
             NavService.NavigateToPage<PayNullView>();
             ErpEventCenter.SetSortAddCaseUpdated(string.Join(",", chosen.Select(c => c.Content)));

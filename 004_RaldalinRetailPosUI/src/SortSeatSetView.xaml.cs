@@ -65,6 +65,7 @@ namespace Raldalin.RetailPos.UI
                 MessageCenter.ShowMessage(NoticeDatas.TipSeatEmpty);
                 return;
             }
+            Api.SortService.RequestStockTakingDetailModel.Mode = 30;  //30：根据货位添加
             Api.SortService.RequestStockTakingDetailModel.Target = string.Join(",", chosen.Select(c => c.Tag));
             NavService.NavigateToPage<PayNullView>();
             ErpEventCenter.SetSortAddCaseUpdated(string.Join(",", chosen.Select(c => c.Content)));
