@@ -94,13 +94,13 @@ namespace Raldalin.RetailPos.Interface
             switch (value)
             {
                 case Parity.Even:
-                    return "奇";
+                    return "偶";
                 case Parity.Mark:
                     return "标志";
                 case Parity.None:
                     return "无";
                 case Parity.Odd:
-                    return "偶";
+                    return "奇";
                 case Parity.Space:
                     return "空格";
                 default:
@@ -119,13 +119,13 @@ namespace Raldalin.RetailPos.Interface
             switch (value)
             {
                 case "奇":
-                    return Parity.Even;
+                    return Parity.Odd;
                 case "标志":
                     return Parity.Mark;
                 case "无":
                     return Parity.None;
                 case "偶":
-                    return Parity.Odd;
+                    return Parity.Even;
                 case "空格":
                     return Parity.Space;
                 default:

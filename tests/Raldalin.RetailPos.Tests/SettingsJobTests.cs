@@ -61,12 +61,14 @@ namespace Raldalin.RetailPos.Tests
         {
             Api.SerialService.Port = "COM7";
             Api.SerialService.BaudRate = 9600;
-            Api.SerialService.Parity = Parity.Even;
+            // ParaAdView saves and shows the parity through DataConverter: 奇 is odd.
+            Api.SerialService.Parity = DataConverter.StringToParity("奇");
             Api.SerialService.SaveSerialSetting();
             var read = new SerialService().SerialSetting();
             Assert.Equal("COM7", read.Port);
             Assert.Equal(9600, read.BaudRate);
-            Assert.Equal(Parity.Even, read.Parity);
+            Assert.Equal(Parity.Odd, read.Parity);
+            Assert.Equal("奇", DataConverter.ParityToString(read.Parity));
 
             // ESC s <light> ESC Q A <amount> CR: the total light is the third.
             Assert.Equal("\x1Bs2\x1BQA" + 12.5m.ToString("N2") + "\r", SerialConverter.Decimal2AmountStr(12.5m, EscCmdType.Total));
