@@ -26,9 +26,17 @@ namespace Raldalin.RetailPos.UI
             Api.WeightService = new WeightService();
             Api.UpdateService = new UpdateService();
 
-            // An unregistered till shows the registration window; its exit ends the program.
+            // An unregistered till shows the registration window; a till still unregistered once it
+            // closes (its exit, Alt+F4) ends the program.
             if (!Api.ActiveService.CheckActiveState())
+            {
                 new RegisterWindow().ShowDialog();
+                if (!Api.ActiveService.CheckActiveState())
+                {
+                    Shutdown();
+                    return;
+                }
+            }
 
             IContainer container = null;
             var builder = new ContainerBuilder();
