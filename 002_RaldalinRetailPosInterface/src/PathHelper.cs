@@ -6,9 +6,9 @@ namespace Raldalin.RetailPos.Interface
 	public class PathHelper
 	{
 		/// <summary>
-		/// 远程更新地址
+		/// 远程更新地址：the update server of the system settings (Settings/System.Config)
 		/// </summary>
-		public static string RemoteUpdateFolder = "http://down.example:9026/fs/pos/Erp/";
+		public static string RemoteUpdateFolder { get { return SettingHelper.Setting.UpdateServer + "fs/pos/Erp/"; } }
 		/// <summary>
 		/// 应用程序名称
 		/// </summary>

@@ -63,7 +63,7 @@ namespace Raldalin.RetailPos.Interface
         /// </summary>
         public void CheckIsNeedUpdate()
         {
-            string updateUrl = "http://update.example:9026/fs/pos/Erp/Update.xml";
+            string updateUrl = PathHelper.RemoteUpdateFolder + "Update.xml";
             UpdateInfo = XmlHelper.LoadFileToModel<XmlUpdateInfo>(updateUrl);
             if (UpdateInfo == null)
             {

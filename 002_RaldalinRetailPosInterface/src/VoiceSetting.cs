@@ -25,6 +25,10 @@ namespace Raldalin.RetailPos.Interface
         /// Host of the message broker that brings new mini-app order alerts (RabbitCommon.RabbitHost).
         /// </summary>
         public string MqServer { get; set; }
+        /// <summary>
+        /// Address of the update server, e.g. http://127.0.0.1:5080/ (PathHelper.RemoteUpdateFolder, UpdateService).
+        /// </summary>
+        public string UpdateServer { get; set; }
         public bool IsPowerboot { get; set; }
         public string BootStep { get; set; }
         public string Protocol { get; set; }

@@ -1,7 +1,9 @@
 // Stand-in for the retail back-office REST API, for tests and local runs: till registration (always
-// refused: it is the real back office's licence check), log-in with token issue, point rules.
+// refused: it is the real back office's licence check), log-in with token issue, point rules, and the
+// update file the program's update check reads at start (J05).
 using System;
 using System.Linq;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace PosApiServer
@@ -18,6 +20,10 @@ namespace PosApiServer
             Map("POST", "Users/LoginByAccount", Login);
             Map("POST", "Integral/GetAllIntegralSetting", r => ApiReply.Ok(db["integralSetting"]?.DeepClone() ?? new JObject()));
         }
+
+        /// <summary>GET /fs/pos/Erp/Update.xml: the seed's "update" (the XmlUpdateInfo fields) as the XmlUpdateInfo document.</summary>
+        private ApiReply UpdateFile() =>
+            new ApiReply { Successed = true, Xml = JsonConvert.DeserializeXmlNode(db["update"].ToString(), "XmlUpdateInfo").OuterXml };
 
         /// <summary>LoginRequestModel → token in message, LoginResponseModel in data.</summary>
         private ApiReply Login(ApiRequest r)

@@ -1,6 +1,7 @@
 // Stand-in for the retail back-office REST API, for tests and local runs: an HttpListener server over
 // in-memory data seeded from seed.json. Replies use the envelope OperateResult reads:
-// {"successed":bool,"code":string,"message":string,"data":...}. Paths are /api/<path>.
+// {"successed":bool,"code":string,"message":string,"data":...}. Paths are /api/<path>, and the update file
+// /fs/pos/Erp/Update.xml (XML).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -37,6 +38,8 @@ namespace PosApiServer
         public string Code;
         public string Message;
         public JToken Data;
+        /// <summary>A body sent as it is (XML) in place of the envelope.</summary>
+        public string Xml;
 
         public static ApiReply Ok(JToken data, string message = null) =>
             new ApiReply { Successed = true, Code = "Success", Message = message, Data = data };
@@ -184,9 +187,9 @@ namespace PosApiServer
                     ["message"] = reply.Message,
                     ["data"] = reply.Data ?? JValue.CreateNull(),
                 };
-                byte[] bytes = Encoding.UTF8.GetBytes(envelope.ToString(Formatting.None));
+                byte[] bytes = Encoding.UTF8.GetBytes(reply.Xml ?? envelope.ToString(Formatting.None));
                 ctx.Response.StatusCode = reply.Status;
-                ctx.Response.ContentType = "application/json; charset=utf-8";
+                ctx.Response.ContentType = reply.Xml != null ? "text/xml; charset=utf-8" : "application/json; charset=utf-8";
                 ctx.Response.ContentLength64 = bytes.Length;
                 ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 ctx.Response.Close();
@@ -200,6 +203,8 @@ namespace PosApiServer
         private ApiReply Dispatch(HttpListenerRequest http)
         {
             string path = Uri.UnescapeDataString(http.Url.AbsolutePath).Trim('/');
+            if (http.HttpMethod == "GET" && path.Equals("fs/pos/Erp/Update.xml", StringComparison.OrdinalIgnoreCase))
+                lock (gate) return UpdateFile();
             if (!path.StartsWith("api/", StringComparison.OrdinalIgnoreCase))
                 return ApiReply.Fail("No such endpoint: " + http.HttpMethod + " /" + path, "NotFound", 404);
             path = path.Substring(4);

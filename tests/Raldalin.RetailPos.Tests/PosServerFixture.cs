@@ -26,6 +26,7 @@ namespace Raldalin.RetailPos.Tests
             SettingHelper.Setting.Schema = address.Scheme;
             SettingHelper.Setting.Server = address.Host;
             SettingHelper.Setting.Port = address.Port;
+            SettingHelper.Setting.UpdateServer = Server.Prefix;
             SettingHelper.SaveConfig();
             SettingHelper.GetConfig();
             ServiceStarter.CreateServices();

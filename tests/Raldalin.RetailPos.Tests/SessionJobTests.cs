@@ -1,10 +1,11 @@
 using System.IO;
+using Raldalin.RetailPos.Common.Xml;
 using Raldalin.RetailPos.Interface;
 using Xunit;
 
 namespace Raldalin.RetailPos.Tests
 {
-    /// <summary>J01 register the till, J02 log in.</summary>
+    /// <summary>J01 register the till, J02 log in, J05 the update check.</summary>
     [Collection("pos")]
     public class SessionJobTests
     {
@@ -21,6 +22,17 @@ namespace Raldalin.RetailPos.Tests
             Assert.False(string.IsNullOrEmpty(result.Message));
             Assert.False(File.Exists(PathHelper.PathRegInfo));
             Assert.False(Api.ActiveService.CheckActiveState());
+        }
+
+        /// <summary>UpdateService's check reads this file (the check itself takes the program's version from the
+        /// entry exe, which a test run has not).</summary>
+        [Fact]
+        public void TheUpdateCheckReadsTheUpdateFileOfTheSettingsServer()
+        {
+            Assert.Equal(pos.Server.Prefix + "fs/pos/Erp/", PathHelper.RemoteUpdateFolder);
+            var info = XmlHelper.LoadFileToModel<XmlUpdateInfo>(PathHelper.RemoteUpdateFolder + "Update.xml");
+            Assert.Equal("1.0.0", info.AppVersion);
+            Assert.False(info.IsForceToUpdate);
         }
 
         [Fact]
