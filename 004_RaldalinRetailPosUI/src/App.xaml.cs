@@ -27,9 +27,11 @@ namespace Raldalin.RetailPos.UI
             Api.UpdateService = new UpdateService();
 
             // An unregistered till shows the registration window; a till still unregistered once it
-            // closes (its exit, Alt+F4) ends the program.
+            // closes (its exit, Alt+F4) ends the program. Until the main window shows, closing a window
+            // does not end the program, so a till registered here goes on to it.
             if (!Api.ActiveService.CheckActiveState())
             {
+                ShutdownMode = ShutdownMode.OnExplicitShutdown;
                 new RegisterWindow().ShowDialog();
                 if (!Api.ActiveService.CheckActiveState())
                 {
