@@ -150,7 +150,7 @@ namespace Raldalin.RetailPos.Common
         /// <summary>
         /// 是否设置密码
         /// </summary>
-        public bool IsSetPassWord => string.IsNullOrEmpty(this.PassWord);
+        public bool IsSetPassWord => !string.IsNullOrEmpty(this.PassWord);
         /// <summary>
         /// 备注
         /// </summary>
