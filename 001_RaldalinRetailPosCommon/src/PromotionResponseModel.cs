@@ -605,7 +605,7 @@ namespace Raldalin.RetailPos.Common
         /// <summary>
         /// 类目名称
         /// </summary>		
-        public long categoryName { get; set; }
+        public string categoryName { get; set; }
 
         /// <summary>
         /// 1.正常2.删除
@@ -613,8 +613,8 @@ namespace Raldalin.RetailPos.Common
         public int state { get; set; }
 
         /// <summary>
-        /// Shares the same audit fields as the product rows; categoryName is declared long, so a
-        /// text name cannot be held in this property.
+        /// Shares the same audit fields as the product rows; categoryName is declared string, so it
+        /// holds the text name.
         /// </summary>
         public long companyId { get; set; }
 
