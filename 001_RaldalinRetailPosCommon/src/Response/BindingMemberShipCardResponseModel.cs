@@ -1,3 +1,4 @@
+using System;
 using Newtonsoft.Json;
 
 namespace Raldalin.RetailPos.Common.Response
@@ -15,8 +16,16 @@ namespace Raldalin.RetailPos.Common.Response
             {
                 if (successed && code == "200")
                 {
-                    // data is dereferenced without a null check on this path, and it must parse as
-                    // a JSON boolean.
+                    // Empty data is read as false; a boxed bool is returned as is, otherwise data
+                    // must parse as a JSON boolean.
+                    if (string.IsNullOrWhiteSpace(Convert.ToString(data)))
+                    {
+                        return false;
+                    }
+                    if (data is bool)
+                    {
+                        return (bool)data;
+                    }
                     return JsonConvert.DeserializeObject<bool>(data.ToString());
                 }
                 else
