@@ -163,7 +163,7 @@ namespace Raldalin.RetailPos.Common.Response
                         ProductCode = model.productCode,
                         Status = model.state ? "在售中" : "已下架",
                         Unit = model.unitName,
-                        Classify = model.productTypeName,
+                        Classify = model.productCategoryName,
                         RetailPrice = model.sysPrice,
                         CostPrice = model.buyPrice,
                         UpdateTime = model.updateTime,
