@@ -45,14 +45,14 @@ namespace Raldalin.RetailPos.Common.Response
                         ProductCode = model.productCode,
                         Status = model.state ? "在售中" : "已下架",
                         Unit = model.unitName,
-                        Classify = model.productTypeName,
+                        Classify = model.productCategoryName,
                         RetailPrice = model.sysPrice,
                         CostPrice = model.buyPrice,
                         UpdateTime = model.updateTime,
                         ImageUrl=model.imageUrl,
                         id=model.id,
                         StockNum= model.stockNum,
-                        productSkuId = model.ListProductSku[0].id,
+                        productSkuId = model.ListProductSku != null && model.ListProductSku.Count > 0 ? model.ListProductSku[0].id : null,
                         unitId = model.unitId
 
                     };
@@ -868,8 +868,8 @@ namespace Raldalin.RetailPos.Common.Response
           /// </summary>
         public List<SalePagerProductSkuResponseModel> ListProductSku
         {
-            // The sale-area mapping reads element 0 of this list, so an empty list makes that
-            // mapping throw.
+            // The sale-area mapping reads element 0 of this list, and leaves productSkuId null when
+            // the list is empty.
             get {
                 List<SalePagerProductSkuResponseModel> list = new List<SalePagerProductSkuResponseModel>();
                 if (productSkus == null) return list;
