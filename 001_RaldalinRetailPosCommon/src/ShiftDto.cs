@@ -302,11 +302,11 @@ namespace Raldalin.RetailPos.Common
         /// <summary>
         /// 销售金额（订单金额+退单金额）
         /// </summary>
-        public decimal SaleAllAmount => this.SaleAmount + this.ReturnAmount;
+        public decimal SaleAllAmount => this.SaleOnlyAmount + this.ReturnAmount;
         /// <summary>
         /// 销售单数（订单单数+退单单数）
         /// </summary>
-        public int SaleAllCount => this.SaleCount + this.ReturnCount;
+        public int SaleAllCount => this.SaleOnlyCount + this.ReturnCount;
     }
 
     /// <summary>
