@@ -1,4 +1,5 @@
 using Raldalin.RetailPos.Common;
+using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 
 
@@ -38,9 +39,14 @@ namespace Raldalin.RetailPos.Interface
 		/// </summary>
 		public static void SendEnterKey()
 		{
+			var box = Keyboard.FocusedElement as TextBoxBase;
+			bool acceptsReturn = box != null && box.AcceptsReturn;
 			SendKeys.Send(Key.Return);
-			// The backspace after Enter removes any character the Enter left in the focused input.
-			SendBackKey();
+			// The backspace after Enter removes the line break the Enter left in a multi-line input.
+			if (acceptsReturn)
+			{
+				SendBackKey();
+			}
 		}
 		/// <summary>
 		/// 发送全部选中键
