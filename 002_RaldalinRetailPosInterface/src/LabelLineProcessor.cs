@@ -135,6 +135,9 @@ namespace Raldalin.RetailPos.Interface
 
         public Inline CreateImageTemplateItem(TemplateItem tableTemplate)
         {
+            if (string.IsNullOrEmpty(Base64String))
+                return null;
+
             System.Windows.Controls.Image image = new System.Windows.Controls.Image();
 
             image.Width = 120;
