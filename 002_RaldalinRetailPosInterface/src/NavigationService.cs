@@ -169,7 +169,7 @@ namespace Raldalin.RetailPos.Interface
                 {
                     // All active views in the region are deactivated first, so the new view ends
                     // up as the only active one there.
-                    foreach (var v in _regionManager.Regions[t.RegionName].ActiveViews)
+                    foreach (var v in ((IEnumerable<object>)_regionManager.Regions[t.RegionName].ActiveViews).ToList())
                     {
                         _regionManager.Regions[t.RegionName].Deactivate(v);
                     }
@@ -253,6 +253,7 @@ namespace Raldalin.RetailPos.Interface
                     else
                     {
                         history.Pop();
+                        history.Push(backDatas[0]);
 
                         Back(false, false);
                     }
