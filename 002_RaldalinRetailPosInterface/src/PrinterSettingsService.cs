@@ -316,23 +316,27 @@ namespace Raldalin.RetailPos.Interface
                 }
 
                 // 发送请求
-                HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                // 读取返回消息
-                string encoding = httpWebResponse.ContentEncoding;
-                // Falls back to UTF-8 when the response gives no content encoding.
-                if (encoding == null || encoding.Length < 1)
+                using (HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse())
                 {
-                    encoding = "UTF-8"; //默认编码
+                    // 读取返回消息
+                    string encoding = httpWebResponse.ContentEncoding;
+                    // Falls back to UTF-8 when the response gives no content encoding.
+                    if (encoding == null || encoding.Length < 1)
+                    {
+                        encoding = "UTF-8"; //默认编码
+                    }
+                    using (StreamReader reader = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.GetEncoding(encoding)))
+                    {
+                        string QRContent = reader.ReadToEnd();//返回Json数据
+                        OperateResult<QRCodeResponse> result = JsonHelper.ToObject<OperateResult<QRCodeResponse>>(QRContent);
+                        if (result.Successed)
+                        {
+                            return result.Data.QrcodeBase64;
+                        }
+                        else
+                            return "";
+                    }
                 }
-                StreamReader reader = new StreamReader(httpWebResponse.GetResponseStream(), Encoding.GetEncoding(encoding));
-                string QRContent = reader.ReadToEnd();//返回Json数据
-                OperateResult<QRCodeResponse> result = JsonHelper.ToObject<OperateResult<QRCodeResponse>>(QRContent);
-                if (result.Successed)
-                {
-                    return result.Data.QrcodeBase64;
-                }
-                else
-                    return "";
             }
             catch (Exception ex)
             {
