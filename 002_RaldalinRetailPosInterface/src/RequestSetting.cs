@@ -144,11 +144,11 @@ namespace Raldalin.RetailPos.Interface
              {
                  if (i > 0)
                  {
-                     sb.AppendFormat("&{0}={1}", key, parameter[key]);
+                     sb.AppendFormat("&{0}={1}", WebUtility.UrlEncode(key), WebUtility.UrlEncode(Convert.ToString(parameter[key])));
                  }
                  else
                  {
-                     sb.AppendFormat("{0}={1}", key, parameter[key]);
+                     sb.AppendFormat("{0}={1}", WebUtility.UrlEncode(key), WebUtility.UrlEncode(Convert.ToString(parameter[key])));
                  }
                  i++;
              }
