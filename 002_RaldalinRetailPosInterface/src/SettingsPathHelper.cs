@@ -94,7 +94,7 @@ namespace Raldalin.RetailPos.Interface
                 Directory.CreateDirectory(path, ds);
 
                 // Runs only when the folder is newly created.
-                FileHelper.addpathPower(path,"Everyone","FullControl");
+                FileHelper.addpathPower(path,string.Format("{0}\\{1}", Environment.UserDomainName, Environment.UserName),"FullControl");
 
             }
             return path;
