@@ -619,9 +619,21 @@ namespace Raldalin.RetailPos.Interface
                 // then deletes the order from the suspended list.
                 this.CurrentMemberInfo = historicalListModel.CurrentMemberInfo;
                 this.CurrentGuideInfo = historicalListModel.CurrentGuideInfo;
-                // Both cart properties are set to the same list instance here.
+                // The working cart gets its own copies of the confirmed lines.
                 this.ShoppingCartItemRequestModels = historicalListModel.ShoppingCartItemRequestModels;
-                this.ShoppingCartItems = historicalListModel.ShoppingCartItemRequestModels;
+                this.ShoppingCartItems = historicalListModel.ShoppingCartItemRequestModels.Select(item => new ShoppingCartItemRequestModel
+                {
+                    Sort = item.Sort,
+                    ProductType = item.ProductType,
+                    PromotionId = item.PromotionId,
+                    ProductSkuId = item.ProductSkuId,
+                    BarCode = item.BarCode,
+                    ChangePrice = item.ChangePrice,
+                    Num = item.Num,
+                    BatchNo = item.BatchNo,
+                    ProductionDate = item.ProductionDate,
+                    ExpiryDate = item.ExpiryDate
+                }).ToList();
                 this.HistoricalListModels.Remove(historicalListModel);                
                 return OperateResult.Success();
             }

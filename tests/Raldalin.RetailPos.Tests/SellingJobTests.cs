@@ -187,7 +187,11 @@ namespace Raldalin.RetailPos.Tests
             Assert.Equal(6.40m, held.TotalMoney);
             Assert.True(Cart.QuDan(held).Successed);
             Assert.Empty(Cart.GetGudanList().Data);
+            // A change to the recalled cart stays out of the confirmed cart until it is priced.
+            Assert.True(Cart.ChangeShoppingCartItemNum(CartItemType.Normal, 50011, 1).Successed);
+            Assert.Equal(2, Assert.Single(Cart.ShoppingCartItemRequestModels).Num);
             var order = Priced();
+            Assert.Equal(3, Assert.Single(order.Details).TotalNum);
             Assert.Equal(50011, Assert.Single(order.Details).ProductSkuId);
             Assert.Equal("Eve Member", order.BuyerName);
             Assert.Equal("Carol Guide", order.GuiderName);
