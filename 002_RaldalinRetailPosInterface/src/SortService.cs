@@ -196,17 +196,24 @@ namespace Raldalin.RetailPos.Interface
             // The SKU endpoint sits outside the api path, so "api/" is cut from the server URL;
             // every "api/" occurrence is removed, not only the last one.
             string getSkuProductResponseData = WebApiHelper.GetRequest(UrlHelper.UrlServer.Replace("api/", "") + UrlHelper.UrlGetSkuProduct + getbodyString);
-            // Deserialization happens before the empty check and is not inside a try, so a
-            // malformed body throws here.
-            SkuPruductResponseModel skuPruduct = JsonConvert.DeserializeObject<SkuPruductResponseModel>(getSkuProductResponseData);
+            // Deserialization happens before the empty check; a malformed body leaves the result
+            // null.
+            SkuPruductResponseModel skuPruduct = null;
+            try
+            {
+                skuPruduct = JsonConvert.DeserializeObject<SkuPruductResponseModel>(getSkuProductResponseData);
+            }
+            catch (Exception)
+            {
+                skuPruduct = null;
+            }
             // The candidate list is cleared on every lookup, so stale matches from an earlier
             // keyword never remain.
             ListStockTakingDetails.Clear();
-            if (getSkuProductResponseData != "")
+            if (getSkuProductResponseData != "" && skuPruduct != null && skuPruduct.ListSku != null)
             {
                 #region 比对商品数据转化为盘点数据
-                // With no body, ListSku would be read from a null result; the check against ""
-                // only guards an empty string.
+                // A missing result or SKU list is treated as no match.
                 List<SkuDataProductResponseModel> list = skuPruduct.ListSku;
                 switch (list.Count)
                 {
