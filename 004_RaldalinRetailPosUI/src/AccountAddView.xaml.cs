@@ -91,7 +91,7 @@ namespace Raldalin.RetailPos.UI
 
 
         /// <summary>
-        /// An empty name stops the save with no message. Account, Pwd and IsKeeper are not sent.
+        /// An empty name stops the save with no message. Account and Pwd are not sent.
         /// </summary>
         private void Enter_Click(object sender, RoutedEventArgs e)
         {
@@ -106,8 +106,8 @@ namespace Raldalin.RetailPos.UI
             };
             info.userName = User;
            
-            // Role ids: 1 when IsBoss, 4 when IsSale, 2 when IsCashier; with no box ticked the
-            // list is empty.
+            // Role ids: 1 when IsBoss, 4 when IsSale, 2 when IsCashier, 3 when IsKeeper; with no
+            // box ticked the list is empty.
             List<string > list=new List<string>();
             if (IsBoss)
                 list.Add("1");
@@ -115,6 +115,8 @@ namespace Raldalin.RetailPos.UI
                 list.Add("4");
             if (IsCashier)
                 list.Add("2");
+            if (IsKeeper)
+                list.Add("3");
             info.storeRoleIds = Formater.GetListString(list);
 
             var result = Api.AccountService.CreateUserInfo(info);
