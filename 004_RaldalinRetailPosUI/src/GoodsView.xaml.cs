@@ -250,6 +250,8 @@ namespace Raldalin.RetailPos.UI
         private void Find_Click(object sender, RoutedEventArgs e)
         {
             //生成Request
+            // A click on the search button starts again from page one; pager and refresh calls pass no sender.
+            if (sender != null) _page = 1;
 
             GetSelectCase();
             // Old rows are removed before the query, so selection counting and seat setup only see
