@@ -78,11 +78,12 @@ namespace Raldalin.RetailPos.UI
                     Group = "Provinces",
                     ToolTip = item,
                 };
-                // Picking a province fills the city column, but the county column keeps any
-                // earlier list until a city is picked.
+                // Picking a province fills the city column and empties the county column until
+                // a city is picked.
                 btn.Click += (s, e) =>
                 {
                     GetCitys(btn.Txt);
+                    StackCountys.Children.Clear();
                     Provice = btn.Txt;
                 };
                 StackProvince.Children.Add(btn);
