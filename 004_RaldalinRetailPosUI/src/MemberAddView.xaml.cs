@@ -185,9 +185,9 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                // This branch is also reached when result is null, and reading result.Message then
-                // throws.
-                Message = "注册失败！" + result.Message;
+                // This branch is also reached when result is null, and then no message is
+                // appended.
+                Message = "注册失败！" + result?.Message;
             }
         }
 
@@ -238,9 +238,9 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                // Reached when checkResult is null as well, which would throw on
-                // checkResult.Message.
-                Message = checkResult.Message;
+                // Reached when checkResult is null as well, which leaves Message
+                // null.
+                Message = checkResult?.Message;
             }
         }
 
