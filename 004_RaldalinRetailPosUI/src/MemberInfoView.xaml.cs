@@ -202,7 +202,7 @@ namespace Raldalin.RetailPos.UI
                     memberPageInfo.ResetPage(rechargeData.Data.PageSize, rechargeData.Data.Page, rechargeData.Data.TotalCount);
                 }
             }
-            else
+            else if (rechargeData != null)
                 MessageCenter.ShowCautionMessage(rechargeData.Message);
         }
 
@@ -238,7 +238,7 @@ namespace Raldalin.RetailPos.UI
                     memberPageInfo.ResetPage(orderListInfo.Data.PageSize, orderListInfo.Data.Page, orderListInfo.Data.TotalCount);
                 }
             }
-            else
+            else if (orderListInfo != null)
                 MessageCenter.ShowCautionMessage(orderListInfo.Message);
         }
 
@@ -269,7 +269,7 @@ namespace Raldalin.RetailPos.UI
                     memberPageInfo.ResetPage(cResult.Data.PageSize, cResult.Data.Page, cResult.Data.TotalCount);
                 }
             }
-            else
+            else if (cResult != null)
                 MessageCenter.ShowCautionMessage(cResult.Message);
         }
 
@@ -302,7 +302,7 @@ namespace Raldalin.RetailPos.UI
                     memberPageInfo.ResetPage(cResult.Data.PageSize, cResult.Data.Page, cResult.Data.TotalCount);
                 }
             }
-            else
+            else if (cResult != null)
                 MessageCenter.ShowCautionMessage(cResult.Message);
         }
     }
