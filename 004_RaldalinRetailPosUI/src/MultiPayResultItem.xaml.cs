@@ -14,7 +14,7 @@ namespace Raldalin.RetailPos.UI
     /// <summary>
     /// An unset Method reads back as an empty string rather than null.
     /// </summary>
-    public static DependencyProperty MethodProperty = DependencyProperty.Register("Method", typeof(string), typeof(PayView), new PropertyMetadata(""));
+    public static DependencyProperty MethodProperty = DependencyProperty.Register("Method", typeof(string), typeof(MultiPayResultItem), new PropertyMetadata(""));
 
     public decimal Amount {
       get { return (decimal)GetValue(AmountProperty); }
@@ -24,7 +24,7 @@ namespace Raldalin.RetailPos.UI
     /// Amount defaults to zero and is a decimal, so a payment amount holds no binary rounding
     /// error.
     /// </summary>
-    public static DependencyProperty AmountProperty = DependencyProperty.Register("Amount", typeof(decimal), typeof(PayView), new PropertyMetadata(decimal.Zero));
+    public static DependencyProperty AmountProperty = DependencyProperty.Register("Amount", typeof(decimal), typeof(MultiPayResultItem), new PropertyMetadata(decimal.Zero));
 
     public MultiPayResultItem()
     {
