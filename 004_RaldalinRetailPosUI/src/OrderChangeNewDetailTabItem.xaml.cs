@@ -64,15 +64,14 @@ namespace Raldalin.RetailPos.UI
         }
 
         /// <summary>
-        /// Registered as RefundQty while the wrapper is NewQty. Setting NewQty writes the RefundQty
-        /// value, so both names always read the same stored text.
+        /// Registered under its wrapper's name, NewQty; unset it reads "NewQty".
         /// </summary>
-        public static DependencyProperty RefundQtyProperty = DependencyProperty.Register("RefundQty", typeof(string), typeof(OrderChangeNewDetailTabItem), new PropertyMetadata("RefundQty"));
+        public static DependencyProperty NewQtyProperty = DependencyProperty.Register("NewQty", typeof(string), typeof(OrderChangeNewDetailTabItem), new PropertyMetadata("NewQty"));
 
         public string NewQty
         {
-            get { return (string)GetValue(RefundQtyProperty); }
-            set { SetValue(RefundQtyProperty, value); }
+            get { return (string)GetValue(NewQtyProperty); }
+            set { SetValue(NewQtyProperty, value); }
         }
 
         public static DependencyProperty ActAmountProperty = DependencyProperty.Register("ActAmount", typeof(string), typeof(OrderChangeNewDetailTabItem), new PropertyMetadata("ActAmount"));
