@@ -72,10 +72,14 @@ namespace Raldalin.RetailPos.UI
             GridSelfMentionStatus.Visibility = OrderInfo.DeliveryMethod == EOrderDeliveryType.SelfMention ? Visibility.Visible : Visibility.Collapsed;
             SetStateProgress();
             // The last payment entry is treated as the current payment. If the order has no
-            // payments, PayInfo is not reassigned.
+            // payments, PayInfo is cleared.
             if (OrderInfo.PaymentDetails.Count > 0)
             {
                 PayInfo = OrderInfo.PaymentDetails.LastOrDefault();
+            }
+            else
+            {
+                PayInfo = null;
             }
             // Delivery is read without a null check, so every order is expected to carry a
             // delivery record, including pickup orders.
@@ -359,6 +363,7 @@ namespace Raldalin.RetailPos.UI
                         StackMailDeliver.Visibility = Visibility.Visible;
                         StackMailComplete.Visibility = Visibility.Collapsed;
                         break;
+                    case EOrderState.Complete:
                     case EOrderState.SaleDeliver:
                         TbMailPay.Foreground = red;
                         TbMailDeliver.Foreground = red;
@@ -395,13 +400,21 @@ namespace Raldalin.RetailPos.UI
                         StackSelfPay.Visibility = Visibility.Visible;
                         StackSelfComplete.Visibility = Visibility.Collapsed;
                         break;
-                    // On the pickup grid, SaleDeliver marks pickup as complete. States not listed
-                    // here leave the colours from the previous order.
+                    // On the pickup grid, Complete, SelfMentioned and SaleDeliver mark pickup as
+                    // complete. Any other state greys out every step after create.
+                    case EOrderState.Complete:
+                    case EOrderState.SelfMentioned:
                     case EOrderState.SaleDeliver:
                         TbSelfPay.Foreground = red;
                         TbSelfComplete.Foreground = red;
                         StackSelfPay.Visibility = Visibility.Visible;
                         StackSelfComplete.Visibility = Visibility.Visible;
+                        break;
+                    default:
+                        TbSelfPay.Foreground = gray;
+                        TbSelfComplete.Foreground = gray;
+                        StackSelfPay.Visibility = Visibility.Collapsed;
+                        StackSelfComplete.Visibility = Visibility.Collapsed;
                         break;
                 }
             }
