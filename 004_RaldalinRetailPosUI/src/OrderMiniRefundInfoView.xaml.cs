@@ -145,11 +145,12 @@ namespace Raldalin.RetailPos.UI
         }
 
         /// <summary>
-        /// OriginalOrderId is nullable and read with .Value, so this throws when the refund has no
+        /// OriginalOrderId is nullable, so the click does nothing when the refund has no
         /// original order.
         /// </summary>
         private void Oranginal_Click(object sender, RoutedEventArgs e)
         {
+            if (!OrderInfo.OriginalOrderId.HasValue) return;
             var orderDetail = Api.NavService.NavigateToPage<OrderMiniDetailView>(true);
             orderDetail.SetContent(OrderInfo.OriginalOrderId.Value);
         }
