@@ -49,6 +49,7 @@ namespace Raldalin.RetailPos.UI
             this.StackNewOrder.Children.Clear();
             // Each load starts with an empty selection and an empty right-hand list.
             OrderRefundDetailsDtos = new List<OrderRefundDetailsDto>();
+            RefundAmount = decimal.Zero;
             var result = Api.OrderService.GetSaleOrderDetail(SaleId);
             if (result != null && result.Successed)
             {
@@ -493,7 +494,7 @@ namespace Raldalin.RetailPos.UI
         }
 
         /// <summary>
-        /// Starts at zero and changes only through the add, save and delete paths.
+        /// Starts at zero, is reset to zero by SetContent, and otherwise changes only through the add, save and delete paths.
         /// </summary>
         public static DependencyProperty RefundAmountProperty =
             DependencyProperty.Register("RefundAmount", typeof(decimal), typeof(OrderRefundDetailView), new PropertyMetadata(decimal.Zero));
