@@ -113,14 +113,21 @@ namespace Raldalin.RetailPos.UI
         private void Submit_Click(object sender, RoutedEventArgs e)
         {
             #region 屏显设置
+            int number;
+            if (CbType.SelectedIndex == 1 && IsOpen &&
+                (!int.TryParse(CbBaudRate.Text, out number) || !int.TryParse(CbDataBit.Text, out number)))
+            {
+                MessageCenter.ShowCautionMessage("波特率和数据位必须是数字");
+                return;
+            }
             CustomerScreenInfo model = new CustomerScreenInfo()
             {
                 IsOn = IsOpen,
                 AdPeriod = CbPeriod.SelectedIndex == -1 ? 5 : (int)CbPeriod.SelectedValue,
                 ScreenType =  CbType.SelectedIndex == 0? CustomerScreenType.SecondScreenForCustomer: CustomerScreenType.EscPosCustomerScreen
             };
-            // The screen info is saved first, so it stays saved even if the serial save below
-            // throws.
+            // Both numeric boxes are checked above, so the serial save below does not throw
+            // after the screen info is saved.
             Api.SecondScreenService.SaveScreenInfo(model);
 
             #region 串口设置
@@ -189,8 +196,7 @@ namespace Raldalin.RetailPos.UI
         private void SaveSerialSetting()
         {
             Api.SerialService.Port = CbPort.Text;
-            // The boxes are editable, so non-numeric text throws FormatException here and nothing
-            // is saved through SaveSerialSetting.
+            // The boxes are editable; Submit_Click has already checked that both hold integers.
             Api.SerialService.BaudRate = Convert.ToInt32(CbBaudRate.Text);
             Api.SerialService.Parity = DataConverter.StringToParity(CbParity.Text);
             Api.SerialService.DataBit = Convert.ToInt32(CbDataBit.Text);
