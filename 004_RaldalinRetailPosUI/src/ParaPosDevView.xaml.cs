@@ -99,9 +99,9 @@ namespace Raldalin.RetailPos.UI
             // Overwrites the "80" default; the QR code and the text below it always advertise port
             // 3034.
             Port = "3034";
-            // FirstOrDefault returns null when no IPv4 address is found, and ToString on it then
-            // throws.
-            Ip = DnsHelper.GetIpv4Address().FirstOrDefault().ToString();
+            // FirstOrDefault returns null when no IPv4 address is found, and Ip is then left
+            // empty.
+            Ip = DnsHelper.GetIpv4Address().FirstOrDefault()?.ToString() ?? string.Empty;
 
             Bitmap codeInfo = QrCoderHelper.GeneratorQR(Ip+"|"+Port+"|"+ Api.LoginService.CurrentLoginUserInfo.Store.Id+"|"+ Api.LoginService.CurrentLoginUserInfo.Store.StoreName+"|"+ Api.LoginService.CurrentLoginUserInfo.MachineNo);
             Qrcode.Source = QrCoderHelper.BitmapToBitmapImage(codeInfo);
