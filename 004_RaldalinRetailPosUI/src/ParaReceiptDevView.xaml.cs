@@ -156,9 +156,15 @@ namespace Raldalin.RetailPos.UI
                 printsetting.SalePrinterEnable = true;
                 printsetting.SalePrinterName = CbPrint.Text;
 
-                // Convert.ToInt16 throws on empty or non-numeric text and on values outside
-                // -32768..32767, so nothing is saved in that case.
-                printsetting.ItemQty = Convert.ToInt16(TbItemQty.Text);
+                // Empty or non-numeric text and values outside -32768..32767 are rejected, so
+                // nothing is saved in that case.
+                short itemQty;
+                if (!short.TryParse(TbItemQty.Text, out itemQty))
+                {
+                    MessageCenter.ShowCautionMessage("请输入正确的数量！");
+                    return;
+                }
+                printsetting.ItemQty = itemQty;
                 printsetting.IsSplit = IsSplit;
                 // Paper size is stored as the combo index: 0 is 58mm and 1 is 80mm.
                 printsetting.PaperSpec = CbPaperSpec.SelectedIndex;
