@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -145,9 +146,15 @@ namespace Raldalin.RetailPos.UI
                 return;
             }
             ShiftsFlowingPassRequestModel m = new ShiftsFlowingPassRequestModel();
-            // Double.Parse throws on text such as "." that input filtering may let through, and
-            // uses the current culture's decimal separator.
-            m.endAmount = Double.Parse(EndAmount);
+            // Text such as "." that input filtering may let through is rejected here, and the
+            // decimal point is read independently of the current culture.
+            double endAmount;
+            if (!Double.TryParse(EndAmount, NumberStyles.Float, CultureInfo.InvariantCulture, out endAmount))
+            {
+                MessageCenter.ShowCautionMessage("请填写下放余额！");
+                return;
+            }
+            m.endAmount = endAmount;
             m.id = Info.Id;
             var data = Api.ShiftService.PassShiftsFlowing(m);
             if (data != null && data.Successed)
@@ -159,8 +166,8 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                // data can be null on this branch, in which case reading Message throws.
-                var rb = MessageCenter.ShowCautionMessage(data.Message);
+                // data can be null on this branch, in which case a generic message is shown.
+                var rb = MessageCenter.ShowCautionMessage(data != null ? data.Message : "交班失败！");
             }
         }
         #endregion
