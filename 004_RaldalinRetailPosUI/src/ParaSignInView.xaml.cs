@@ -6,6 +6,7 @@ using static Raldalin.RetailPos.Interface.Api;
 using Raldalin.RetailPos.Style;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
@@ -110,8 +111,15 @@ namespace Raldalin.RetailPos.UI
             else
             {
                 // If the list changed between load and submit, or nothing is selected (index -1),
-                // this index can be out of range.
-                id = result.shiftsManage[this.CbShifts.SelectedIndex].Id;
+                // the selection is rejected and the cashier is asked to choose again.
+                int index = this.CbShifts.SelectedIndex;
+                if (index < 0 || result.shiftsManage == null || index >= result.shiftsManage.Count()
+                    || result.shiftsManage[index].shiftsTypeName != this.CbShifts.Text)
+                {
+                    MessageCenter.ShowCautionMessage("班次信息已变更，请重新选择班次");
+                    return;
+                }
+                id = result.shiftsManage[index].Id;
             }
             var shift = new ShiftsFlowingCreateRequestModel()
             {
