@@ -159,7 +159,7 @@ namespace Raldalin.RetailPos.UI
                 Qty--;
                 if (item_CallBack != null)
                 {
-                    item_CallBack(this.ProductInfo.productCode, ProductInfo.productSkuId, Qty);
+                    item_CallBack(this.ProductInfo.productSkuCode, ProductInfo.productSkuId, Qty);
                 }
             }
         }
