@@ -25,6 +25,7 @@ namespace Raldalin.RetailPos.UI
                 Tip = "";
                 // IsEnd true on load enables the re-query button before any query starts.
                 IsEnd = true;
+                IsAlive = true;
             };
             // The animation is stopped on unload so it does not keep running on a removed image.
             this.Unloaded += (s, e) =>
@@ -32,8 +33,8 @@ namespace Raldalin.RetailPos.UI
                 StopStory();
                 IsAlive = false;
             };
-            // IsAlive is set to false on unload but never set true in this class, so the Esc
-            // handler acts only once something else sets it.
+            // IsAlive is set true on load and false on unload, so the Esc
+            // handler acts only while the view is loaded.
             KeyEventCenter.EscPressed += (s, e) =>
             {
                 if (!IsAlive) return;
