@@ -63,7 +63,7 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                MessageCenter.ShowCautionMessage(response.Message);
+                MessageCenter.ShowCautionMessage(response?.Message);
             }
         }
 
