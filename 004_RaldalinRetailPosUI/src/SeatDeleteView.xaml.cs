@@ -65,7 +65,7 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                MessageCenter.ShowCautionMessage(result.Message);
+                MessageCenter.ShowCautionMessage(result?.Message);
             }
         }
 
