@@ -113,7 +113,7 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                MessageCenter.ShowCautionMessage(response.Message);
+                MessageCenter.ShowCautionMessage(response != null ? response.Message : "修改货位失败");
             }
         }
 
