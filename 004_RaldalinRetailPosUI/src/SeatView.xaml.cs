@@ -110,7 +110,7 @@ namespace Raldalin.RetailPos.UI
                 pageInfo.ResetPage(cResult.Data.PageSize, cResult.Data.Page, cResult.Data.TotalCount);
             }
             else
-                MessageCenter.ShowCautionMessage(cResult.Message);
+                MessageCenter.ShowCautionMessage(cResult?.Message);
         }
 
         #endregion
