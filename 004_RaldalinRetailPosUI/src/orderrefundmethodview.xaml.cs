@@ -109,7 +109,7 @@ namespace Raldalin.RetailPos.UI
                 else
                 {
                     RefundInfo = null;
-                    MessageCenter.ShowCautionMessage(result.Message);
+                    MessageCenter.ShowCautionMessage(result?.Message);
                     NavService.NavigateToPage<PayNullView>();
                     refund_CallBack?.Invoke(false);
                     isRunning = false;
@@ -144,7 +144,7 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                MessageCenter.ShowCautionMessage(result.Message);
+                MessageCenter.ShowCautionMessage(result?.Message);
             }
         }
         /// <summary>
@@ -172,7 +172,7 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                MessageCenter.ShowCautionMessage("获取退款方式失败"+ resultDetails.Message);
+                MessageCenter.ShowCautionMessage("获取退款方式失败"+ resultDetails?.Message);
             }
         }
 
@@ -252,13 +252,27 @@ namespace Raldalin.RetailPos.UI
         #region 动态Xaml
 
         /// <summary>
-        /// The binding has already pushed the new checkbox state into IsRefundDeliverFee, so only
-        /// the split needs reloading. RefundAmount itself is not recalculated here.
+        /// The binding has already pushed the new checkbox state into IsRefundDeliverFee, so the
+        /// amount is recalculated with it and the split reloaded.
         /// </summary>
         private void DeliverFee_Click(object sender, RoutedEventArgs e)
         {
             if (RefundInfo != null)
+            {
+                RefundInfo.IsCalculation = true;
+                RefundInfo.isRefundDeliveryAmont = IsRefundDeliverFee;
+                var result = Api.OrderService.Refund(RefundInfo);
+                if (result != null && result.Successed)
+                {
+                    Qty = result.Data.ProductNum;
+                    RefundAmount = result.Data.ReturnAmount;
+                }
+                else
+                {
+                    MessageCenter.ShowCautionMessage(result?.Message);
+                }
                 GetRefundShowDetails();
+            }
         }
 
         #endregion
@@ -346,7 +360,7 @@ namespace Raldalin.RetailPos.UI
             else
             {
                 RefundInfo = null;
-                MessageCenter.ShowCautionMessage(result.Message);
+                MessageCenter.ShowCautionMessage(result?.Message);
                 NavService.NavigateToPage<PayNullView>();
                 refund_CallBack?.Invoke(false);
                 isRunning = false;
