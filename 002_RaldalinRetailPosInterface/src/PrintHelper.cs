@@ -481,6 +481,9 @@ namespace Raldalin.RetailPos.Interface
 
 		public static Inline CreateImageTemplateItem(TemplateItem tableTemplate)
 		{
+			if (string.IsNullOrEmpty(Base64String))
+				return null;
+
 			var img = new System.Windows.Controls.Image();
 			// The QR image is always drawn at 145×145, whatever size the source bitmap has.
 			img.Width = 145;
