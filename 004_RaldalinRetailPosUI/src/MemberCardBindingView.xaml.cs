@@ -138,7 +138,7 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                MessageCenter.ShowCautionMessage(result.Message);
+                MessageCenter.ShowCautionMessage(result?.Message);
                 // A failed lookup clears the card, so Enter_Click refuses to bind until a lookup
                 // succeeds.
                 ClearCanrInfo();
@@ -177,7 +177,7 @@ namespace Raldalin.RetailPos.UI
             {
                 // The card is cleared on failure too, so a retry needs a fresh lookup.
                 ClearCanrInfo();
-                MessageCenter.ShowCautionMessage(result.Message);
+                MessageCenter.ShowCautionMessage(result?.Message);
             }
         }
     }

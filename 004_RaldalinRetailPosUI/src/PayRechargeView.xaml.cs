@@ -242,7 +242,7 @@ namespace Raldalin.RetailPos.UI
                                         else
                                         {
                                             NavService.NavigateToPage<MovieNullView>();
-                                            MessageCenter.ShowCautionMessage(t.Message); //支付失败
+                                            MessageCenter.ShowCautionMessage(t?.Message); //支付失败
                                             isRunning = false;
                                         }
                                     }));

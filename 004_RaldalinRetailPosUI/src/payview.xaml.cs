@@ -438,7 +438,7 @@ namespace Raldalin.RetailPos.UI
                     else
                     {
                         //创建订单失败
-                        MessageCenter.ShowCautionMessage("创建订单失败" + res.Message);
+                        MessageCenter.ShowCautionMessage("创建订单失败" + res?.Message);
                         isRunning = false;
                     }
                 }
@@ -488,7 +488,7 @@ namespace Raldalin.RetailPos.UI
                                 else
                                 {
                                     //创建订单失败
-                                    MessageCenter.ShowCautionMessage("创建订单失败" + res.Message);
+                                    MessageCenter.ShowCautionMessage("创建订单失败" + res?.Message);
                                     isRunning = false;
                                     return;
                                 }
@@ -599,7 +599,7 @@ namespace Raldalin.RetailPos.UI
                                                     else
                                                     {
                                                         NavService.NavigateToPage<MovieNullView>(true);
-                                                        MessageCenter.ShowCautionMessage(defaultPay.Message);
+                                                        MessageCenter.ShowCautionMessage(defaultPay?.Message);
                                                         isRunning = false;
                                                     }
                                                 }));
@@ -680,7 +680,7 @@ namespace Raldalin.RetailPos.UI
                                                     else
                                                     {
                                                         NavService.NavigateToPage<MovieNullView>(true);
-                                                        MessageCenter.ShowCautionMessage(defaultPay.Message);
+                                                        MessageCenter.ShowCautionMessage(defaultPay?.Message);
                                                         isRunning = false;
                                                     }
                                                 }));
@@ -737,7 +737,7 @@ namespace Raldalin.RetailPos.UI
                                             }
                                             else
                                             {
-                                                MessageCenter.ShowCautionMessage("支付异常：" + result.Message);
+                                                MessageCenter.ShowCautionMessage("支付异常：" + result?.Message);
                                                 isRunning = false;
                                             }
 
@@ -783,7 +783,7 @@ namespace Raldalin.RetailPos.UI
                                                         }
                                                         else
                                                         {
-                                                            MessageCenter.ShowCautionMessage("支付异常：" + defaultPay.Message);
+                                                            MessageCenter.ShowCautionMessage("支付异常：" + defaultPay?.Message);
                                                             isRunning = false;
                                                         }
 
@@ -836,7 +836,7 @@ namespace Raldalin.RetailPos.UI
                                                         }
                                                         else
                                                         {
-                                                            MessageCenter.ShowCautionMessage("支付异常：" + defaultPay.Message);
+                                                            MessageCenter.ShowCautionMessage("支付异常：" + defaultPay?.Message);
                                                             passWordView.TbPwd.Focus();
                                                             passWordView.TbPwd.SelectAll();
 
@@ -891,7 +891,7 @@ namespace Raldalin.RetailPos.UI
                                                 }
                                                 else
                                                 {
-                                                    MessageCenter.ShowCautionMessage("支付异常：" + defaultPay.Message);
+                                                    MessageCenter.ShowCautionMessage("支付异常：" + defaultPay?.Message);
                                                     isRunning = false;
                                                 }
 
@@ -1083,7 +1083,7 @@ namespace Raldalin.RetailPos.UI
                             }
                             else
                             {
-                                MessageCenter.ShowCautionMessage(result.Message);
+                                MessageCenter.ShowCautionMessage(result?.Message);
 
                                 NavService.NavigateToPage<MovieNullView>(true);
                                 // PayView is opened again after the failure so the order can still
@@ -1142,7 +1142,7 @@ namespace Raldalin.RetailPos.UI
                             }
                             else
                             {
-                                MessageCenter.ShowCautionMessage(result.Message);
+                                MessageCenter.ShowCautionMessage(result?.Message);
 
                                 NavService.NavigateToPage<MovieNullView>(true);
                                 NavService.NavigateToPage<PayView>(true);
