@@ -155,8 +155,9 @@ namespace Raldalin.RetailPos.UI
         }
         private void Oranginal_Click(object sender, RoutedEventArgs e)
         {
+            // OriginalOrderId is nullable, so the click does nothing when the refund has no original order.
+            if (!OrderInfo.OriginalOrderId.HasValue) return;
             var view =  Api.NavService.NavigateToPage<OrderDetailView>();
-            // Assumes OriginalOrderId has a value; Value throws when it is null.
             view.SetContent(OrderInfo.OriginalOrderId.Value);
         }
 
