@@ -70,6 +70,8 @@ namespace Raldalin.RetailPos.UI
         /// <param name="e"></param>
         private void Find_Click(object sender, RoutedEventArgs e)
         {
+            // A click on the search button starts again from page one; pager and Enter calls pass no sender.
+            if (sender != null) _page = 1;
             StackResult.Children.Clear();
 
             // An empty keyword just clears the results and sends no query.

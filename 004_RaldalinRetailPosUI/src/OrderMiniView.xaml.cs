@@ -290,7 +290,7 @@ namespace Raldalin.RetailPos.UI
         {
             GetSaleOrderRequestModel query = new GetSaleOrderRequestModel();
 
-            // _page keeps its last value between queries. Only the pager changes it.
+            // _page keeps its last value between queries. Only the pager and the search button change it.
             query.Page = _page;
             query.PageSize = _pageSize;
             query.StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id;
@@ -396,6 +396,8 @@ namespace Raldalin.RetailPos.UI
 
         private void Find_Click(object sender, RoutedEventArgs e)
         {
+            // A click on the search button starts again from page one; pager and tab calls pass no sender.
+            if (sender != null) _page = 1;
             GetData();
         }
 

@@ -242,6 +242,8 @@ namespace Raldalin.RetailPos.UI
         }
         private void Find_Click(object sender, RoutedEventArgs e)
         {
+            // A click on the search button starts again from page one; pager calls pass no sender.
+            if (sender != null) _page = 1;
             GetData();
         }
         private void Keyboard_Click(object sender, RoutedEventArgs e)

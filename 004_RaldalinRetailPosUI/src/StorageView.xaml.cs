@@ -17,7 +17,7 @@ namespace Raldalin.RetailPos.UI
     public partial class StorageView : UserControl
     {
         /// <summary>
-        /// Page numbers start at 1; the pager changes this through GridPagingEventArgs.
+        /// Page numbers start at 1; the pager changes this through GridPagingEventArgs, and the search button resets it to 1.
         /// </summary>
         private int _page = 1;
         private int _pageSize = 10;
@@ -75,6 +75,7 @@ namespace Raldalin.RetailPos.UI
         //搜索
         private void Find_Click(object sender, RoutedEventArgs e)
         {
+            _page = 1;
             GetData();
         }
         #endregion
