@@ -1,4 +1,4 @@
-// Stand-in for the retail back-office REST API, for tests and local runs: members (jobs J33-J37) — list and
+// Stand-in for the retail back-office REST API, for tests and local runs: members — list and
 // search, registration with an SMS validate code, profile lists, cards, recharge activities and recharge orders,
 // and the till's home data (Users/AppMyHome).
 // No SMS is sent: "validateCodes" keeps each code the stand-in would have texted ({Mobile, VerificationType, Code,

@@ -1,4 +1,4 @@
-// Stand-in for the retail back-office REST API, for tests and local runs: orders after the sale (jobs J23-J31) — the
+// Stand-in for the retail back-office REST API, for tests and local runs: orders after the sale — the
 // till's last order, refunds of whole orders or of some lines and their status, the mini-app orders customers place
 // from their phones (pickup by code, shipping, delivery address, cancel) and the area tree the address picker reads.
 //

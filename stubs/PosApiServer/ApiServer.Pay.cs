@@ -1,5 +1,5 @@
 // Stand-in for the retail back-office REST API, for tests and local runs: stored sale orders and their
-// payments (jobs J16-J22 settle a sale, J37 pays a recharge order).
+// payments (a sale is settled, a recharge order paid).
 //
 // Two data tables live here; other areas (orders and refunds, shifts and reports) build on them:
 // - "orders": each stored sale order, in the SaleOrderInfoModel JSON shape the client reads: Id, OrderNo ("SO" date Id),

@@ -1,6 +1,6 @@
 // Stand-in for the retail back-office REST API, for tests and local runs: till registration (always
 // refused: it is the real back office's licence check), log-in with token issue, point rules, and the
-// update file the program's update check reads at start (J05).
+// update file the program's update check reads at start.
 using System;
 using System.Linq;
 using Newtonsoft.Json;

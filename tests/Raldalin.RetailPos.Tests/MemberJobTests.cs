@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Raldalin.RetailPos.Tests
 {
-    /// <summary>J33-J37: members through MemberService, RechargeService, UserService and PayService.</summary>
+    /// <summary>Members through MemberService, RechargeService, UserService and PayService.</summary>
     [Collection("pos")]
     public class MemberJobTests : IDisposable
     {

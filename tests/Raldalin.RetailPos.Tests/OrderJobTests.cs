@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Raldalin.RetailPos.Tests
 {
-    /// <summary>J23-J32: orders after the sale, as the order pages, the refund pages and the mini-app pages call the services.</summary>
+    /// <summary>Orders after the sale, as the order pages, the refund pages and the mini-app pages call the services.</summary>
     [Collection("pos")]
     public class OrderJobTests : IDisposable
     {

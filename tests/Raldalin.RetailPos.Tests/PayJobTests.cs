@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Raldalin.RetailPos.Tests
 {
-    /// <summary>J16-J22: a sale goes cart → OrderService → PayService as PayView does it.</summary>
+    /// <summary>A sale goes cart → OrderService → PayService as PayView does it.</summary>
     [Collection("pos")]
     public class PayJobTests : IDisposable
     {

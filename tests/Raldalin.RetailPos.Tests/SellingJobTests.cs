@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Raldalin.RetailPos.Tests
 {
-    /// <summary>J06–J15: the cart services against the stand-in back office.</summary>
+    /// <summary>The cart services against the stand-in back office.</summary>
     [Collection("pos")]
     public class SellingJobTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Raldalin.RetailPos.Tests
 {
-    /// <summary>J01 register the till, J02 log in, J05 the update check.</summary>
+    /// <summary>Registering the till, logging in, the update check.</summary>
     [Collection("pos")]
     public class SessionJobTests
     {

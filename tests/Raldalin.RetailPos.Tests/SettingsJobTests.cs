@@ -13,7 +13,7 @@ using ZXing;
 
 namespace Raldalin.RetailPos.Tests
 {
-    /// <summary>J03 and J54–J62: the settings pages' saves, read back the way the program reads them.</summary>
+    /// <summary>The settings pages' saves, read back the way the program reads them.</summary>
     [Collection("pos")]
     public class SettingsJobTests
     {

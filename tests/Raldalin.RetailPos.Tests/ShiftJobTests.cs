@@ -11,8 +11,8 @@ using Xunit;
 namespace Raldalin.RetailPos.Tests
 {
     /// <summary>
-    /// J46 sign in with a float, J47 hand over, J48 shift schedule, J50 day report, J51 shift report, J52 staff accounts,
-    /// J53 negative-stock parameter.
+    /// Sign-in with a float, hand-over, shift schedule, day report, shift report, staff accounts,
+    /// negative-stock parameter.
     /// </summary>
     [Collection("pos")]
     public class ShiftJobTests : IDisposable

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Raldalin.RetailPos.Tests
 {
-    /// <summary>J38–J42 stock-taking, J43 goods receipts, J44 shelf locations, J45 goods list.</summary>
+    /// <summary>Stock-taking, goods receipts, shelf locations, goods list.</summary>
     [Collection("pos")]
     public class StockJobTests : IDisposable
     {
