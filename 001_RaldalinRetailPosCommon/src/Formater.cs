@@ -81,18 +81,18 @@ namespace Raldalin.RetailPos.Common
         {
             // This builds a comma-joined string, so {"a","b"} gives "a,b". An empty list gives "",
             // and a null list throws.
-            var s = "";
-            foreach (var i in list)
+            var joined = "";
+            foreach (var item in list)
             {
-                s += (i + ",");
+                joined += (item + ",");
             }
             // The check needs more than one character. A list holding only "" gives "," and that
             // comma is kept, because the length is exactly 1.
-            if (s.Length > 1)
+            if (joined.Length > 1)
             {
-                s = s.Substring(0, s.Length - 1);
+                joined = joined.Substring(0, joined.Length - 1);
             }
-            return s;
+            return joined;
         }
         /// <summary>
         /// 获取快捷键
@@ -158,8 +158,8 @@ namespace Raldalin.RetailPos.Common
             int len = 0;
             // ASCIIEncoding turns every non-ASCII character into '?' (byte 63), which is how wide
             // characters are found. A real '?' is also counted as 2.
-            ASCIIEncoding n = new ASCIIEncoding();
-            byte[] bytes = n.GetBytes(str);
+            ASCIIEncoding ascii = new ASCIIEncoding();
+            byte[] bytes = ascii.GetBytes(str);
             for (int i = 0; i <= bytes.Length - 1; i++)
             {
                 if (bytes[i] == 63) len++;
