@@ -88,8 +88,7 @@ namespace Raldalin.RetailPos.Common.Xml
             {
                 XmlDocument xml= new XmlDocument();
                 xml.Load(filename);
-                string model = xml.InnerXml;
-                return model.XmlToModel<T>();
+                return xml.InnerXml.XmlToModel<T>();
             }
             catch (Exception)
             {
