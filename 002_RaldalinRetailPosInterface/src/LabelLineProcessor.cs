@@ -38,19 +38,19 @@ namespace Raldalin.RetailPos.Interface
 
             Section section = new Section();
 
-            foreach (TemplateItem mutliFormTemplate in tpl.Items)
+            foreach (TemplateItem itemTemplate in tpl.Items)
             {
                 // An empty IsShow means the item is shown; any other value goes through
                 // Convert.ToBoolean, which throws FormatException for text other than "True" or
                 // "False" in any letter case.
-                if (string.IsNullOrEmpty(mutliFormTemplate.IsShow) || System.Convert.ToBoolean(mutliFormTemplate.IsShow))
+                if (string.IsNullOrEmpty(itemTemplate.IsShow) || Convert.ToBoolean(itemTemplate.IsShow))
                 {
                     // Image items are skipped when no logo data was passed in, so a template may
                     // keep an image slot that only prints when a logo is supplied.
-                    if (mutliFormTemplate.ItemType == TemplateItemType.Image && string.IsNullOrEmpty(Base64String))
+                    if (itemTemplate.ItemType == TemplateItemType.Image && string.IsNullOrEmpty(Base64String))
                         continue;
 
-                    var block = CreateBlock(mutliFormTemplate, modelProcessor, model);
+                    var block = CreateBlock(itemTemplate, modelProcessor, model);
                     section.Blocks.Add(block);
                 }
             }
@@ -63,42 +63,42 @@ namespace Raldalin.RetailPos.Interface
             return flowDoc;
         }
 
-        private Block CreateBlock(TemplateItem mutliFormTemplate, IModelProcessor modelProcessor, object model)
+        private Block CreateBlock(TemplateItem itemTemplate, IModelProcessor modelProcessor, object model)
         {
             // Unknown item types give null, and callers add that result to block collections
             // unchecked.
-            switch (mutliFormTemplate.ItemType)
+            switch (itemTemplate.ItemType)
             {
                 case TemplateItemType.Text:
                     Paragraph p = new Paragraph();
 
-                    var inline = CreateTextTemplateItem(mutliFormTemplate, modelProcessor, model);
+                    var inline = CreateTextTemplateItem(itemTemplate, modelProcessor, model);
                     if (inline != null)
                     {
                         p.Inlines.Add(inline);
                     }
 
-                    p.TextAlignment = mutliFormTemplate.TextAlignment;
+                    p.TextAlignment = itemTemplate.TextAlignment;
                     return p;
                 case TemplateItemType.Table:
-                    return CreateTableTemplateItem(mutliFormTemplate, modelProcessor, model);
+                    return CreateTableTemplateItem(itemTemplate, modelProcessor, model);
                 case TemplateItemType.MutliForm:
-                    return CreateMutliFormTemplateItem(mutliFormTemplate, modelProcessor, model);
+                    return CreateMutliFormTemplateItem(itemTemplate, modelProcessor, model);
                 case TemplateItemType.Line:
-                    return CreateLineTemplateItem(mutliFormTemplate);
+                    return CreateLineTemplateItem(itemTemplate);
 
                 case TemplateItemType.Image:
 
-                    Paragraph ptmp = new Paragraph();
+                    Paragraph imageParagraph = new Paragraph();
 
-                    var inline3 = CreateImageTemplateItem(mutliFormTemplate);
-                    if (inline3 != null) ptmp.Inlines.Add(inline3);
+                    var imageInline = CreateImageTemplateItem(itemTemplate);
+                    if (imageInline != null) imageParagraph.Inlines.Add(imageInline);
 
                     // The fixed 10-unit top margin separates the logo from whatever block comes
                     // before it.
-                    ptmp.Margin = new Thickness(0, 10, 0, 0);
+                    imageParagraph.Margin = new Thickness(0, 10, 0, 0);
 
-                    return ptmp;
+                    return imageParagraph;
 
                 default:
                     return null;
@@ -133,7 +133,7 @@ namespace Raldalin.RetailPos.Interface
             return flowDoc;
         }
 
-        public Inline CreateImageTemplateItem(TemplateItem tableTemplate)
+        public Inline CreateImageTemplateItem(TemplateItem imageTemplate)
         {
             if (string.IsNullOrEmpty(Base64String))
                 return null;
@@ -146,8 +146,8 @@ namespace Raldalin.RetailPos.Interface
             // Throws FormatException if the string is not valid Base64; Bitmap then throws if the
             // bytes are not a readable picture. CreateDocument skips image items only when the
             // string is null or empty.
-            byte[] aa = Convert.FromBase64String(Base64String);
-            MemoryStream ms = new MemoryStream(aa);
+            byte[] logoBytes = Convert.FromBase64String(Base64String);
+            MemoryStream ms = new MemoryStream(logoBytes);
             System.Drawing.Bitmap bmpLogoBitmap = new System.Drawing.Bitmap(ms);
             System.Drawing.Bitmap bmpLogoBitmap2 = new System.Drawing.Bitmap(bmpLogoBitmap.Width, bmpLogoBitmap.Height);
 
@@ -167,14 +167,14 @@ namespace Raldalin.RetailPos.Interface
                 }
             }
 
-            System.IO.MemoryStream ms2 = new System.IO.MemoryStream();
+            MemoryStream ms2 = new MemoryStream();
             bmpLogoBitmap2.Save(ms2, ImageFormat.Bmp);
 
             System.Windows.Media.Imaging.BitmapImage bi = new System.Windows.Media.Imaging.BitmapImage();
             bi.BeginInit();
             // The BMP bytes are copied into a new stream, so the BitmapImage reads from a buffer
             // holding exactly the saved picture, starting at position zero.
-            bi.StreamSource = new System.IO.MemoryStream(ms2.ToArray());
+            bi.StreamSource = new MemoryStream(ms2.ToArray());
             bi.EndInit();
 
             image.Source = bi;
@@ -183,7 +183,7 @@ namespace Raldalin.RetailPos.Interface
             return container;
         }
 
-        private Section CreateLineTemplateItem(TemplateItem tableTemplate)
+        private Section CreateLineTemplateItem(TemplateItem lineTemplate)
         {
             Section section = new Section();
 
@@ -191,7 +191,7 @@ namespace Raldalin.RetailPos.Interface
 
             // Only the bottom border is drawn, so the empty section prints as a horizontal rule
             // whose thickness is the item's Size.
-            section.BorderThickness = new Thickness(0, 0, 0, tableTemplate.Size);
+            section.BorderThickness = new Thickness(0, 0, 0, lineTemplate.Size);
 
             return section;
         }
@@ -352,7 +352,7 @@ namespace Raldalin.RetailPos.Interface
                 {
                     // The same IsShow rule as for top-level items applies to each child, including
                     // the exception for text that is not a boolean.
-                    if (string.IsNullOrEmpty(textTpl.IsShow) || System.Convert.ToBoolean(textTpl.IsShow))
+                    if (string.IsNullOrEmpty(textTpl.IsShow) || Convert.ToBoolean(textTpl.IsShow))
                         txtBlock.Inlines.Add(CreateTextTemplateItem(textTpl, modelProcessor, currentDataContext));
                 }
             }
