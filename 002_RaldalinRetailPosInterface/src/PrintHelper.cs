@@ -26,7 +26,7 @@ namespace Raldalin.RetailPos.Interface
 			{
 				// Printing only happens when settings exist and the sale printer is enabled;
 				// otherwise the call returns without opening the drawer or printing.
-				PrinterSettings printSetting = Raldalin.RetailPos.Interface.Api.PrinterSettingsService.Get();
+				PrinterSettings printSetting = Api.PrinterSettingsService.Get();
 				if (printSetting != null)
 				{
 					if (printSetting.SalePrinterEnable == true)
@@ -121,10 +121,10 @@ namespace Raldalin.RetailPos.Interface
 				// With no image data, the "QRCode" item is hidden here, and Image items are also
 				// skipped in the loop below, so Convert.FromBase64String is never reached with an
 				// empty string.
-				var couponLastFlowbarItem = tpl.Items.Where(o => o.BindingData == "QRCode").FirstOrDefault();
-				if (couponLastFlowbarItem != null)
+				var qrCodeItem = tpl.Items.Where(o => o.BindingData == "QRCode").FirstOrDefault();
+				if (qrCodeItem != null)
 				{
-					couponLastFlowbarItem.IsShow = "False";
+					qrCodeItem.IsShow = "False";
 				}
 			}
 			//构建文档元素
@@ -166,35 +166,35 @@ namespace Raldalin.RetailPos.Interface
 		/// paragraph, Image and Label get fixed top margins of 10 and 5, and Section returns an
 		/// empty section.
 		/// </summary>
-		private static Block CreateBlock(TemplateItem mutliFormTemplate, IModelProcessor modelProcessor, object model)
+		private static Block CreateBlock(TemplateItem itemTemplate, IModelProcessor modelProcessor, object model)
 		{
-			switch (mutliFormTemplate.ItemType)
+			switch (itemTemplate.ItemType)
 			{
 				case TemplateItemType.Text:
-					var testTextTemplate = new Paragraph();
-					var inline1 = CreateTextTemplateItem(mutliFormTemplate, modelProcessor, model);
-					if (inline1 != null)
+					var textParagraph = new Paragraph();
+					var textInline = CreateTextTemplateItem(itemTemplate, modelProcessor, model);
+					if (textInline != null)
 					{
-						testTextTemplate.Inlines.Add(inline1);
+						textParagraph.Inlines.Add(textInline);
 					}
-					testTextTemplate.TextAlignment = mutliFormTemplate.TextAlignment;
-					return CreateIncludeBlock(testTextTemplate);
+					textParagraph.TextAlignment = itemTemplate.TextAlignment;
+					return CreateIncludeBlock(textParagraph);
 				case TemplateItemType.Table:
-					return CreateTableTemplateItem(mutliFormTemplate, modelProcessor, model);
+					return CreateTableTemplateItem(itemTemplate, modelProcessor, model);
 				case TemplateItemType.MutliForm:
-					return CreateMutliFormTemplateItem(mutliFormTemplate, modelProcessor, model);
+					return CreateMutliFormTemplateItem(itemTemplate, modelProcessor, model);
 				case TemplateItemType.Line:
-					var testLineTemplate = CreateLineTemplateItem(mutliFormTemplate);
-					return CreateIncludeBlock(testLineTemplate);
+					var lineSection = CreateLineTemplateItem(itemTemplate);
+					return CreateIncludeBlock(lineSection);
 				case TemplateItemType.Image:
 					var parimage = new Paragraph();
-					var imageline = CreateImageTemplateItem(mutliFormTemplate);
+					var imageline = CreateImageTemplateItem(itemTemplate);
 					if (imageline != null) parimage.Inlines.Add(imageline);
 					parimage.Margin = new Thickness(0, 10, 0, 0);
 					return parimage;
 				case TemplateItemType.Label:
 					var parLabel = new Paragraph();
-					var labelLine = CreateLabelTemplateItem(mutliFormTemplate, modelProcessor, model);
+					var labelLine = CreateLabelTemplateItem(itemTemplate, modelProcessor, model);
 					if (labelLine != null) parLabel.Inlines.Add(labelLine);
 					parLabel.Margin = new Thickness(0, 5, 0, 0);
 					return parLabel;
@@ -202,16 +202,16 @@ namespace Raldalin.RetailPos.Interface
 				case TemplateItemType.Section:
 					return new Section();
 				case TemplateItemType.Datagrid:
-					return CreateDatagridTemplateItem(mutliFormTemplate, modelProcessor, model);
+					return CreateDatagridTemplateItem(itemTemplate, modelProcessor, model);
 				case TemplateItemType.Txt:
-					var testxtTemplate = new Paragraph();
-					var inline2 = CreateTextTemplateItem(mutliFormTemplate, modelProcessor, model);
-					if (inline2 != null)
+					var txtParagraph = new Paragraph();
+					var txtInline = CreateTextTemplateItem(itemTemplate, modelProcessor, model);
+					if (txtInline != null)
 					{
-						testxtTemplate.Inlines.Add(inline2);
+						txtParagraph.Inlines.Add(txtInline);
 					}
-					testxtTemplate.TextAlignment = mutliFormTemplate.TextAlignment;
-					return CreateIncludeBlock(testxtTemplate);
+					txtParagraph.TextAlignment = itemTemplate.TextAlignment;
+					return CreateIncludeBlock(txtParagraph);
 				default:
 					return null;
 			}
@@ -395,7 +395,7 @@ namespace Raldalin.RetailPos.Interface
 				var headerRow = new TableRow();
 				// Enumeration happens only after the header row is built. An empty collection
 				// produces a table with just the header row.
-				var iEnumerable = modelProcessor.GetItems(tableTemplate.BindingData, model);
+				var items = modelProcessor.GetItems(tableTemplate.BindingData, model);
 				foreach (var columnItem in tableTemplate.Children)
 				{
 					var tableCell = new TableCell();
@@ -412,7 +412,7 @@ namespace Raldalin.RetailPos.Interface
 					headerRow.Cells.Add(tableCell);
 				}
 				rowGroup.Rows.Add(headerRow);
-				foreach (var item in iEnumerable)
+				foreach (var item in items)
 				{
 					var row = new TableRow();
 					foreach (var columnItem in tableTemplate.Children)
@@ -449,8 +449,8 @@ namespace Raldalin.RetailPos.Interface
 			if (mutliFormTemplate.Size > 0) section.FontSize = mutliFormTemplate.Size;
 			SetControlFontStyle(mutliFormTemplate.FontStyle, section);
 			SetControlFontWeight(mutliFormTemplate.FontWeight, section);
-			var iEnumerable = modelProcessor.GetItems(mutliFormTemplate.BindingData, model);
-			foreach (var item in iEnumerable)
+			var items = modelProcessor.GetItems(mutliFormTemplate.BindingData, model);
+			foreach (var item in items)
 			{
 				foreach (var childItem in mutliFormTemplate.Children)
 				{
@@ -461,17 +461,17 @@ namespace Raldalin.RetailPos.Interface
 			return section;
 		}
 
-		private static Section CreateLineTemplateItem(TemplateItem tableTemplate)
+		private static Section CreateLineTemplateItem(TemplateItem lineTemplate)
 		{
 			var section = new Section();
 			var paragraph = new Paragraph();
 			// Size is used as the line's thickness and Width as its length, both in
 			// device-independent units.
-			var line = new System.Windows.Controls.Grid
+			var line = new Grid
 			{
 				Background = System.Windows.Media.Brushes.Black,
-				Height = tableTemplate.Size,
-				Width = tableTemplate.Width,
+				Height = lineTemplate.Size,
+				Width = lineTemplate.Width,
 				Margin = new Thickness(0, 4, 0, 4),
 			};
 			paragraph.Inlines.Add(line);
@@ -479,7 +479,7 @@ namespace Raldalin.RetailPos.Interface
 			return section;
 		}
 
-		public static Inline CreateImageTemplateItem(TemplateItem tableTemplate)
+		public static Inline CreateImageTemplateItem(TemplateItem imageTemplate)
 		{
 			if (string.IsNullOrEmpty(Base64String))
 				return null;
@@ -489,9 +489,9 @@ namespace Raldalin.RetailPos.Interface
 			img.Width = 145;
 			img.Height = 145;
 			byte[] bytes = Convert.FromBase64String(Base64String);
-			System.IO.MemoryStream imageStream = new System.IO.MemoryStream(bytes);
+			MemoryStream imageStream = new MemoryStream(bytes);
 
-			System.Drawing.Bitmap bit = new System.Drawing.Bitmap(imageStream);
+			Bitmap bit = new Bitmap(imageStream);
 			Bitmap bitNew = new Bitmap(bit.Width, bit.Height);
 			// The copy runs pixel by pixel with GetPixel/SetPixel, so its cost grows with
 			// width×height. A 300×300 image takes 90,000 calls.
@@ -518,10 +518,10 @@ namespace Raldalin.RetailPos.Interface
 			return inlineUiContainer;
 		}
 
-		public static Inline CreateLabelTemplateItem(TemplateItem tableTemplate, IModelProcessor modelProcessor, object model)
+		public static Inline CreateLabelTemplateItem(TemplateItem labelTemplate, IModelProcessor modelProcessor, object model)
 		{
 			
-			string s = modelProcessor.GetBindingValue(tableTemplate.BindingData, model);
+			string s = modelProcessor.GetBindingValue(labelTemplate.BindingData, model);
 			System.Drawing.Image image = null;
 			BarcodeLib.Barcode barcode = new BarcodeLib.Barcode();
 			barcode.BackColor = System.Drawing.Color.White;
@@ -531,17 +531,16 @@ namespace Raldalin.RetailPos.Interface
 			barcode.Alignment = BarcodeLib.AlignmentPositions.CENTER;
 			barcode.LabelPosition = BarcodeLib.LabelPositions.BOTTOMCENTER;
 			barcode.ImageFormat = System.Drawing.Imaging.ImageFormat.Bmp;
-			System.Drawing.Font DrawFont = new System.Drawing.Font("verdana", 18);
-			barcode.LabelFont = DrawFont;
+			barcode.LabelFont = new Font("verdana", 18);
 			// The template's Width becomes the barcode height. A fractional Width such as 60.5
 			// makes int.Parse throw.
-			barcode.Height = int.Parse(tableTemplate.Width.ToString());
+			barcode.Height = int.Parse(labelTemplate.Width.ToString());
 
 			// The bound value is encoded as Code 128 and the text label is turned off, so only
 			// bars print. Characters that Code 128 cannot encode make Encode throw.
 			image = barcode.Encode(BarcodeLib.TYPE.CODE128, s);
 
-			System.IO.MemoryStream ms = new System.IO.MemoryStream();
+			MemoryStream ms = new MemoryStream();
 			image.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
 			var img2 = new System.Windows.Controls.Image();
 
@@ -610,14 +609,14 @@ namespace Raldalin.RetailPos.Interface
 			if (template.Size > 0) section.FontSize = template.Size;
 			SetControlFontStyle(template.FontStyle, section);
 			SetControlFontWeight(template.FontWeight, section);
-			var iEnumerable = modelProcessor.GetItems(template.BindingData, model);
+			var items = modelProcessor.GetItems(template.BindingData, model);
 			var figure = new Figure()
 			{
 				HorizontalAnchor = FigureHorizontalAnchor.PageCenter
 			};
 			// Each bound element becomes one paragraph, with its column TextBlocks placed side by
 			// side in Children order. All rows share one centred figure.
-			foreach (var m in iEnumerable)
+			foreach (var m in items)
 			{
 				var parRow = new Paragraph();
 				foreach (var item in template.Children)
@@ -665,10 +664,10 @@ namespace Raldalin.RetailPos.Interface
 		}
 		#endregion 创建文档元素
 
-		public static void SaveDoc(System.Windows.Documents.FlowDocument doc)
+		public static void SaveDoc(FlowDocument doc)
 		{
-			System.IO.FileStream fs = new System.IO.FileStream(@"d:\flowDoc3.xaml", System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
-			System.Windows.Markup.XamlWriter.Save(doc, fs);
+			FileStream fs = new FileStream(@"d:\flowDoc3.xaml", FileMode.Create, FileAccess.ReadWrite);
+			XamlWriter.Save(doc, fs);
 			fs.Close();
 		}
 
