@@ -27,7 +27,7 @@ namespace Raldalin.RetailPos.Interface
         /// </summary>
         public string BusinessGuid = "";
         public string MinAmount = "";
-        private System.Configuration.Configuration _config;
+        private Configuration _config;
         /// <summary>
         /// 打印机设置
         /// </summary>
@@ -292,10 +292,10 @@ namespace Raldalin.RetailPos.Interface
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ContentType = "application/json";  // 指定消息正文为application/json
                 //商品列表
-                List<Raldalin.RetailPos.Common.Item> items = new List<Raldalin.RetailPos.Common.Item>();
+                List<Item> items = new List<Item>();
                 // The whole order is sent as one item with quantity 1, and its unit price equals
                 // the total, e.g. 58.50 gives one line of 1 x 58.50.
-                Raldalin.RetailPos.Common.Item item = new Raldalin.RetailPos.Common.Item();
+                Item item = new Item();
                 item.GoodName = "商品消费";
                 item.GoodNum = 1;
                 item.SumAmount = SumAmount;
@@ -307,11 +307,11 @@ namespace Raldalin.RetailPos.Interface
                 Requst.OrderId = OrderId;
                 Requst.SumAmount = SumAmount;
                 Requst.Items = items;
-                string paraUrlCoded = JsonHelper.ToJson(Requst);// 准备请求数据
+                string requestJson = JsonHelper.ToJson(Requst);// 准备请求数据
 
                 using (StreamWriter dataStream = new StreamWriter(httpWebRequest.GetRequestStream()))
                 {
-                    dataStream.Write(paraUrlCoded);
+                    dataStream.Write(requestJson);
                     dataStream.Close();
                 }
 
@@ -451,15 +451,15 @@ namespace Raldalin.RetailPos.Interface
                         }
                         else
                         {
-                            Template dateReportTemplate;
+                            Template template;
                             // The template file is deserialized on every print, so edits to it,
                             // such as SaveOrderTemplate, apply on the next print.
                             using (Stream stream = File.OpenRead(Path.Combine(printer.PrintTemplateFilePath, templateFile)))
                             {
                                 var serializer = new System.Xml.Serialization.XmlSerializer(typeof(Template));
-                                dateReportTemplate = (Template)serializer.Deserialize(stream);
+                                template = (Template)serializer.Deserialize(stream);
                             }
-                            var document = Api.FlowDocumentProcessor.CreateDocument(new DefaultModelProcessor(modelPropertyCollection), dateReportTemplate, model, strWxEWM);
+                            var document = Api.FlowDocumentProcessor.CreateDocument(new DefaultModelProcessor(modelPropertyCollection), template, model, strWxEWM);
                             var pq = PrinterInfo.FindPrinterByName(printer.SalePrinterName);
                             FlowDocumentPrinter documentPrinter = new FlowDocumentPrinter(pq);
                             documentPrinter.Print(document, "RALDALIN POS Printer Document");
@@ -491,13 +491,13 @@ namespace Raldalin.RetailPos.Interface
                 {
                     string cmd = ((char)27).ToString() + ((char)112) + ((char)0) + ((char)128) + ((char)128);
                     Byte[] bytes = Encoding.Default.GetBytes(cmd);
-                    Template dateReportTemplate;
+                    Template template;
                     using (Stream stream = File.OpenRead(Path.Combine(printer.PrintTemplateFilePath, templateFile)))
                     {
                         var serializer = new System.Xml.Serialization.XmlSerializer(typeof(Template));
-                        dateReportTemplate = (Template)serializer.Deserialize(stream);
+                        template = (Template)serializer.Deserialize(stream);
                     }
-                    var document = Api.FlowDocumentProcessor.CreateDocument(new DefaultModelProcessor(modelPropertyCollection), dateReportTemplate, model, "");
+                    var document = Api.FlowDocumentProcessor.CreateDocument(new DefaultModelProcessor(modelPropertyCollection), template, model, "");
                     var pq = PrinterInfo.FindPrinterByName(printer.SalePrinterName);
                     FlowDocumentPrinter documentPrinter = new FlowDocumentPrinter(pq);
                     documentPrinter.Print(document, "RALDALIN POS Printer Document");
