@@ -21,7 +21,7 @@ namespace Raldalin.RetailPos.Interface
         OperateResult<FindMemberByIdResponseModel> FindMemberByKeyWord(FindMemberByKeyWordRequestModel findMemberByKeyWordRequestModel);
         OperateResult<PageInfoResponseModel<GetRechargeOrderListResponseModel>> GetRechargeOrderList(GetRechargeOrderListRequestModel getRechargeOrderListRequestModel);
         OperateResult<PageInfoResponseModel<GetMemberCouponListResponseModelcs>> GetMemberCouponList(GetMemberCouponListRequestModel getMemberCouponListRequestModel);
-        OperateResult<PageInfoResponseModel<GetMemberShipCardListResponseModel>> GetMemberShipCardList(GetMemberShipCardListRequestModel memberCouponListResponseModelcs);
+        OperateResult<PageInfoResponseModel<GetMemberShipCardListResponseModel>> GetMemberShipCardList(GetMemberShipCardListRequestModel getMemberShipCardListRequestModel);
         OperateResult<GetMemberPaySettingModel> GetMemberPaySetting(long id);
         OperateResult<MemberShipCardModel> FindMemberShipCardByCardNo(string CardNo);
         OperateResult<string> BindingMemberShipCard(BindingMemberShipCardRequestModel bindingMemberShipCardRequestModel);

@@ -154,12 +154,12 @@ namespace Raldalin.RetailPos.Interface
             }
         }
 
-        public OperateResult<PageInfoResponseModel<GetMemberShipCardListResponseModel>> GetMemberShipCardList(GetMemberShipCardListRequestModel memberCouponListResponseModelcs)
+        public OperateResult<PageInfoResponseModel<GetMemberShipCardListResponseModel>> GetMemberShipCardList(GetMemberShipCardListRequestModel getMemberShipCardListRequestModel)
         {
             try
             {
                 POSRestClient pOSRestClient = new POSRestClient();
-                var operateResult = pOSRestClient.Post<GetMemberShipCardListRequestModel, PageInfoResponseModel<GetMemberShipCardListResponseModel>>(UrlHelper.UrlGetMemberShipCardList, memberCouponListResponseModelcs);
+                var operateResult = pOSRestClient.Post<GetMemberShipCardListRequestModel, PageInfoResponseModel<GetMemberShipCardListResponseModel>>(UrlHelper.UrlGetMemberShipCardList, getMemberShipCardListRequestModel);
                 return operateResult;
             }
             catch (Exception ex)
@@ -178,9 +178,9 @@ namespace Raldalin.RetailPos.Interface
                 // Null properties become empty strings rather than being left out, so every
                 // property name is still sent. Non-null values use their ToString form, which for
                 // dates and decimals depends on the current culture.
-                Dictionary<string, string> dictionary1 = dictionary.ToDictionary(k => k.Key, k => (k.Value == null ? "" : k.Value.ToString()));
+                Dictionary<string, string> query = dictionary.ToDictionary(k => k.Key, k => (k.Value == null ? "" : k.Value.ToString()));
 
-                var operateResult = pOSRestClient.Get<PageInfoResponseModel<GetMemberSaleOrderListResponseModel>>(UrlHelper.UrlGetMemberSaleOrderList, dictionary1);
+                var operateResult = pOSRestClient.Get<PageInfoResponseModel<GetMemberSaleOrderListResponseModel>>(UrlHelper.UrlGetMemberSaleOrderList, query);
                 return operateResult;
             }
             catch (Exception ex)

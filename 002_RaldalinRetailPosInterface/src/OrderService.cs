@@ -255,10 +255,10 @@ namespace Raldalin.RetailPos.Interface
             {
                 POSRestClient pOSRestClient = new POSRestClient();
                 IDictionary<string, object> dictionary = ObjectToDictionaryHelper.ToDictionary(getSaleOrderRequestModel);
-                Dictionary<string, string> dictionary1 = dictionary.ToDictionary(k => k.Key, k => (k.Value == null ? "" : k.Value.ToString()));
+                Dictionary<string, string> query = dictionary.ToDictionary(k => k.Key, k => (k.Value == null ? "" : k.Value.ToString()));
                 // The list query and order creation share UrlSaleOrder. The HTTP method, GET here
                 // and POST there, is what tells them apart.
-                var operateResult = pOSRestClient.Get<PageInfoResponseModel<SaleOrderInfoModel>>(UrlHelper.UrlSaleOrder, dictionary1);
+                var operateResult = pOSRestClient.Get<PageInfoResponseModel<SaleOrderInfoModel>>(UrlHelper.UrlSaleOrder, query);
                 return operateResult;
             }
             catch (Exception ex)
