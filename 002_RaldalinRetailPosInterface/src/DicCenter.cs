@@ -29,13 +29,13 @@ namespace Raldalin.RetailPos.Interface
             }
         }
 
-        public static string GetBrandId(string Category)
+        public static string GetBrandId(string Brand)
         {
-            string CategoryId = null;
-            if (DicBrand.ContainsKey(Category))
-                CategoryId = DicBrand[Category];
+            string BrandId = null;
+            if (DicBrand.ContainsKey(Brand))
+                BrandId = DicBrand[Brand];
 
-            return CategoryId;
+            return BrandId;
         }
 
         public static void AddBrandId(string Title, string id)
