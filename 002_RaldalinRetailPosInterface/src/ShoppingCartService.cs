@@ -75,13 +75,13 @@ namespace Raldalin.RetailPos.Interface
                     }
                 }
 
-                POSRestClient po = new POSRestClient();
+                POSRestClient client = new POSRestClient();
                 var dict = ObjectToDictionaryHelper.ToDictionary(getSkuProductRequestModel);
                 // The query string needs string values. Null properties are sent as empty strings
                 // rather than being dropped.
                 var requestBody = dict.ToDictionary(k => k.Key, k => k.Value == null ? "" : k.Value.ToString());
 
-                OperateResult<List<ProductSkuListModel>> response = po.Get<List<ProductSkuListModel>>(UrlHelper.UrlGetSkuProduct, requestBody);
+                OperateResult<List<ProductSkuListModel>> response = client.Get<List<ProductSkuListModel>>(UrlHelper.UrlGetSkuProduct, requestBody);
                 return response;
             }
             catch (Exception e)
@@ -254,8 +254,8 @@ namespace Raldalin.RetailPos.Interface
                     createRetailOrderModel.ChangedAmount = discountAmount;
                 }
 
-                POSRestClient po = new POSRestClient();
-                var response = po.Post<CreateRetailOrderModel, SaleOrderInfoModel>(UrlHelper.UrlSaleOrder, createRetailOrderModel);
+                POSRestClient client = new POSRestClient();
+                var response = client.Post<CreateRetailOrderModel, SaleOrderInfoModel>(UrlHelper.UrlSaleOrder, createRetailOrderModel);
 
                 if (this.LastSaleOrderInfo == null)
                 {
@@ -273,8 +273,8 @@ namespace Raldalin.RetailPos.Interface
                     {
                         // This assumes Details is not null whenever Data is. A null Details
                         // throws, and the exception is reported as a failure.
-                        var itemDto = response.Data.Details.Exists(o => o.ProductSkuId == item.ProductSkuId && o.ProductType == item.ProductType);
-                        if (itemDto)
+                        var isReturned = response.Data.Details.Exists(o => o.ProductSkuId == item.ProductSkuId && o.ProductType == item.ProductType);
+                        if (isReturned)
                         {
                             ShoppingCartItemRequestModel shoppingCartItem = new ShoppingCartItemRequestModel();
                             shoppingCartItem.Sort = item.Sort;
@@ -708,8 +708,8 @@ namespace Raldalin.RetailPos.Interface
                     }
 
                     requestModel.Details = details;
-                    POSRestClient po = new POSRestClient();
-                    OperateResult<List<CreatePromotionDto>> response = po.Post<GiveOrChangeRequestModel, List<CreatePromotionDto>>(UrlHelper.UrlGetGiveOrChange, requestModel);
+                    POSRestClient client = new POSRestClient();
+                    OperateResult<List<CreatePromotionDto>> response = client.Post<GiveOrChangeRequestModel, List<CreatePromotionDto>>(UrlHelper.UrlGetGiveOrChange, requestModel);
 
                     // Unlike SaleOrder, this checks the Successed flag. A failed response is still
                     // returned to the caller.

@@ -16,11 +16,11 @@ namespace Raldalin.RetailPos.Interface
             // Network or parse errors are returned as a failed result instead of being thrown.
             try
             {
-                POSRestClient po = new POSRestClient();
+                POSRestClient client = new POSRestClient();
                 // The list takes no parameters, so an empty query is sent.
                 var dict = new Dictionary<string, string>();
 
-                OperateResult<List<ShoppingGuideListResponseModel>> response = po.Get<List<ShoppingGuideListResponseModel>>(UrlHelper.UrlFindAnyShoppingUser, dict);
+                OperateResult<List<ShoppingGuideListResponseModel>> response = client.Get<List<ShoppingGuideListResponseModel>>(UrlHelper.UrlFindAnyShoppingUser, dict);
                 return response;
             }
             catch (Exception e)
