@@ -53,10 +53,10 @@ namespace Raldalin.RetailPos.Interface
             {
                 // First throws when no province matches, and that lands in the catch below, which
                 // logs and returns an empty list; the null check never sees a miss.
-                var city = AreaDtos.First(t => t.AreaName == province);
-                if (city != null)
+                var provinceArea = AreaDtos.First(t => t.AreaName == province);
+                if (provinceArea != null)
                 {
-                    foreach (AreaDto area in city.ChildItems)
+                    foreach (AreaDto area in provinceArea.ChildItems)
                     {
                         // These three regions are left out of the city list.
                         if (area.AreaName != "香港" && area.AreaName != "台湾" && area.AreaName != "澳门")
@@ -64,7 +64,7 @@ namespace Raldalin.RetailPos.Interface
                     }
                     // Remembers the chosen province so GetCountyByCity can look up its cities; a
                     // county lookup before any province is chosen finds Citys null.
-                    Citys = city;
+                    Citys = provinceArea;
                 }
             }
             catch
@@ -85,10 +85,10 @@ namespace Raldalin.RetailPos.Interface
             try
             {
                 // A city that is not found throws, is logged, and yields an empty county list.
-                var town = childs.First(t => t.AreaName == value);
-                if (town != null)
+                var cityArea = childs.First(t => t.AreaName == value);
+                if (cityArea != null)
                 {
-                    foreach (AreaDto area in town.ChildItems)
+                    foreach (AreaDto area in cityArea.ChildItems)
                     {
                         countys.Add(area.AreaName);
                     }
