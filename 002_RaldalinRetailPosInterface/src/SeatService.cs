@@ -20,8 +20,7 @@ namespace Raldalin.RetailPos.Interface
                 // The REST GET takes string values, so null properties are sent as empty strings
                 // rather than left out.
                 Dictionary<string, string> dictionary = dic.ToDictionary((KeyValuePair<string, object> k) => k.Key, (KeyValuePair<string, object> k) => (k.Value == null) ? "" : k.Value.ToString());
-                OperateResult<PageInfoResponseModel<ProductContainerModel>> query = client.Get<PageInfoResponseModel<ProductContainerModel>>(UrlHelper.UrlProductContainerFindAnyAll, dictionary);
-                return query;
+                return client.Get<PageInfoResponseModel<ProductContainerModel>>(UrlHelper.UrlProductContainerFindAnyAll, dictionary);
             }
             catch (Exception ex)
             {
@@ -33,8 +32,7 @@ namespace Raldalin.RetailPos.Interface
         {
             POSRestClient client = new POSRestClient();
             // The id is sent as the POST body, not as a URL parameter.
-            OperateResult<ProductContainerModel> product = client.Post<long, ProductContainerModel>(UrlHelper.UrlGetProductContainerById, id, null);
-            return product;
+            return client.Post<long, ProductContainerModel>(UrlHelper.UrlGetProductContainerById, id, null);
         }
 
         public OperateResult<object> CreateOrUpdate(CreateContainerRequestModel createContainerRequestModel)
@@ -42,8 +40,7 @@ namespace Raldalin.RetailPos.Interface
             try
             {
                 POSRestClient client = new POSRestClient();
-                OperateResult<object> query = client.Post<CreateContainerRequestModel, object>(UrlHelper.UrlProductContainerCreateOrUpdate, createContainerRequestModel, null);
-                return query;
+                return client.Post<CreateContainerRequestModel, object>(UrlHelper.UrlProductContainerCreateOrUpdate, createContainerRequestModel, null);
             }
             catch (Exception ex)
             {
@@ -55,15 +52,13 @@ namespace Raldalin.RetailPos.Interface
         {
             POSRestClient client = new POSRestClient();
             // Deletion also sends the bare id as the POST body.
-            OperateResult<object> product = client.Post<long, object>(UrlHelper.UrlDeleteContainerById, id, null);
-            return product;
+            return client.Post<long, object>(UrlHelper.UrlDeleteContainerById, id, null);
         }
 
         public OperateResult<object> SetProductContainer(SetProductContainerRequestModel setProductContainerRequestModel)
         {
             POSRestClient client = new POSRestClient();
-            OperateResult<object> product = client.Post<SetProductContainerRequestModel, object>(UrlHelper.UrlSetProductContainer, setProductContainerRequestModel, null);
-            return product;
+            return client.Post<SetProductContainerRequestModel, object>(UrlHelper.UrlSetProductContainer, setProductContainerRequestModel, null);
         }
     }
 
