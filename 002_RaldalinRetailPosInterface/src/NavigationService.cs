@@ -50,14 +50,14 @@ namespace Raldalin.RetailPos.Interface
                 {
                     if (lazyViews.ContainsKey(item.Name))
                     {
-                        var myList = lazyViews[item.Name];
+                        var queuedViews = lazyViews[item.Name];
 
-                        if (myList != null && myList.Count > 0)
+                        if (queuedViews != null && queuedViews.Count > 0)
                         {
                             // The queued entries are the RegionView objects stored by
                             // NavigateToPage. Dynamic dispatch picks the matching generic GetView
                             // overload for each one.
-                            foreach (dynamic t in myList)
+                            foreach (dynamic t in queuedViews)
                             {
 
                                 var view = GetView(t);
@@ -68,7 +68,7 @@ namespace Raldalin.RetailPos.Interface
 
                                 }
                             }
-                            myList = null;
+                            queuedViews = null;
                         }
 
                     }
@@ -304,11 +304,11 @@ namespace Raldalin.RetailPos.Interface
         /// <returns></returns>
         public object[] GetPage<TPage>()  where TPage : FrameworkElement
         {
-            System.Type type1 = typeof(TPage);
+            Type pageType = typeof(TPage);
             // The method is invoked with a null target, so GetViews must be static and
             // parameterless, and it must return object[]. If the page type lacks it, an exception
             // is thrown.
-            System.Reflection.MethodInfo method = type1.GetMethod("GetViews");
+            System.Reflection.MethodInfo method = pageType.GetMethod("GetViews");
 
             if (method != null)
             {
@@ -331,10 +331,10 @@ namespace Raldalin.RetailPos.Interface
         /// <returns></returns>
         public dynamic GetPageCurrentView<TPage>() where TPage : FrameworkElement
         {
-            System.Type type1 = typeof(TPage);
+            Type pageType = typeof(TPage);
 
             //反射方式获取视图 是否为当前视图
-            System.Reflection.MethodInfo method = type1.GetMethod("CurrentView");
+            System.Reflection.MethodInfo method = pageType.GetMethod("CurrentView");
 
             if (method != null)
             {
