@@ -117,8 +117,7 @@ namespace Raldalin.RetailPos.Interface
             // "not a hotkey".
             Key findKey = Keys.Where(d =>
             {
-                var key1 = d;
-                return key1.Equals(key);
+                return d.Equals(key);
             }).FirstOrDefault();
             return findKey != Key.None;
         }
@@ -190,8 +189,7 @@ namespace Raldalin.RetailPos.Interface
 
             Key findKey = Keys.Where(d =>
             {
-                var key1 = d;
-                return key1.Equals(key);
+                return d.Equals(key);
             }).FirstOrDefault();
             return findKey != Key.None;
         }
@@ -219,8 +217,7 @@ namespace Raldalin.RetailPos.Interface
 
             Key findKey = Keys.Where(d =>
             {
-                var key1 = d;
-                return key1.Equals(key);
+                return d.Equals(key);
             }).FirstOrDefault();
             return findKey != Key.None;
         }
