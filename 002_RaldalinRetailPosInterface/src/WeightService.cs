@@ -81,13 +81,13 @@ namespace Raldalin.RetailPos.Interface
         {
             try
             {
-                var ret = Encoding.GetEncoding("utf-8").GetString(buf);
+                var text = Encoding.GetEncoding("utf-8").GetString(buf);
                 decimal weight = 0;
-                MatchCollection mc = Regex.Matches(ret, pat);
-                if (mc.Count > 0)
+                MatchCollection matches = Regex.Matches(text, pat);
+                if (matches.Count > 0)
                 {
                     // If the text does not parse, weight stays 0.
-                    decimal.TryParse(mc[0].Value, out weight);
+                    decimal.TryParse(matches[0].Value, out weight);
                     return weight;
                 }
                 else
@@ -104,15 +104,15 @@ namespace Raldalin.RetailPos.Interface
             WeightInfo weightInfo = new WeightInfo();
             try
             {
-                var ret = Encoding.GetEncoding("utf-8").GetString(buf);
+                var text = Encoding.GetEncoding("utf-8").GetString(buf);
                 decimal weight = 0;
-                MatchCollection mc = Regex.Matches(ret, pat);
-                if (mc.Count > 0)
+                MatchCollection matches = Regex.Matches(text, pat);
+                if (matches.Count > 0)
                 {
-                    decimal.TryParse(mc[0].Value, out weight);
+                    decimal.TryParse(matches[0].Value, out weight);
                     weightInfo.Weight = weight;
                     // Any "S" anywhere in the decoded frame counts as a stable reading.
-                    weightInfo.IsStable = ret.Contains("S");
+                    weightInfo.IsStable = text.Contains("S");
                     weightInfo.IsValid = true;
                     // Status is read from the raw bytes, not from the decoded text.
                     weightInfo.Status = DataConverter.GetWeightStatus(buf);
