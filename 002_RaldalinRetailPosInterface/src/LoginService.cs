@@ -25,8 +25,8 @@ namespace Raldalin.RetailPos.Interface
                 // Picks one of the first four background images on each read; List1 must hold at
                 // least four items.
                 Random random = new Random();
-                int s = random.Next(0, 4);
-                return BackgroundDatas.List1[s];
+                int index = random.Next(0, 4);
+                return BackgroundDatas.List1[index];
             }
         }
 
