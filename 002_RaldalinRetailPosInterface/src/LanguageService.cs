@@ -41,12 +41,12 @@ namespace Raldalin.RetailPos.Interface
 
         public bool SetLanguageResource(LanguageTypes language)
         {
-            ResourceDictionary xml = null;
+            ResourceDictionary dictionary = null;
             try
             {
                 // The enum name forms the file name, e.g. English loads "\Languages\English.xaml".
-                xml = Application.LoadComponent(new Uri(@"\Languages\" + language + ".xaml", UriKind.Relative)) as ResourceDictionary;
-                if (xml != null)
+                dictionary = Application.LoadComponent(new Uri(@"\Languages\" + language + ".xaml", UriKind.Relative)) as ResourceDictionary;
+                if (dictionary != null)
                 {
                     // Assumes the last merged dictionary is the current language, so dictionaries
                     // added after startup would get replaced instead.
@@ -56,7 +56,7 @@ namespace Raldalin.RetailPos.Interface
                         Application.Current.Resources.MergedDictionaries.RemoveAt(i);
                     }
 
-                    Application.Current.Resources.MergedDictionaries.Add(xml);
+                    Application.Current.Resources.MergedDictionaries.Add(dictionary);
                 }
             }
             catch (Exception ex)
@@ -74,10 +74,10 @@ namespace Raldalin.RetailPos.Interface
 
         private void SaveLanguageInfo()
         {
-            XmlLanguageInfo r = new XmlLanguageInfo();
-            r.languageTypes = CurrentLanguage;
-            string s = XmlHelper.ModelToXml(r);
-            XmlHelper.SaveXml(s, PathHelper.PathLanguageInfo);
+            XmlLanguageInfo info = new XmlLanguageInfo();
+            info.languageTypes = CurrentLanguage;
+            string xml = XmlHelper.ModelToXml(info);
+            XmlHelper.SaveXml(xml, PathHelper.PathLanguageInfo);
         }
 
     }
