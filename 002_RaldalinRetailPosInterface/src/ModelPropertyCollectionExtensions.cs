@@ -13,33 +13,33 @@ namespace Raldalin.RetailPos.Interface
 		/// </summary>
 		public static string Format(this IModelPropertyCollection _this, dynamic bindingData, string formatText, string defaultFormatText = null)
 		{
-			string[] strArray = formatText.Split(",".ToArray(), StringSplitOptions.RemoveEmptyEntries);
+			string[] steps = formatText.Split(",".ToArray(), StringSplitOptions.RemoveEmptyEntries);
 			// defaultFormatText, when given, formats the value before the steps in formatText are
 			// applied.
 			string str = (!string.IsNullOrEmpty(defaultFormatText)) ? bindingData.ToString(defaultFormatText) : bindingData.ToString();
 
-			foreach (string sss in strArray)
+			foreach (string step in steps)
 			{
-				if (sss.StartsWith("右长度"))
+				if (step.StartsWith("右长度"))
 				{
 					int length = 0;
-					if (int.TryParse(sss.Replace("右长度", ""), out length))
+					if (int.TryParse(step.Replace("右长度", ""), out length))
 					{
 						// Widths are counted in gb2312 bytes, so a Chinese character takes two
 						// columns and fixed-width receipt columns line up.
 						str = str.PadRightEx(length, ' ', Encoding.GetEncoding("gb2312"));
 					}
 				}
-				else if (sss.StartsWith("左长度"))
+				else if (step.StartsWith("左长度"))
 				{
 					int length = 0;
-					if (int.TryParse(sss.Replace("左长度", ""), out length))
+					if (int.TryParse(step.Replace("左长度", ""), out length))
 					{
 						str = str.PadLeftEx(length, ' ', Encoding.GetEncoding("gb2312"));
 					}
 				}
 				else
-					str = (string)bindingData.ToString(sss);
+					str = bindingData.ToString(step);
 			}
 			return str;
 		}
