@@ -14,12 +14,12 @@ namespace Raldalin.RetailPos.Interface
         {
             var sb = new StringBuilder();
             var type = t.GetType();
-            var Pt = type.GetProperties();
-            for (var i = 0; i < Pt.Length; i++)
+            var properties = type.GetProperties();
+            for (var i = 0; i < properties.Length; i++)
             {
-                if (Pt[i].GetValue(t, null) != null)
+                if (properties[i].GetValue(t, null) != null)
                 {
-                    sb.Append($@"{Pt[i].Name}={Pt[i].GetValue(t, null)}&");
+                    sb.Append($@"{properties[i].Name}={properties[i].GetValue(t, null)}&");
                 }
             }
             var str = sb.ToString();

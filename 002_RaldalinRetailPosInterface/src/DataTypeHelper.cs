@@ -18,18 +18,18 @@ namespace Raldalin.RetailPos.Interface
         public static Dictionary<string, string> ToASCIIDictionary<T>(this T model)
         {
             var result = new Dictionary<string, string>();
-            var pro = typeof(T).GetProperties();//获取T类型中的所有的属性
-            foreach (var p in pro)//遍历每一个属性
+            var properties = typeof(T).GetProperties();//获取T类型中的所有的属性
+            foreach (var p in properties)//遍历每一个属性
             {
                 var attr = p.GetCustomAttributes(typeof(JsonPropertyAttribute), false);
-                var v = p.GetValue(model, null);
+                var propertyValue = p.GetValue(model, null);
                 //属性类型
                 if (p.PropertyType.IsGenericType == false)
                 {
                     if (attr.Length > 0)
                     {
                         var key = ((JsonPropertyAttribute)attr[0]).PropertyName;
-                        var value = v == null ? "" : v.ToString();
+                        var value = propertyValue == null ? "" : propertyValue.ToString();
                         result.Add(key, value);
                     }
                 }

@@ -17,10 +17,10 @@ namespace Raldalin.RetailPos.Interface
 				// The current offset is mapped into viewer space, and the resulting Y is used as
 				// the new scroll offset so the target comes into view.
 				double currentY = scrollViewer.VerticalOffset;
-				Point po1 = new Point(0, currentY);
+				Point currentOffset = new Point(0, currentY);
 				//源到目标坐标转换
-				Point po2 = TargetObject.TransformToVisual(scrollViewer).Transform(po1);
-				scrollViewer.ScrollToVerticalOffset(po2.Y);
+				Point targetOffset = TargetObject.TransformToVisual(scrollViewer).Transform(currentOffset);
+				scrollViewer.ScrollToVerticalOffset(targetOffset.Y);
 			}
 		}
 	}
