@@ -20,7 +20,7 @@ namespace Raldalin.RetailPos.Interface
         private static readonly object locker = new object();
         public static IConnection _connection;
         private static IModel _consumerChannel;
-        public static Timer timer = new System.Timers.Timer();
+        public static Timer timer = new Timer();
 
         #region 属性
 
@@ -36,7 +36,7 @@ namespace Raldalin.RetailPos.Interface
         /// <summary>
         /// Order matters: the connection must exist before CreateConsumerChannel, and the queue is
         /// declared there before it is bound. Any failure here is only logged, and in that case
-        /// RunTimer3 is never reached.
+        /// RunReconnectTimer is never reached.
         /// </summary>
         public static void Initialization()
         {
@@ -109,7 +109,7 @@ namespace Raldalin.RetailPos.Interface
                         _consumerChannel.Dispose();
                     _consumerChannel = CreateConsumerChannel();
                 };
-                RunTimer3();
+                RunReconnectTimer();
             }
             catch (Exception ex)
             {
@@ -155,12 +155,12 @@ namespace Raldalin.RetailPos.Interface
         /// <summary>
         /// 监控队列
         /// </summary>
-        public static void RunTimer3()
+        public static void RunReconnectTimer()
         {
             timer.Enabled = true;                     // 设置是否执行System.Timers.Timer.Elapsed 事件
             // 600000 ms is 10 minutes.
             timer.Interval = 600000;                  // 设置发生的时间的间隔时间 单位是毫秒
-            // Removing before adding keeps a single subscription when RunTimer3 runs more than
+            // Removing before adding keeps a single subscription when RunReconnectTimer runs more than
             // once.
             timer.Elapsed -= HeaderRabbitConnection;  //当前执行的和Elapsed这个事件触发的代码相关联。
             timer.Elapsed += HeaderRabbitConnection;  //当前执行的和Elapsed这个事件触发的代码相关联。
