@@ -15,8 +15,8 @@ namespace Raldalin.RetailPos.Interface
         #endregion Member Variables
         #region Constructor
 
-        public delegate void DoPrintMethod(PrintDialog pdlg, System.Windows.Documents.DocumentPaginator paginator);
-        private static void DoPrint(PrintDialog pdlg, System.Windows.Documents.DocumentPaginator paginator)
+        public delegate void DoPrintMethod(PrintDialog pdlg, DocumentPaginator paginator);
+        private static void DoPrint(PrintDialog pdlg, DocumentPaginator paginator)
         {
             pdlg.PrintDocument(paginator, "Order Document");
         }

@@ -16,7 +16,7 @@ namespace Raldalin.RetailPos.Interface
 			// Configuration is read once, on first use of the class, from Log.config next to the
 			// executable.
 			string logconfigpath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log.config");
-			log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo(logconfigpath));
+			XmlConfigurator.Configure(new FileInfo(logconfigpath));
 			// Errors and debug messages go to two named loggers, so Log.config can route them to
 			// separate outputs.
 			_errLog = LogManager.GetLogger("IPTERR");

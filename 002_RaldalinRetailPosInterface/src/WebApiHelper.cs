@@ -42,7 +42,7 @@ namespace Raldalin.RetailPos.Interface
                 }
                 using (var httpResponse = (HttpWebResponse)httpWebRequest.GetResponse())
                 {
-                    using (var streamReader = new System.IO.StreamReader(httpResponse.GetResponseStream(), System.Text.Encoding.UTF8))
+                    using (var streamReader = new System.IO.StreamReader(httpResponse.GetResponseStream(), Encoding.UTF8))
                     {
                         json = streamReader.ReadToEnd();
                     }
@@ -91,7 +91,7 @@ namespace Raldalin.RetailPos.Interface
             SetHeaderValue(httpWebRequest.Headers, "Authorization", "Bearer " + Api.LoginService.Token);
             using (var httpResponse = (HttpWebResponse)httpWebRequest.GetResponse())
             {
-                using (var streamReader = new System.IO.StreamReader(httpResponse.GetResponseStream(), System.Text.Encoding.UTF8))
+                using (var streamReader = new System.IO.StreamReader(httpResponse.GetResponseStream(), Encoding.UTF8))
                 {
                     json = streamReader.ReadToEnd();
                 }
