@@ -57,14 +57,14 @@ namespace Raldalin.RetailPos.Interface
                             // The queued entries are the RegionView objects stored by
                             // NavigateToPage. Dynamic dispatch picks the matching generic GetView
                             // overload for each one.
-                            foreach (dynamic t in queuedViews)
+                            foreach (dynamic viewInfo in queuedViews)
                             {
 
-                                var view = GetView(t);
+                                var view = GetView(viewInfo);
 
                                 if (view != null)
                                 {
-                                    _regionManager.Regions[t.RegionName].Activate(view);
+                                    _regionManager.Regions[viewInfo.RegionName].Activate(view);
 
                                 }
                             }
@@ -162,38 +162,38 @@ namespace Raldalin.RetailPos.Interface
             // Each element is dispatched at run time to GetView<TView>(RegionView<TView>), so
             // every entry in views must be a RegionView of some FrameworkElement type. Any other
             // object makes the runtime binder throw.
-            foreach (dynamic t in views)
+            foreach (dynamic viewInfo in views)
             {
-                var view = GetView(t);
+                var view = GetView(viewInfo);
                 if (view != null)
                 {
                     // All active views in the region are deactivated first, so the new view ends
                     // up as the only active one there.
-                    foreach (var v in ((IEnumerable<object>)_regionManager.Regions[t.RegionName].ActiveViews).ToList())
+                    foreach (var v in ((IEnumerable<object>)_regionManager.Regions[viewInfo.RegionName].ActiveViews).ToList())
                     {
-                        _regionManager.Regions[t.RegionName].Deactivate(v);
+                        _regionManager.Regions[viewInfo.RegionName].Deactivate(v);
                     }
 
-                    _regionManager.Regions[t.RegionName].Activate(view);
+                    _regionManager.Regions[viewInfo.RegionName].Activate(view);
                 }
                 else
                 { 
                     //如果界面为空，view为null
-                    if (!lazyViews.ContainsKey(t.RegionName))
+                    if (!lazyViews.ContainsKey(viewInfo.RegionName))
                     {
-                        lazyViews.Add(t.RegionName, new List<object>());
+                        lazyViews.Add(viewInfo.RegionName, new List<object>());
                     }
 
-                    if (lazyViews[t.RegionName] == null)
+                    if (lazyViews[viewInfo.RegionName] == null)
                     {
-                        lazyViews[t.RegionName] = new List<object>();
+                        lazyViews[viewInfo.RegionName] = new List<object>();
                     }
 
-                    lazyViews[t.RegionName].Add(t);
+                    lazyViews[viewInfo.RegionName].Add(viewInfo);
 
                 }
 
-                if (currentViewData != null && t.ScreenUri == currentViewData.ScreenUri)
+                if (currentViewData != null && viewInfo.ScreenUri == currentViewData.ScreenUri)
                 {
                     result = view;
                 }
