@@ -50,25 +50,25 @@ namespace Raldalin.RetailPos.Interface
                 {
                     if (lazyViews.ContainsKey(item.Name))
                     {
-                        var myList = lazyViews[item.Name];
+                        var queuedViews = lazyViews[item.Name];
 
-                        if (myList != null && myList.Count > 0)
+                        if (queuedViews != null && queuedViews.Count > 0)
                         {
                             // The queued entries are the RegionView objects stored by
                             // NavigateToPage. Dynamic dispatch picks the matching generic GetView
                             // overload for each one.
-                            foreach (dynamic t in myList)
+                            foreach (dynamic viewInfo in queuedViews)
                             {
 
-                                var view = GetView(t);
+                                var view = GetView(viewInfo);
 
                                 if (view != null)
                                 {
-                                    _regionManager.Regions[t.RegionName].Activate(view);
+                                    _regionManager.Regions[viewInfo.RegionName].Activate(view);
 
                                 }
                             }
-                            myList = null;
+                            queuedViews = null;
                         }
 
                     }
@@ -162,38 +162,38 @@ namespace Raldalin.RetailPos.Interface
             // Each element is dispatched at run time to GetView<TView>(RegionView<TView>), so
             // every entry in views must be a RegionView of some FrameworkElement type. Any other
             // object makes the runtime binder throw.
-            foreach (dynamic t in views)
+            foreach (dynamic viewInfo in views)
             {
-                var view = GetView(t);
+                var view = GetView(viewInfo);
                 if (view != null)
                 {
                     // All active views in the region are deactivated first, so the new view ends
                     // up as the only active one there.
-                    foreach (var v in ((IEnumerable<object>)_regionManager.Regions[t.RegionName].ActiveViews).ToList())
+                    foreach (var v in ((IEnumerable<object>)_regionManager.Regions[viewInfo.RegionName].ActiveViews).ToList())
                     {
-                        _regionManager.Regions[t.RegionName].Deactivate(v);
+                        _regionManager.Regions[viewInfo.RegionName].Deactivate(v);
                     }
 
-                    _regionManager.Regions[t.RegionName].Activate(view);
+                    _regionManager.Regions[viewInfo.RegionName].Activate(view);
                 }
                 else
                 { 
                     //如果界面为空，view为null
-                    if (!lazyViews.ContainsKey(t.RegionName))
+                    if (!lazyViews.ContainsKey(viewInfo.RegionName))
                     {
-                        lazyViews.Add(t.RegionName, new List<object>());
+                        lazyViews.Add(viewInfo.RegionName, new List<object>());
                     }
 
-                    if (lazyViews[t.RegionName] == null)
+                    if (lazyViews[viewInfo.RegionName] == null)
                     {
-                        lazyViews[t.RegionName] = new List<object>();
+                        lazyViews[viewInfo.RegionName] = new List<object>();
                     }
 
-                    lazyViews[t.RegionName].Add(t);
+                    lazyViews[viewInfo.RegionName].Add(viewInfo);
 
                 }
 
-                if (currentViewData != null && t.ScreenUri == currentViewData.ScreenUri)
+                if (currentViewData != null && viewInfo.ScreenUri == currentViewData.ScreenUri)
                 {
                     result = view;
                 }
@@ -304,11 +304,11 @@ namespace Raldalin.RetailPos.Interface
         /// <returns></returns>
         public object[] GetPage<TPage>()  where TPage : FrameworkElement
         {
-            System.Type type1 = typeof(TPage);
+            Type pageType = typeof(TPage);
             // The method is invoked with a null target, so GetViews must be static and
             // parameterless, and it must return object[]. If the page type lacks it, an exception
             // is thrown.
-            System.Reflection.MethodInfo method = type1.GetMethod("GetViews");
+            System.Reflection.MethodInfo method = pageType.GetMethod("GetViews");
 
             if (method != null)
             {
@@ -331,10 +331,10 @@ namespace Raldalin.RetailPos.Interface
         /// <returns></returns>
         public dynamic GetPageCurrentView<TPage>() where TPage : FrameworkElement
         {
-            System.Type type1 = typeof(TPage);
+            Type pageType = typeof(TPage);
 
             //反射方式获取视图 是否为当前视图
-            System.Reflection.MethodInfo method = type1.GetMethod("CurrentView");
+            System.Reflection.MethodInfo method = pageType.GetMethod("CurrentView");
 
             if (method != null)
             {
