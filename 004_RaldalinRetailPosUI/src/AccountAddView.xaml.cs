@@ -76,8 +76,8 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         public static object CurrentView()
         {
-            MethodBase mb = new StackTrace().GetFrame(1).GetMethod();
-            return new RegionView<AccountAddView>("PayContent", mb.ReflectedType.Name);
+            MethodBase method = new StackTrace().GetFrame(1).GetMethod();
+            return new RegionView<AccountAddView>("PayContent", method.ReflectedType.Name);
         }
 
         #endregion
@@ -108,16 +108,16 @@ namespace Raldalin.RetailPos.UI
            
             // Role ids: 1 when IsBoss, 4 when IsSale, 2 when IsCashier, 3 when IsKeeper; with no
             // box ticked the list is empty.
-            List<string > list=new List<string>();
+            List<string > roleIds=new List<string>();
             if (IsBoss)
-                list.Add("1");
+                roleIds.Add("1");
             if (IsSale)
-                list.Add("4");
+                roleIds.Add("4");
             if (IsCashier)
-                list.Add("2");
+                roleIds.Add("2");
             if (IsKeeper)
-                list.Add("3");
-            info.storeRoleIds = Formater.GetListString(list);
+                roleIds.Add("3");
+            info.storeRoleIds = Formater.GetListString(roleIds);
 
             var result = Api.AccountService.CreateUserInfo(info);
             if (result.Successed)

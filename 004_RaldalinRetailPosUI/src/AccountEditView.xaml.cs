@@ -143,14 +143,14 @@ namespace Raldalin.RetailPos.UI
             // save still leaves the changed name, roles and state in memory.
             var model = Api.AccountService.CurrentUsersInfo;
             model.userName = User;
-            var temp = new List<string>();
+            var roleIds = new List<string>();
             // Role ids: 1 shop manager, 2 cashier, 3 stock keeper, 4 sales guide. The order they
             // are added here (1, 4, 2, 3) is the order they are sent.
-            if (IsBoss) temp.Add("1");
-            if (IsSale) temp.Add("4");
-            if (IsCashier) temp.Add("2");
-            if (IsKeeper) temp.Add("3");
-            model.storeRoleIds = Formater.GetListString(temp);
+            if (IsBoss) roleIds.Add("1");
+            if (IsSale) roleIds.Add("4");
+            if (IsCashier) roleIds.Add("2");
+            if (IsKeeper) roleIds.Add("3");
+            model.storeRoleIds = Formater.GetListString(roleIds);
             // If no status radio is checked, the state from the loaded model is kept. If more than
             // one is checked, the last check wins.
             if (IsNormal) model.state = 1;

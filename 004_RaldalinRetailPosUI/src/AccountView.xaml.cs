@@ -99,12 +99,12 @@ namespace Raldalin.RetailPos.UI
                         LastLoginTime = item.lastLoginTime,
                         Status = Raldalin.RetailPos.Interface.DataConverter.Int2UserState(item.state)
                     };
-                    var temp = new List<string>();
-                    if (innerView.IsBoss) temp.Add("店长");
-                    if (innerView.IsSale) temp.Add("导购员");
-                    if (innerView.IsKeeper) temp.Add("仓管员");
-                    if (innerView.IsCashier) temp.Add("收银员");
-                    innerView.Role = Formater.GetListString(temp);
+                    var roleNames = new List<string>();
+                    if (innerView.IsBoss) roleNames.Add("店长");
+                    if (innerView.IsSale) roleNames.Add("导购员");
+                    if (innerView.IsKeeper) roleNames.Add("仓管员");
+                    if (innerView.IsCashier) roleNames.Add("收银员");
+                    innerView.Role = Formater.GetListString(roleNames);
                     StackResult.Children.Add(innerView);
                 }
                 // The pager is hidden when the results fit on one page, for example a PageCount of

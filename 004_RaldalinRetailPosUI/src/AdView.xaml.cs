@@ -32,12 +32,12 @@ namespace Raldalin.RetailPos.UI
                 switch (InfoType)
                 {
                     case SecondType.Cart:
-                        var rect = Api.SecondScreenService.Info;
-                        ImageCart.Source = rect.BmpSource;
-                        BillInfo.OriginalPrice = rect.OriginalPrice;
-                        BillInfo.FinalPrice = rect.FinalPrice;
-                        BillInfo.DiscountPrice = rect.DiscountPrice;
-                        BillInfo.Qty = rect.Qty;
+                        var cart = Api.SecondScreenService.Info;
+                        ImageCart.Source = cart.BmpSource;
+                        BillInfo.OriginalPrice = cart.OriginalPrice;
+                        BillInfo.FinalPrice = cart.FinalPrice;
+                        BillInfo.DiscountPrice = cart.DiscountPrice;
+                        BillInfo.Qty = cart.Qty;
                         break;
                     case SecondType.Paying:
                         // The view is hidden while the payment figures are copied and then shown
@@ -82,7 +82,7 @@ namespace Raldalin.RetailPos.UI
 
         public void GetLocalImages()
         {
-            var files = PathHelper.AdFolder;
+            var folder = PathHelper.AdFolder;
         }
 
     }

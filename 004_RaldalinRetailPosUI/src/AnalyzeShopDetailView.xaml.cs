@@ -84,14 +84,14 @@ namespace Raldalin.RetailPos.UI
 
             // Requests only the first page of normal sales for the logged-in user's store,
             // starting at BeginDate.
-            GetSaleOrderReportRequestModel info = new GetSaleOrderReportRequestModel
+            GetSaleOrderReportRequestModel request = new GetSaleOrderReportRequestModel
             {
                 Page = 1,
                 StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
                 SaleType = EOrderSaleType.Retail,
                 StartTime = this.BeginDate
             };
-            var rs = Api.AnalyzeService.GetSaleOrderReportDetail(info);
+            var rs = Api.AnalyzeService.GetSaleOrderReportDetail(request);
             if (rs != null && rs.Successed)
             {
                 Info = rs.Data;
@@ -107,23 +107,23 @@ namespace Raldalin.RetailPos.UI
                         // Amounts use two decimals, so 12.5 shows as "12.50".
                         if (item.RealityNum > 0)
                         {
-                            PayWayReceiptItem sPItem = new PayWayReceiptItem
+                            PayWayReceiptItem paymentItem = new PayWayReceiptItem
                             {
                                 PayWayName = item.PayWayName,
                                 TotalAmount = item.RealityAmount.ToString("F2"),
                                 TotalCount = item.RealityNum.ToString()
                             };
-                            StackPayment.Children.Add(sPItem);
+                            StackPayment.Children.Add(paymentItem);
                         }
                         if (item.RefundNum > 0)
                         {
-                            PayWayReceiptItem sRItem = new PayWayReceiptItem
+                            PayWayReceiptItem refundItem = new PayWayReceiptItem
                             {
                                 PayWayName = item.PayWayName,
                                 TotalAmount = item.RefundAmount.ToString("F2"),
                                 TotalCount = item.RefundNum.ToString()
                             };
-                            StackRefund.Children.Add(sRItem);
+                            StackRefund.Children.Add(refundItem);
                         }
                     }
 

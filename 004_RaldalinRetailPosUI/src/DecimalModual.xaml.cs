@@ -60,7 +60,7 @@ namespace Raldalin.RetailPos.UI
 
             // Read before the character is inserted, so the checks below see the text as it was.
             string oldText = TbMoney.Text;
-            string selStr = TbMoney.SelectedText;
+            string selectedText = TbMoney.SelectedText;
 
             //检测输入字符合法性
             e.Handled = RegexHelper.IsMatchDecimal(e.Text, oldText);
@@ -68,7 +68,7 @@ namespace Raldalin.RetailPos.UI
             if (!e.Handled)
             {
                 //当前选择存在文字选择，决定进行替换
-                if (selStr.Length > 0) return;
+                if (selectedText.Length > 0) return;
 
                 //获取小数点后面的数据
                 string digitStr = "";
@@ -100,7 +100,7 @@ namespace Raldalin.RetailPos.UI
                 }
 
                 //输入的是.时,如果当前为空或全部被选中，不允许输入小数点
-                if ((oldText.Length < 1 || oldText == selStr) && e.Text == ".") { e.Handled = true; }
+                if ((oldText.Length < 1 || oldText == selectedText) && e.Text == ".") { e.Handled = true; }
             }
         }
 
@@ -123,27 +123,27 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                string tRes = TbMoney.Text;
-                if (tRes.EndsWith("."))
+                string text = TbMoney.Text;
+                if (text.EndsWith("."))
                 {
-                    tRes.Replace(".", "");
+                    text.Replace(".", "");
                     TbMoney.Select(TbMoney.Text.Length, 0);
                 }
 
                 // Only a point followed by one character is padded, e.g. ".5" gives Amount "0.5".
-                if (tRes.StartsWith(".") && tRes.Length == 2)
+                if (text.StartsWith(".") && text.Length == 2)
                 {
-                    Amount = "0" + tRes;
+                    Amount = "0" + text;
                     TbMoney.Select(TbMoney.Text.Length, 0);
                 }
 
-                if (tRes == " " || tRes == "" || tRes == ".") tRes = "0";
+                if (text == " " || text == "" || text == ".") text = "0";
 
                 try
                 {
                     // Text that is not a number leaves Money at its previous value, and
                     // ValueChanged still fires with that value.
-                    Money = Convert.ToDecimal(tRes);
+                    Money = Convert.ToDecimal(text);
                 }
                 catch
                 { }

@@ -165,13 +165,13 @@ namespace Raldalin.RetailPos.UI
                         // only runs when the variant page confirms a choice.
                         MultiSpecView multiSpecView = Api.NavService.NavigateToPage<MultiSpecView>();
                         multiSpecView.Set(ProductInfo);
-                        multiSpecView.multiSpec_CallBack = o =>
+                        multiSpecView.multiSpec_CallBack = cartItem =>
                         {
-                            Api.ShoppingCartService.AddShoppingCartItem(o);
+                            Api.ShoppingCartService.AddShoppingCartItem(cartItem);
                             // Unlike the price path, adding a chosen variant also moves on to
                             // PayNullView.
                             Api.NavService.NavigateToPage<PayNullView>();
-                            item_CallBack?.Invoke(o.ProductSkuId);
+                            item_CallBack?.Invoke(cartItem.ProductSkuId);
                         };
                         break;
                     case ESkuType.SingleSkuWithoutPrice:
@@ -179,10 +179,10 @@ namespace Raldalin.RetailPos.UI
                         // item_CallBack fires then, not on this tap.
                         var changePriceView = Api.NavService.NavigateToPage<PriceChangeView>();
                         changePriceView.Set(ProductInfo);
-                        changePriceView.ChangePrice_CallBack = o =>
+                        changePriceView.ChangePrice_CallBack = priceItem =>
                         {
-                            Api.ShoppingCartService.AddShoppingCartItem(o);
-                            item_CallBack?.Invoke(o.ProductSkuId);
+                            Api.ShoppingCartService.AddShoppingCartItem(priceItem);
+                            item_CallBack?.Invoke(priceItem.ProductSkuId);
                         };
                         break;
                     // Any other SKU type ignores the tap.
@@ -199,10 +199,10 @@ namespace Raldalin.RetailPos.UI
                 {
                     var changePriceView = Api.NavService.NavigateToPage<PriceChangeView>();
                     changePriceView.Set(ProductSkuInfo);
-                    changePriceView.ChangePrice_CallBack = o =>
+                    changePriceView.ChangePrice_CallBack = priceItem =>
                     {
-                        Api.ShoppingCartService.AddShoppingCartItem(o);
-                        item_CallBack?.Invoke(o.ProductSkuId);
+                        Api.ShoppingCartService.AddShoppingCartItem(priceItem);
+                        item_CallBack?.Invoke(priceItem.ProductSkuId);
 
                     };
                 }

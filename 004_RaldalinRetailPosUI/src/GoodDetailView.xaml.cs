@@ -246,8 +246,8 @@ namespace Raldalin.RetailPos.UI
         {
             // Frame 1 is the caller, so the region view's name comes from the class that called
             // CurrentView, not from this method.
-            var model = new System.Diagnostics.StackTrace().GetFrame(1).GetMethod();
-            return new RegionView<GoodDetailView>("PayContent", model.ReflectedType.Name) ;
+            var method = new System.Diagnostics.StackTrace().GetFrame(1).GetMethod();
+            return new RegionView<GoodDetailView>("PayContent", method.ReflectedType.Name) ;
         }
         #endregion
 

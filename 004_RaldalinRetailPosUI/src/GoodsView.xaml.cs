@@ -176,8 +176,8 @@ namespace Raldalin.RetailPos.UI
 
         public static object CurrentView()
         {
-            var model = new System.Diagnostics.StackTrace().GetFrame(1).GetMethod();
-            return new RegionView<GoodsView>("MainContent", model.ReflectedType.Name);
+            var method = new System.Diagnostics.StackTrace().GetFrame(1).GetMethod();
+            return new RegionView<GoodsView>("MainContent", method.ReflectedType.Name);
         }
         #endregion
 
@@ -278,9 +278,9 @@ namespace Raldalin.RetailPos.UI
                         //生成子项
                         foreach (GetPageListResponseModel model in result.Data.Data)
                         {
-                            GoodManagerItem item1 = new GoodManagerItem(model);
-                            item1.SelectClick += ClickSubCb;
-                            StackResult.Children.Add(item1);
+                            GoodManagerItem row = new GoodManagerItem(model);
+                            row.SelectClick += ClickSubCb;
+                            StackResult.Children.Add(row);
                         }
 
                         // The pager is rebuilt from the server's page data, so its page index

@@ -23,9 +23,9 @@ namespace Raldalin.RetailPos.UI
             {
                 // Centres the keyboard horizontally on a 1366 by 768 design surface and sits it 14
                 // units above the bottom, e.g. width 1000 gives a left margin of 183.
-                double w = (1366d - this.ActualWidth) / 2;
-                double h = 768d - this.ActualHeight - 14;
-                Margin = new Thickness(w, h, 0, 0);
+                double left = (1366d - this.ActualWidth) / 2;
+                double top = 768d - this.ActualHeight - 14;
+                Margin = new Thickness(left, top, 0, 0);
             };
         }
 
@@ -62,9 +62,9 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         private void Uc_MouseMove(object sender, MouseEventArgs e)
         {
-            System.Drawing.Point p1 = System.Windows.Forms.Cursor.Position;
-            double left = p1.X * 1366 / ScreenPara.ViewBoxWidth;
-            double top = p1.Y * 768 / ScreenPara.ViewBoxHeight;
+            System.Drawing.Point cursor = System.Windows.Forms.Cursor.Position;
+            double left = cursor.X * 1366 / ScreenPara.ViewBoxWidth;
+            double top = cursor.Y * 768 / ScreenPara.ViewBoxHeight;
             // Dragging only starts from the top 32 units and left 600 units of the control, which
             // act as the title bar.
             if (Mouse.GetPosition(this).Y < 32 && Mouse.GetPosition(this).X < 600)

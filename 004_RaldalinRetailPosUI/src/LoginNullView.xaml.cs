@@ -25,12 +25,12 @@ namespace Raldalin.RetailPos.UI
 
         public static object CurrentView()
         {
-            StackTrace st = new StackTrace();
+            StackTrace trace = new StackTrace();
             // Frame 1 is the calling method, so the view is named after the caller's type; from
             // GetViews that name is LoginNullView.
-            StackFrame stf = st.GetFrame(1);
-            MethodBase mb = stf.GetMethod();
-            return new RegionView<LoginNullView>(Regions.LoginContent,mb.ReflectedType.Name);
+            StackFrame frame = trace.GetFrame(1);
+            MethodBase method = frame.GetMethod();
+            return new RegionView<LoginNullView>(Regions.LoginContent,method.ReflectedType.Name);
         }
     }
 }

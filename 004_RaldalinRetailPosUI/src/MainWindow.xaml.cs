@@ -42,10 +42,10 @@ namespace Raldalin.RetailPos.UI
             {
                 if (Api.SecondScreenService.ScreenType == CustomerScreenType.SecondScreenForCustomer)
                 {
-                    var uc = Application.Current.Properties["SecondWindow"] as Window;
-                    if (uc != null)
+                    var secondWindow = Application.Current.Properties["SecondWindow"] as Window;
+                    if (secondWindow != null)
                     {
-                        uc.Show();
+                        secondWindow.Show();
                         Application.Current.MainWindow.Activate();
                     }
                 }

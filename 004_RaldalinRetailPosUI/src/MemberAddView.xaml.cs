@@ -171,10 +171,10 @@ namespace Raldalin.RetailPos.UI
             if (result != null && result.Successed)
             {
                 //提示消息
-                bool? isRe = MessageCenter.ShowMessage(NoticeDatas.TipMemberAddSucceed);
+                bool? bindCard = MessageCenter.ShowMessage(NoticeDatas.TipMemberAddSucceed);
                 // ShowMessage returns a nullable bool, so only an explicit true goes to card
                 // binding; false or null both return to the empty pay page.
-                if (isRe==true)
+                if (bindCard==true)
                 {
                     // Data is the new member's id: the card is bound to that member.
                     Api.MemberService.FindMemberById(long.Parse(result.Data));
@@ -220,14 +220,14 @@ namespace Raldalin.RetailPos.UI
                         VerificationType = EMobileVerificationType.AddMember,
                         Mobile = Tel
                     };
-                    var re = Api.MemberService.SendValidateCode(postMobileModel);
-                    if (re.Successed)
+                    var sendResult = Api.MemberService.SendValidateCode(postMobileModel);
+                    if (sendResult.Successed)
                     {
                         Message = "验证码发送成功！";
                     }
                     else
                     {
-                        Message = re.Message;
+                        Message = sendResult.Message;
                     }
                 }
                 else

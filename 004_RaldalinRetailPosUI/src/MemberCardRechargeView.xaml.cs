@@ -250,8 +250,8 @@ namespace Raldalin.RetailPos.UI
             request.RechargeActivityNo = RechargeActivityNo;
             // The bonus is not part of the order request, so it is handed to the payment view on
             // its own after navigating there.
-            var v = NavService.NavigateToPage<PayRechargeView>();
-            v.Set(request, DiscountMoney);
+            var payView = NavService.NavigateToPage<PayRechargeView>();
+            payView.Set(request, DiscountMoney);
         }
 
 

@@ -193,8 +193,8 @@ namespace Raldalin.RetailPos.UI
                 {
                     foreach (var item in rechargeData.Data.Data)
                     {
-                        MemberRechargeTabItem dd = new MemberRechargeTabItem(item);
-                        StackCharge.Children.Add(dd);
+                        MemberRechargeTabItem row = new MemberRechargeTabItem(item);
+                        StackCharge.Children.Add(row);
                     }
                     // The pager shows only when there are at least two pages. For example, 20
                     // records at 9 per page give 3 pages.
@@ -231,8 +231,8 @@ namespace Raldalin.RetailPos.UI
                         // page can show fewer than 9 rows while the total still includes them.
                         if (item.State == EOrderState.Cancel)
                             continue;
-                        MemberDealTabItem dd = new MemberDealTabItem(item);
-                        StackDeal.Children.Add(dd);
+                        MemberDealTabItem row = new MemberDealTabItem(item);
+                        StackDeal.Children.Add(row);
                     }
                     memberPageInfo.Visibility = orderListInfo.Data.PageCount >= 2 ? Visibility.Visible : Visibility.Collapsed;
                     memberPageInfo.ResetPage(orderListInfo.Data.PageSize, orderListInfo.Data.Page, orderListInfo.Data.TotalCount);
@@ -262,8 +262,8 @@ namespace Raldalin.RetailPos.UI
                 {
                     foreach (var item in cResult.Data.Data)
                     {
-                        MemberVoucherTabItem dd = new MemberVoucherTabItem(item);
-                        StackVoucher.Children.Add(dd);
+                        MemberVoucherTabItem row = new MemberVoucherTabItem(item);
+                        StackVoucher.Children.Add(row);
                     }
                     memberPageInfo.Visibility = cResult.Data.PageCount >= 2 ? Visibility.Visible : Visibility.Collapsed;
                     memberPageInfo.ResetPage(cResult.Data.PageSize, cResult.Data.Page, cResult.Data.TotalCount);
@@ -295,8 +295,8 @@ namespace Raldalin.RetailPos.UI
                 {
                     foreach (var item in cResult.Data.Data)
                     {
-                        MemberCardTabItem dd = new MemberCardTabItem(item);
-                        StackCard.Children.Add(dd);
+                        MemberCardTabItem row = new MemberCardTabItem(item);
+                        StackCard.Children.Add(row);
                     }
                     memberPageInfo.Visibility = cResult.Data.PageCount >= 2 ? Visibility.Visible : Visibility.Collapsed;
                     memberPageInfo.ResetPage(cResult.Data.PageSize, cResult.Data.Page, cResult.Data.TotalCount);

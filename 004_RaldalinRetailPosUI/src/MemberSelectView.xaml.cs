@@ -123,16 +123,16 @@ namespace Raldalin.RetailPos.UI
                 FindMemberByKeyWordRequestModel request = new FindMemberByKeyWordRequestModel();
                 request.CompanyId = Api.LoginService.CurrentLoginUserInfo.CompanyId;
                 request.KeyWord = Keyword;
-                var r = Api.MemberService.FindMemberByKeyWord(request);
+                var result = Api.MemberService.FindMemberByKeyWord(request);
                 // There are three outcomes. A found member opens MemberDetailView with the data.
                 // Success without data shows the not-found text. A null or failed result shows the
                 // service message, or nothing.
-                if (r != null && r.Successed)
+                if (result != null && result.Successed)
                 {
-                    if (r.Data != null)
+                    if (result.Data != null)
                     {
                         var page = NavService.NavigateToPage<MemberDetailView>();
-                        page.Set(r.Data);
+                        page.Set(result.Data);
 
                     }
                     else
@@ -142,7 +142,7 @@ namespace Raldalin.RetailPos.UI
                 }
                 else
                 {
-                    Message = r?.Message ?? "";
+                    Message = result?.Message ?? "";
                 }
             }
         }

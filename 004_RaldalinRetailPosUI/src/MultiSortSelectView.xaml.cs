@@ -45,20 +45,20 @@ namespace Raldalin.RetailPos.UI
         /// Rebuilds the list from scratch; an empty list leaves the panel empty, and each row
         /// passes its detail back through Add_Click.
         /// </summary>
-        public void Set(List<StockTakingDetail> lst)
+        public void Set(List<StockTakingDetail> details)
         {
             CatalogPanel.Children.Clear();
 
-            foreach (var l in lst)
+            foreach (var detail in details)
             {
                 var commodity = new SortCodeItem
                 {
-                    GoodName = l.productName,
-                    GoodCode = l.barCode,
-                    UnitPrice = l.sysPrice,
-                    Unit = l.unit,
-                    Spec = l.productSkuName,
-                    ProductInfo = l
+                    GoodName = detail.productName,
+                    GoodCode = detail.barCode,
+                    UnitPrice = detail.sysPrice,
+                    Unit = detail.unit,
+                    Spec = detail.productSkuName,
+                    ProductInfo = detail
                 };
                 commodity.AddClick += Add_Click;
                 CatalogPanel.Children.Add(commodity);
@@ -92,16 +92,16 @@ namespace Raldalin.RetailPos.UI
         {
             CatalogPanel.Children.Clear();
 
-            foreach (var l in Api.SortService.ListStockTakingDetails)
+            foreach (var detail in Api.SortService.ListStockTakingDetails)
             {
                 var commodity = new SortCodeItem
                 {
-                    GoodName = l.productName,
-                    GoodCode = l.barCode,
-                    UnitPrice = l.sysPrice,
-                    Unit = l.unit,
-                    Spec = l.productSkuName,
-                    ProductInfo = l
+                    GoodName = detail.productName,
+                    GoodCode = detail.barCode,
+                    UnitPrice = detail.sysPrice,
+                    Unit = detail.unit,
+                    Spec = detail.productSkuName,
+                    ProductInfo = detail
                 };
 
                 commodity.AddClick += Add_Click;

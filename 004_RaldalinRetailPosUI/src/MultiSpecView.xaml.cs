@@ -15,7 +15,7 @@ namespace Raldalin.RetailPos.UI
     /// </summary>
     public partial class MultiSpecView : UserControl
     {
-        ProductModel viewModel = new ProductModel();
+        ProductModel product = new ProductModel();
         /// <summary>
         /// Maps each option group's AnotherName to the chosen SpecItem, or to null until one is
         /// chosen.
@@ -127,7 +127,7 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         public void Init()
         {
-            viewModel = new ProductModel();
+            product = new ProductModel();
             Dic = new Dictionary<string, SpecItem>();
             productSkuModel = new ProductSkuModel();
             SpecIds = "";
@@ -138,7 +138,7 @@ namespace Raldalin.RetailPos.UI
 
             Init();
 
-            viewModel = productModel;
+            product = productModel;
             SpecTitle = "";
             GoodImage = ImageHelper.GetRemoteImage(productModel.ImageUrl);
             GoodName = productModel.ProductName;
@@ -156,13 +156,13 @@ namespace Raldalin.RetailPos.UI
             {
                 var list = new List<SpecInfo>();
 
-                foreach (var item1 in item.SpecificationVals)
+                foreach (var specValue in item.SpecificationVals)
                 {
                     var info = new SpecInfo()
                     {
 
-                        Tip = item1.Name,
-                        Id = item1.Id.ToString()
+                        Tip = specValue.Name,
+                        Id = specValue.Id.ToString()
 
                     };
                     list.Add(info);
@@ -241,7 +241,7 @@ namespace Raldalin.RetailPos.UI
                 var flag = MessageCenter.ShowMessage(NoticeDatas.TipSelectSpec);
                 return;
             }
-            if (!(SpecIds.Split(',').Count() == viewModel.ProductProductSpecifications.Count()))
+            if (!(SpecIds.Split(',').Count() == product.ProductProductSpecifications.Count()))
             {
                 var flag = MessageCenter.ShowMessage(NoticeDatas.TipSelectSpec);
                 return;
@@ -304,9 +304,9 @@ namespace Raldalin.RetailPos.UI
             SpecIds = keyId.Substring(0, keyId.Length - 1);
 
             // The SKU is looked up only once every group has a choice.
-            if (SpecIds.Split(',').Count() == viewModel.ProductProductSpecifications.Count())
+            if (SpecIds.Split(',').Count() == product.ProductProductSpecifications.Count())
             {
-                var skumodel = viewModel.ProductSkus.Where(o => o.SkuPropertyValId == SpecIds).FirstOrDefault();
+                var skumodel = product.ProductSkus.Where(o => o.SkuPropertyValId == SpecIds).FirstOrDefault();
                 productSkuModel = skumodel;
                 // With no matching SKU, productSkuModel becomes null so Add refuses, and price,
                 // stock and image keep their earlier values.

@@ -161,18 +161,18 @@ namespace Raldalin.RetailPos.UI
             {
                 // The typed value is on a ten-point scale, so dividing by ten gives the
                 // multiplier: "8.5" gives 0.85, and an original of 120.00 becomes 102.00.
-                decimal p = Convert.ToDecimal(TbPercent.Text) / 10;
+                decimal rate = Convert.ToDecimal(TbPercent.Text) / 10;
                 // Anything above 10 is reset to 10, meaning no discount, and the price is left
                 // unchanged on this pass; the text change raises this handler again and recomputes
                 // with 10.
-                if (p > 1)
+                if (rate > 1)
                 {
                     TbPercent.Text = "10";
-                    p = 1;
+                    rate = 1;
                     TbPercent.SelectAll();
                     return;
                 }
-                DiscountPrice = Math.Round(OriginalPrice * p, 2);
+                DiscountPrice = Math.Round(OriginalPrice * rate, 2);
                 MoneyDecimal.Amount = DiscountPrice.ToString();
             }
             catch
@@ -221,10 +221,10 @@ namespace Raldalin.RetailPos.UI
         {
             try
             {
-                decimal p = Convert.ToDecimal(TbPercent.Text) / 10;
+                decimal rate = Convert.ToDecimal(TbPercent.Text) / 10;
                 // When the price no longer matches the percentage, the cashier typed a price by
                 // hand, so the percentage is cleared.
-                if (DiscountPrice != Math.Round(OriginalPrice * p, 2))
+                if (DiscountPrice != Math.Round(OriginalPrice * rate, 2))
                 {
                     Percent = "";
                 }
