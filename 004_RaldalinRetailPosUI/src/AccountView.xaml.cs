@@ -97,7 +97,7 @@ namespace Raldalin.RetailPos.UI
                         IsSale = item.storeRoleIds.Contains("4"),
                         Account = item.mobile,
                         LastLoginTime = item.lastLoginTime,
-                        Status = Raldalin.RetailPos.Interface.DataConverter.Int2UserState(item.state)
+                        Status = DataConverter.Int2UserState(item.state)
                     };
                     var roleNames = new List<string>();
                     if (innerView.IsBoss) roleNames.Add("店长");

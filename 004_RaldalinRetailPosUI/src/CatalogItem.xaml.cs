@@ -157,7 +157,7 @@ namespace Raldalin.RetailPos.UI
                     case ESkuType.SingleSku:
                         // The weighing dialog opens only while the scale service is on. Otherwise
                         // a weighed item is added as quantity 1, like a normal item.
-                        if (ProductInfo.ProductType == Common.EProductType.Weighting &&
+                        if (ProductInfo.ProductType == EProductType.Weighting &&
                             Api.WeightService.IsOn)
                         {
                             WeightGoodView weight = NavService.NavigateToPage<WeightGoodView>();
@@ -236,7 +236,7 @@ namespace Raldalin.RetailPos.UI
                     return;
                 }
 
-                if (ProductSkuInfo.ProductType == Common.EProductType.Weighting &&
+                if (ProductSkuInfo.ProductType == EProductType.Weighting &&
                     Api.WeightService.IsOn)
                 {
                     WeightGoodView weight = NavService.NavigateToPage<WeightGoodView>();

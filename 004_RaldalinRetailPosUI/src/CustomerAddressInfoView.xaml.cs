@@ -53,7 +53,7 @@ namespace Raldalin.RetailPos.UI
             this.Unloaded += (s, e) => IsAlive = false;
             // This static handler is never removed, so the event keeps every instance alive and
             // each one checks IsAlive itself.
-            Raldalin.RetailPos.Interface.KeyEventCenter.EscPressed += (s, e) =>
+            KeyEventCenter.EscPressed += (s, e) =>
             {
                 if (!IsAlive) return;
                 this.Cancel_Click(null,null);

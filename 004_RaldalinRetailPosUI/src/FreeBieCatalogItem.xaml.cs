@@ -64,7 +64,7 @@ namespace Raldalin.RetailPos.UI
         }
 
         public static DependencyProperty GoodImageProperty =
-           DependencyProperty.Register("GoodImage", typeof(System.Windows.Media.ImageSource), typeof(FreeBieCatalogItem), new PropertyMetadata(ImageHelper.DefaultProductImage));
+           DependencyProperty.Register("GoodImage", typeof(ImageSource), typeof(FreeBieCatalogItem), new PropertyMetadata(ImageHelper.DefaultProductImage));
         public ImageSource GoodImage
         {
             get { return (ImageSource)GetValue(GoodImageProperty); }

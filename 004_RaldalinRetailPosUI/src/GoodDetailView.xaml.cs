@@ -25,7 +25,7 @@ namespace Raldalin.RetailPos.UI
             // product must be assigned before each navigation to this view.
             Loaded += (s, e) =>
             {
-                Common.ProductModel product = Interface.Api.ProductService.CurrentProduct;
+                Common.ProductModel product = Api.ProductService.CurrentProduct;
 
                 GoodName = product.ProductName;
                 Brand = product.BrandName;
@@ -54,7 +54,7 @@ namespace Raldalin.RetailPos.UI
 
             // EscPressed is a shared static event and this handler is never removed. The IsAlive
             // gate keeps a view that is off screen from closing the pay content.
-            Interface.KeyEventCenter.EscPressed += (s, e) =>
+            KeyEventCenter.EscPressed += (s, e) =>
             {
                 if (!IsAlive) return;
                 Close_Click(null, null);
@@ -73,8 +73,8 @@ namespace Raldalin.RetailPos.UI
         {
             // Cleared before navigating away, so the next load of this view needs a freshly chosen
             // product.
-            Interface.Api.ProductService.CurrentProduct = null;
-            Interface.Api.NavService.NavigateToPage<PayNullView>(true);
+            Api.ProductService.CurrentProduct = null;
+            Api.NavService.NavigateToPage<PayNullView>(true);
         }
 
         #endregion

@@ -80,7 +80,7 @@ namespace Raldalin.RetailPos.UI
             GetProductCategoryTreeRequestModel requestModel = new GetProductCategoryTreeRequestModel
             {
                 ParentId = 0,
-                StoreId = Interface.Api.LoginService.CurrentLoginUserInfo.Store.Id,
+                StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id,
                 WithAll = false,
                 WithProductCount = true,
                 Secret = ""
@@ -88,7 +88,7 @@ namespace Raldalin.RetailPos.UI
             };
             // ParentId 0 asks for top-level categories. If the call fails, the collection keeps
             // its previous contents.
-            OperateResult<List<GetProductCategoryTreeResponseModel>> category = Interface.Api.ProductCategoryService.GetProductCategoryTree(requestModel);
+            OperateResult<List<GetProductCategoryTreeResponseModel>> category = Api.ProductCategoryService.GetProductCategoryTree(requestModel);
             if (category != null && category.Successed)
             {
                 // Index 0 is always the "全部" entry. GetSelectCase treats index 0 or below as no
@@ -104,7 +104,7 @@ namespace Raldalin.RetailPos.UI
                 }
             }
             //获取品牌
-            OperateResult<List<GetProductBrandTreeResponseModel>> brand = Interface.Api.ProductCategoryService.GetProductBrandTree(new GetProductBrandTreeRequestModel());
+            OperateResult<List<GetProductBrandTreeResponseModel>> brand = Api.ProductCategoryService.GetProductBrandTree(new GetProductBrandTreeRequestModel());
             if (brand != null && brand.Successed)
             {
                 BrandCollection.Clear();
@@ -123,7 +123,7 @@ namespace Raldalin.RetailPos.UI
         private void GetSelectCase()
         {
             RequestModel.ProductState = true;
-            RequestModel.StoreId = Interface.Api.LoginService.CurrentLoginUserInfo.Store.Id;
+            RequestModel.StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id;
             RequestModel.KeyWord = GoodCode;
             RequestModel.Page = _page;
             //商品类型
@@ -176,7 +176,7 @@ namespace Raldalin.RetailPos.UI
 
         public static object CurrentView()
         {
-            var method = new System.Diagnostics.StackTrace().GetFrame(1).GetMethod();
+            var method = new StackTrace().GetFrame(1).GetMethod();
             return new RegionView<GoodsView>("MainContent", method.ReflectedType.Name);
         }
         #endregion
@@ -213,12 +213,12 @@ namespace Raldalin.RetailPos.UI
 
         private void Good_Click(object sender, RoutedEventArgs e)
         {
-            Interface.Api.NavService.NavigateToPage<GoodsView>(true);
+            Api.NavService.NavigateToPage<GoodsView>(true);
         }
 
         private void GoodSort_Click(object sender, RoutedEventArgs e)
         {
-            Interface.Api.NavService.NavigateToPage<GoodsSortView>(true);
+            Api.NavService.NavigateToPage<GoodsSortView>(true);
         }
         #endregion
 
@@ -260,7 +260,7 @@ namespace Raldalin.RetailPos.UI
 
             // Shows the loading view while the query runs. It is replaced by MovieNullView once
             // results are handled.
-            Interface.Api.NavService.NavigateToPage<LoadingView>(true);
+            Api.NavService.NavigateToPage<LoadingView>(true);
 
             //加载中显示等待界面
             Task.Run(() =>
@@ -268,7 +268,7 @@ namespace Raldalin.RetailPos.UI
                 // The service call runs off the UI thread. All changes to the list and pager go
                 // through the dispatcher below.
                 OperateResult<PageInfoResponseModel<GetPageListResponseModel>> result =
-                    Interface.Api.ProductCategoryService.GetPageList(RequestModel);
+                    Api.ProductCategoryService.GetPageList(RequestModel);
                 Application.Current.Dispatcher.Invoke(() =>
                 {
                     // If the call fails or returns no rows, the list stays empty and the pager is
@@ -296,7 +296,7 @@ namespace Raldalin.RetailPos.UI
 
                     // Runs on success and on failure alike, so the loading view never stays on
                     // screen after a completed call.
-                    Interface.Api.NavService.NavigateToPage<MovieNullView>(true);
+                    Api.NavService.NavigateToPage<MovieNullView>(true);
                 });
             });
         }
@@ -330,7 +330,7 @@ namespace Raldalin.RetailPos.UI
                 // because the count check guarantees at least one id.
                 ids = ids.Substring(0, ids.Length - 1);
 
-                SeatSetView view = Interface.Api.NavService.NavigateToPage<SeatSetView>(true);
+                SeatSetView view = Api.NavService.NavigateToPage<SeatSetView>(true);
                 // Set is called on the instance returned by navigation, so the ids reach the view
                 // that is actually shown.
                 view.Set(ids);

@@ -38,7 +38,7 @@ namespace Raldalin.RetailPos.UI
         /// Preview events tunnel and fire on press, before Click, so subscribers hear of the press
         /// before the key is sent.
         /// </summary>
-        private void Char_PreviewMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        private void Char_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
             this.PreviewClick?.Invoke(this, EventArgs.Empty);
         }

@@ -30,7 +30,7 @@ namespace Raldalin.RetailPos.UI
         /// <summary>
         /// Raised on press, ahead of Click, so listeners can react before the keystroke is sent.
         /// </summary>
-        private void Char_PreviewMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        private void Char_PreviewMouseDown(object sender, MouseButtonEventArgs e)
         {
             this.PreviewClick?.Invoke(this, EventArgs.Empty);
         }

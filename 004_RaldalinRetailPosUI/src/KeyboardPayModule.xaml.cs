@@ -12,9 +12,9 @@ namespace Raldalin.RetailPos.UI
     /// <summary>
     /// KeyboardPayModule.xaml 的交互逻辑
     /// </summary>
-    public partial class KeyboardPayModule : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector
+    public partial class KeyboardPayModule : UserControl, IComponentConnector
     {
-        public static System.Windows.DependencyProperty IsToRechargeProperty = System.Windows.DependencyProperty.Register("IsToRecharge", typeof(bool), typeof(KeyboardPayModule), new PropertyMetadata(false));
+        public static DependencyProperty IsToRechargeProperty = DependencyProperty.Register("IsToRecharge", typeof(bool), typeof(KeyboardPayModule), new PropertyMetadata(false));
 
         public KeyboardPayModule()
         {

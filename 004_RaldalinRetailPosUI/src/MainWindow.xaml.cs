@@ -26,8 +26,8 @@ namespace Raldalin.RetailPos.UI
             // ActualWidth and ActualHeight are zero until layout has run, so the size is recorded
             // on Loaded rather than in the constructor.
             this.Loaded += (s, e) => {
-                Raldalin.RetailPos.Common.ScreenPara.ViewBoxWidth = MyViewbox.ActualWidth;
-                Raldalin.RetailPos.Common.ScreenPara.ViewBoxHeight = MyViewbox.ActualHeight;
+                Common.ScreenPara.ViewBoxWidth = MyViewbox.ActualWidth;
+                Common.ScreenPara.ViewBoxHeight = MyViewbox.ActualHeight;
 
             };
 

@@ -118,7 +118,7 @@ namespace Raldalin.RetailPos.UI
         /// <summary>
         /// 右上关闭
         /// </summary>
-        private void Close_Click(object sender, System.EventArgs e)
+        private void Close_Click(object sender, EventArgs e)
         {
             NavService.NavigateToPage<PayNullView>();
         }

@@ -37,7 +37,7 @@ namespace Raldalin.RetailPos.UI
 
             // Each constructed view attaches to this static event, so IsAlive keeps Esc to the
             // view that is loaded.
-            Raldalin.RetailPos.Interface.KeyEventCenter.EscPressed += (s, e) =>
+            KeyEventCenter.EscPressed += (s, e) =>
             {
                 if (IsAlive == false) return;
 

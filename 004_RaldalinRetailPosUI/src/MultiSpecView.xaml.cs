@@ -256,7 +256,7 @@ namespace Raldalin.RetailPos.UI
             var item = new ShoppingCartItemRequestModel()
             {
                 ProductType = EOrderProductType.Normal,
-                ProductSkuId = ((BaseModel)productSkuModel).Id,
+                ProductSkuId = productSkuModel.Id,
                 BarCode=productSkuModel.BarCode,
                 Num = decimal.One,
             };
