@@ -123,7 +123,7 @@ namespace Raldalin.RetailPos.UI
             if (result.Successed)
             {
                 // The pay panel is cleared first and the account list is opened after it.
-                var r = MessageCenter.ShowMessage(NoticeDatas.TipAddSucceed);
+                MessageCenter.ShowMessage(NoticeDatas.TipAddSucceed);
                 NavService.NavigateToPage<PayNullView>(true);
                 NavService.NavigateToPage<AccountView>(true);
             }
@@ -131,7 +131,7 @@ namespace Raldalin.RetailPos.UI
             {
                 // When creation fails the form keeps its values, so the user can correct them and
                 // submit again.
-                var c = MessageCenter.ShowCautionMessage(result.Message);
+                MessageCenter.ShowCautionMessage(result.Message);
             }
         }
         private void Cancel_Click(object sender, RoutedEventArgs e)

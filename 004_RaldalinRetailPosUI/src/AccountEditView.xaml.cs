@@ -159,7 +159,7 @@ namespace Raldalin.RetailPos.UI
             var result = Api.AccountService.UpdateUserInfo(model);
             if (result.Successed)
             {
-                bool? isRe = MessageCenter.ShowMessage(NoticeDatas.TipUpdateSucceed);
+                MessageCenter.ShowMessage(NoticeDatas.TipUpdateSucceed);
                 // Going to the empty page first makes the navigation to AccountView load that view
                 // again, so the list is fetched fresh after the edit.
                 NavService.NavigateToPage<PayNullView>();
@@ -167,7 +167,7 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                bool? re = MessageCenter.ShowCautionMessage(result.Message);
+                MessageCenter.ShowCautionMessage(result.Message);
             }
         }
 

@@ -80,11 +80,10 @@ namespace Raldalin.RetailPos.UI
 
         public static Object[] GetViews()
         {
-            Object[] views = new object[]{
+            return new object[]{
                 new RegionView<PayLayout>("PayRegion", "PayLayout"),
                 CurrentView()
             };
-            return views;
         }
 
         public static Object CurrentView()

@@ -27,11 +27,10 @@ namespace Raldalin.RetailPos.UI
         public static object[] GetViews()
         {
             // The keyboard region registration precedes the content slot registration.
-            object[] views = new object[]{
+            return new object[]{
                 new RegionView<KeyboardLayout>("KeyboardRegion","KeyboardLayout"),
                 CurrentView()
             };
-            return views;
         }
 
         /// <summary>
@@ -44,8 +43,7 @@ namespace Raldalin.RetailPos.UI
             // "KeyboardNullView".
             System.Diagnostics.StackFrame stackFrame = new System.Diagnostics.StackTrace().GetFrame(1);
             System.Reflection.MethodBase methodBase = stackFrame.GetMethod();
-            var view = new RegionView<KeyboardNullView>("KeyboardContent", methodBase.ReflectedType.Name);
-            return view;
+            return new RegionView<KeyboardNullView>("KeyboardContent", methodBase.ReflectedType.Name);
         }
     }
 }

@@ -150,8 +150,7 @@ namespace Raldalin.RetailPos.UI
                     RechargeCardType = ERechargeCardType.Member
                 };
                 CardCollection.Add(CardItem);
-                var Cards = result.Data;
-                foreach (var card in Cards)
+                foreach (var card in result.Data)
                 {
                     //虚拟卡类型，是外卡
                     card.RechargeCardType = ERechargeCardType.Entity;

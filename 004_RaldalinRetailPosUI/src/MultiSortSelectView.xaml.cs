@@ -66,11 +66,10 @@ namespace Raldalin.RetailPos.UI
         }
         public static object[] GetViews()
         {
-            Object[] objs = {
+            return new object[] {
                 new RegionView<PayLayout>("PayRegion", "PayLayout"),
                 CurrentView()
             };
-            return objs;
         }
         public static object CurrentView()
         {

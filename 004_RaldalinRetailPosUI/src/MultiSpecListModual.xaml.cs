@@ -29,7 +29,6 @@ namespace Raldalin.RetailPos.UI
         {
             get
             {
-                SpecInfo tmp = null;
                 // Every child is a SpecItem because GetData adds nothing else; returns the first
                 // checked item's InfoSpec, or null when none is checked.
                 foreach (SpecItem specItem in this.StackSpec.Children)
@@ -39,7 +38,7 @@ namespace Raldalin.RetailPos.UI
                         return specItem.InfoSpec;
                     }
                 }
-                return tmp;
+                return null;
             }
         }
 

@@ -238,19 +238,19 @@ namespace Raldalin.RetailPos.UI
             // for a product with a single option group.
             if (string.IsNullOrEmpty(SpecIds))
             {
-                var flag = MessageCenter.ShowMessage(NoticeDatas.TipSelectSpec);
+                MessageCenter.ShowMessage(NoticeDatas.TipSelectSpec);
                 return;
             }
             if (!(SpecIds.Split(',').Count() == product.ProductProductSpecifications.Count()))
             {
-                var flag = MessageCenter.ShowMessage(NoticeDatas.TipSelectSpec);
+                MessageCenter.ShowMessage(NoticeDatas.TipSelectSpec);
                 return;
             }
             // Init leaves a new, non-null SKU model, so this only stops a full choice that matched
             // no SKU.
             if (productSkuModel == null)
             {
-                var flag = MessageCenter.ShowMessage(NoticeDatas.TipSelectSpec);
+                MessageCenter.ShowMessage(NoticeDatas.TipSelectSpec);
                 return;
             }
             var item = new ShoppingCartItemRequestModel()
