@@ -99,7 +99,7 @@ namespace Raldalin.RetailPos.UI
                 return;
 
             UsersInfo info = new UsersInfo{
-                type=2,
+                type=(int)EUserType.Ordinary,
                 userName=User,
                 state=1,
                 mobile=Tel

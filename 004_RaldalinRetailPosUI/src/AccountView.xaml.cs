@@ -88,7 +88,7 @@ namespace Raldalin.RetailPos.UI
                     var innerView = new AccountItem()
                     {
                         usersInfo = item,
-                        IsSu = item.type == 1,
+                        IsSu = item.type == (int)EUserType.Supper,
                         User = item.userName,
                         UserId = item.account,
                         IsBoss = item.storeRoleIds.Contains("1"),
