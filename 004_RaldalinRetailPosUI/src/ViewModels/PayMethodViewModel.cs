@@ -79,37 +79,37 @@ namespace Raldalin.RetailPos.UI.ViewModels
         /// <summary>
         /// 重新格式化标准化底扫码的格式
         /// </summary>
-        /// <param name="str"></param>
+        /// <param name="code"></param>
         /// <returns></returns>
-        public string ReFormatScanCode(string str)
+        public string ReFormatScanCode(string code)
         {
-            if (str.Length <= 4)
+            if (code.Length <= 4)
             {
-                return str;
+                return code;
             }
-            else if (str.Length > 4 && str.Length <= 8)
+            else if (code.Length > 4 && code.Length <= 8)
             {
-                string strTemp1 = str.Substring(0, 4);
-                string strTemp2 = str.Substring(4, str.Length - 4);
+                string group1 = code.Substring(0, 4);
+                string group2 = code.Substring(4, code.Length - 4);
                 // Groups are separated by two spaces.
-                return strTemp1 + "  " + strTemp2;
+                return group1 + "  " + group2;
             }
-            else if (str.Length > 8 && str.Length <= 12)
+            else if (code.Length > 8 && code.Length <= 12)
             {
-                string strTemp1 = str.Substring(0, 4);
-                string strTemp2 = str.Substring(4, 4);
-                string strTemp3 = str.Substring(8, str.Length - 8);
-                return strTemp1 + "  " + strTemp2 + "  " + strTemp3;
+                string group1 = code.Substring(0, 4);
+                string group2 = code.Substring(4, 4);
+                string group3 = code.Substring(8, code.Length - 8);
+                return group1 + "  " + group2 + "  " + group3;
             }
             else
             {
                 // Only the first three groups are fixed at four; everything past twelve characters
                 // stays in the last group. For example, an 18-character code gives 4, 4, 4 and 6.
-                string strTemp1 = str.Substring(0, 4);
-                string strTemp2 = str.Substring(4, 4);
-                string strTemp3 = str.Substring(8, 4);
-                string strTemp4 = str.Substring(12, str.Length - 12);
-                return strTemp1 + "  " + strTemp2 + "  " + strTemp3 + "  " + strTemp4;
+                string group1 = code.Substring(0, 4);
+                string group2 = code.Substring(4, 4);
+                string group3 = code.Substring(8, 4);
+                string group4 = code.Substring(12, code.Length - 12);
+                return group1 + "  " + group2 + "  " + group3 + "  " + group4;
             }
         }
 
