@@ -42,8 +42,8 @@ namespace Raldalin.RetailPos.UI
                         storePayment.PayWayName = "合计";
                         storePayment.RealityAmount = storeOrderCollectDto.SaleAmount;
                         storePayment.RealityNum = storeOrderCollectDto.SaleNum;
-                        List<StorePaymentDayDto> temp = new List<StorePaymentDayDto>();
-                        temp.Add(storePayment);
+                        List<StorePaymentDayDto> rows = new List<StorePaymentDayDto>();
+                        rows.Add(storePayment);
 
                         // If PaymentDay is null, the foreach throws a NullReferenceException.
                         foreach (StorePaymentDayDto item in storeOrderCollectDto.PaymentDay)
@@ -52,11 +52,11 @@ namespace Raldalin.RetailPos.UI
                             // negative RealityAmount are left off the receipt.
                             if (item.RealityAmount > 0m)
                             {
-                                temp.Add(item);
+                                rows.Add(item);
                             }
                         }
 
-                        return temp;
+                        return rows;
                     }
 
                 case "退款信息":
@@ -68,8 +68,8 @@ namespace Raldalin.RetailPos.UI
                         storePayment.PayWayName = "合计";
                         storePayment.RefundAmount = storeOrderCollectDto.RefundAmount;
                         storePayment.RefundNum = storeOrderCollectDto.RefundNum;
-                        List<StorePaymentDayDto> temp = new List<StorePaymentDayDto>();
-                        temp.Add(storePayment);
+                        List<StorePaymentDayDto> rows = new List<StorePaymentDayDto>();
+                        rows.Add(storePayment);
 
                         foreach (StorePaymentDayDto item in storeOrderCollectDto.PaymentDay)
                         {
@@ -78,11 +78,11 @@ namespace Raldalin.RetailPos.UI
                             // refund to show.
                             if (item.RefundAmount < 0m)
                             {
-                                temp.Add(item);
+                                rows.Add(item);
                             }
                         }
 
-                        return temp;
+                        return rows;
                     }
             }
 
