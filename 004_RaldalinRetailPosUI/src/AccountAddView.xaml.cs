@@ -76,8 +76,8 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         public static object CurrentView()
         {
-            MethodBase mb = new StackTrace().GetFrame(1).GetMethod();
-            return new RegionView<AccountAddView>("PayContent", mb.ReflectedType.Name);
+            MethodBase method = new StackTrace().GetFrame(1).GetMethod();
+            return new RegionView<AccountAddView>("PayContent", method.ReflectedType.Name);
         }
 
         #endregion
@@ -99,7 +99,7 @@ namespace Raldalin.RetailPos.UI
                 return;
 
             UsersInfo info = new UsersInfo{
-                type=2,
+                type=(int)EUserType.Ordinary,
                 userName=User,
                 state=1,
                 mobile=Tel
@@ -108,22 +108,22 @@ namespace Raldalin.RetailPos.UI
            
             // Role ids: 1 when IsBoss, 4 when IsSale, 2 when IsCashier, 3 when IsKeeper; with no
             // box ticked the list is empty.
-            List<string > list=new List<string>();
+            List<string > roleIds=new List<string>();
             if (IsBoss)
-                list.Add("1");
+                roleIds.Add("1");
             if (IsSale)
-                list.Add("4");
+                roleIds.Add("4");
             if (IsCashier)
-                list.Add("2");
+                roleIds.Add("2");
             if (IsKeeper)
-                list.Add("3");
-            info.storeRoleIds = Formater.GetListString(list);
+                roleIds.Add("3");
+            info.storeRoleIds = Formater.GetListString(roleIds);
 
             var result = Api.AccountService.CreateUserInfo(info);
             if (result.Successed)
             {
                 // The pay panel is cleared first and the account list is opened after it.
-                var r = MessageCenter.ShowMessage(NoticeDatas.TipAddSucceed);
+                MessageCenter.ShowMessage(NoticeDatas.TipAddSucceed);
                 NavService.NavigateToPage<PayNullView>(true);
                 NavService.NavigateToPage<AccountView>(true);
             }
@@ -131,7 +131,7 @@ namespace Raldalin.RetailPos.UI
             {
                 // When creation fails the form keeps its values, so the user can correct them and
                 // submit again.
-                var c = MessageCenter.ShowCautionMessage(result.Message);
+                MessageCenter.ShowCautionMessage(result.Message);
             }
         }
         private void Cancel_Click(object sender, RoutedEventArgs e)

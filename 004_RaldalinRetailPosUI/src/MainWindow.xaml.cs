@@ -26,8 +26,8 @@ namespace Raldalin.RetailPos.UI
             // ActualWidth and ActualHeight are zero until layout has run, so the size is recorded
             // on Loaded rather than in the constructor.
             this.Loaded += (s, e) => {
-                Raldalin.RetailPos.Common.ScreenPara.ViewBoxWidth = MyViewbox.ActualWidth;
-                Raldalin.RetailPos.Common.ScreenPara.ViewBoxHeight = MyViewbox.ActualHeight;
+                Common.ScreenPara.ViewBoxWidth = MyViewbox.ActualWidth;
+                Common.ScreenPara.ViewBoxHeight = MyViewbox.ActualHeight;
 
             };
 
@@ -42,10 +42,10 @@ namespace Raldalin.RetailPos.UI
             {
                 if (Api.SecondScreenService.ScreenType == CustomerScreenType.SecondScreenForCustomer)
                 {
-                    var uc = Application.Current.Properties["SecondWindow"] as Window;
-                    if (uc != null)
+                    var secondWindow = Application.Current.Properties["SecondWindow"] as Window;
+                    if (secondWindow != null)
                     {
-                        uc.Show();
+                        secondWindow.Show();
                         Application.Current.MainWindow.Activate();
                     }
                 }

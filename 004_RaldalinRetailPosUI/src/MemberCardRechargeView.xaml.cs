@@ -150,8 +150,7 @@ namespace Raldalin.RetailPos.UI
                     RechargeCardType = ERechargeCardType.Member
                 };
                 CardCollection.Add(CardItem);
-                var Cards = result.Data;
-                foreach (var card in Cards)
+                foreach (var card in result.Data)
                 {
                     //虚拟卡类型，是外卡
                     card.RechargeCardType = ERechargeCardType.Entity;
@@ -250,8 +249,8 @@ namespace Raldalin.RetailPos.UI
             request.RechargeActivityNo = RechargeActivityNo;
             // The bonus is not part of the order request, so it is handed to the payment view on
             // its own after navigating there.
-            var v = NavService.NavigateToPage<PayRechargeView>();
-            v.Set(request, DiscountMoney);
+            var payView = NavService.NavigateToPage<PayRechargeView>();
+            payView.Set(request, DiscountMoney);
         }
 
 
