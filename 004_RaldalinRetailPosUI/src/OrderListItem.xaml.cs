@@ -8,46 +8,46 @@ using Raldalin.RetailPos.Style;
 
 namespace Raldalin.RetailPos.UI
 {
-    public partial class OrderListItem : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector
+    public partial class OrderListItem : UserControl, IComponentConnector
     {
         /// <summary>
         /// Registered as dependency properties so the row's XAML, whose DataContext is this
         /// control, can bind to them. The string defaults are placeholder captions that show until
         /// the order constructor sets real values.
         /// </summary>
-        public static System.Windows.DependencyProperty OrderInfoProperty = System.Windows.DependencyProperty.Register("OrderInfo", typeof(SaleOrderInfoModel), typeof(OrderListItem), new PropertyMetadata((PropertyChangedCallback)null));
+        public static DependencyProperty OrderInfoProperty = DependencyProperty.Register("OrderInfo", typeof(SaleOrderInfoModel), typeof(OrderListItem), new PropertyMetadata(null));
 
-        public static System.Windows.DependencyProperty OrderIdProperty = System.Windows.DependencyProperty.Register("OrderId", typeof(long), typeof(OrderListItem), new PropertyMetadata(0L));
+        public static DependencyProperty OrderIdProperty = DependencyProperty.Register("OrderId", typeof(long), typeof(OrderListItem), new PropertyMetadata(0L));
 
-        public static System.Windows.DependencyProperty OrderNoProperty = System.Windows.DependencyProperty.Register("OrderNo", typeof(string), typeof(OrderListItem), new PropertyMetadata("订单号"));
+        public static DependencyProperty OrderNoProperty = DependencyProperty.Register("OrderNo", typeof(string), typeof(OrderListItem), new PropertyMetadata("订单号"));
 
-        public static System.Windows.DependencyProperty CreateTimeProperty = System.Windows.DependencyProperty.Register("CreateTime", typeof(string), typeof(OrderListItem), new PropertyMetadata("创建时间"));
+        public static DependencyProperty CreateTimeProperty = DependencyProperty.Register("CreateTime", typeof(string), typeof(OrderListItem), new PropertyMetadata("创建时间"));
 
-        public static System.Windows.DependencyProperty CashierNameProperty = System.Windows.DependencyProperty.Register("CashierName", typeof(string), typeof(OrderListItem), new PropertyMetadata("收银员"));
+        public static DependencyProperty CashierNameProperty = DependencyProperty.Register("CashierName", typeof(string), typeof(OrderListItem), new PropertyMetadata("收银员"));
 
-        public static System.Windows.DependencyProperty SalesNameProperty = System.Windows.DependencyProperty.Register("SalesName", typeof(string), typeof(OrderListItem), new PropertyMetadata("导购员"));
+        public static DependencyProperty SalesNameProperty = DependencyProperty.Register("SalesName", typeof(string), typeof(OrderListItem), new PropertyMetadata("导购员"));
 
-        public static System.Windows.DependencyProperty GoodCountProperty = System.Windows.DependencyProperty.Register("GoodCount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+        public static DependencyProperty GoodCountProperty = DependencyProperty.Register("GoodCount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
 
-        public static System.Windows.DependencyProperty MemberNameProperty = System.Windows.DependencyProperty.Register("MemberName", typeof(string), typeof(OrderListItem), new PropertyMetadata(""));
+        public static DependencyProperty MemberNameProperty = DependencyProperty.Register("MemberName", typeof(string), typeof(OrderListItem), new PropertyMetadata(""));
 
-        public static System.Windows.DependencyProperty GiftScoreProperty = System.Windows.DependencyProperty.Register("GiftScore", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+        public static DependencyProperty GiftScoreProperty = DependencyProperty.Register("GiftScore", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
 
-        public static System.Windows.DependencyProperty ReturnScoreProperty = System.Windows.DependencyProperty.Register("ReturnScore", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+        public static DependencyProperty ReturnScoreProperty = DependencyProperty.Register("ReturnScore", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
 
-        public static System.Windows.DependencyProperty DeductScoreProperty = System.Windows.DependencyProperty.Register("DeductScore", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+        public static DependencyProperty DeductScoreProperty = DependencyProperty.Register("DeductScore", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
 
-        public static System.Windows.DependencyProperty PurchaseAmountProperty = System.Windows.DependencyProperty.Register("PurchaseAmount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+        public static DependencyProperty PurchaseAmountProperty = DependencyProperty.Register("PurchaseAmount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
 
-        public static System.Windows.DependencyProperty PayAmountProperty = System.Windows.DependencyProperty.Register("PayAmount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+        public static DependencyProperty PayAmountProperty = DependencyProperty.Register("PayAmount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
 
-        public static System.Windows.DependencyProperty SubZeroProperty = System.Windows.DependencyProperty.Register("SubZero", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+        public static DependencyProperty SubZeroProperty = DependencyProperty.Register("SubZero", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
 
-        public static System.Windows.DependencyProperty DiscountAmountProperty = System.Windows.DependencyProperty.Register("DiscountAmount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+        public static DependencyProperty DiscountAmountProperty = DependencyProperty.Register("DiscountAmount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
 
-        public static System.Windows.DependencyProperty UnpayAmountProperty = System.Windows.DependencyProperty.Register("UnpayAmount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+        public static DependencyProperty UnpayAmountProperty = DependencyProperty.Register("UnpayAmount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
 
-        public static System.Windows.DependencyProperty StatusProperty = System.Windows.DependencyProperty.Register("Status", typeof(string), typeof(OrderListItem), new PropertyMetadata(""));
+        public static DependencyProperty StatusProperty = DependencyProperty.Register("Status", typeof(string), typeof(OrderListItem), new PropertyMetadata(""));
 
         public OrderListItem()
         {
@@ -86,7 +86,7 @@ namespace Raldalin.RetailPos.UI
         // added after this loop would be skipped whenever five images are reached.
         foreach (var item in saleOrder.Details)
         {
-            StackImage.Children.Add(new System.Windows.Controls.Image() { Width = 64, Height = 64, Margin = new Thickness(10,0,0,0), Source = ImageHelper.GetRemoteImage(item.ImageHttpUrl) });
+            StackImage.Children.Add(new Image() { Width = 64, Height = 64, Margin = new Thickness(10,0,0,0), Source = ImageHelper.GetRemoteImage(item.ImageHttpUrl) });
             if (StackImage.Children.Count >= 5) return;
         }
         }
