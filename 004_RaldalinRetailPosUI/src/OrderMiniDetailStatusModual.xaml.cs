@@ -9,10 +9,10 @@ namespace Raldalin.RetailPos.UI
         /// <summary>
         /// OrderInfo 依赖项属性
         /// </summary>
-        public static System.Windows.DependencyProperty OrderInfoProperty = System.Windows.DependencyProperty.Register("OrderInfo", typeof(Raldalin.RetailPos.Common.SaleOrderInfoModel), typeof(OrderMiniDetailStatusModual), new System.Windows.PropertyMetadata(null));
-        public Raldalin.RetailPos.Common.SaleOrderInfoModel OrderInfo
+        public static System.Windows.DependencyProperty OrderInfoProperty = System.Windows.DependencyProperty.Register("OrderInfo", typeof(SaleOrderInfoModel), typeof(OrderMiniDetailStatusModual), new System.Windows.PropertyMetadata(null));
+        public SaleOrderInfoModel OrderInfo
         {
-            get { return (Raldalin.RetailPos.Common.SaleOrderInfoModel)this.GetValue(OrderInfoProperty); }
+            get { return (SaleOrderInfoModel)this.GetValue(OrderInfoProperty); }
             set { this.SetValue(OrderInfoProperty, value); }
         }
         /// <summary>
@@ -171,14 +171,14 @@ namespace Raldalin.RetailPos.UI
             // two NotYetShipped panels need different delivery methods. This matters because all panels
             // share one Grid cell. A null state, or a state not listed here, collapses every
             // panel.
-            this.StackCreatedWaitPay.Visibility = value == Raldalin.RetailPos.Common.EOrderState.NoPay ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            this.StackCreatedWaitPay.Visibility = value == EOrderState.NoPay ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
             // A paid order shows the pick-up panel only for SelfMention and the ship/edit-address
             // panel only for Delivery. Any other delivery method leaves a paid order with no panel.
-            this.StackPayWaitSelf.Visibility = OrderInfo.DeliveryMethod == Raldalin.RetailPos.Common.EOrderDeliveryType.SelfMention && value == Raldalin.RetailPos.Common.EOrderState.NotYetShipped ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
-            this.StackClosed.Visibility = value == Raldalin.RetailPos.Common.EOrderState.Cancel ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
-            this.StackPayWaitMail.Visibility = OrderInfo.DeliveryMethod == Raldalin.RetailPos.Common.EOrderDeliveryType.Delivery && value == Raldalin.RetailPos.Common.EOrderState.NotYetShipped ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
-            this.StackMailWaitConfirm.Visibility = value == Raldalin.RetailPos.Common.EOrderState.Shipped ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
-            this.StackCustomerReceive.Visibility = value == Raldalin.RetailPos.Common.EOrderState.Complete ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            this.StackPayWaitSelf.Visibility = OrderInfo.DeliveryMethod == EOrderDeliveryType.SelfMention && value == EOrderState.NotYetShipped ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            this.StackClosed.Visibility = value == EOrderState.Cancel ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            this.StackPayWaitMail.Visibility = OrderInfo.DeliveryMethod == EOrderDeliveryType.Delivery && value == EOrderState.NotYetShipped ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            this.StackMailWaitConfirm.Visibility = value == EOrderState.Shipped ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            this.StackCustomerReceive.Visibility = value == EOrderState.Complete ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
         }
     }
 }

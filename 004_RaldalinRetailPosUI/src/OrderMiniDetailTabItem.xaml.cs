@@ -11,7 +11,7 @@ namespace Raldalin.RetailPos.UI
     /// </summary>
     public partial class OrderMiniDetailTabItem : UserControl
     {
-        public static DependencyProperty ProductInfoProperty = DependencyProperty.Register("ProductInfo", typeof(SaleOrderDetailsModel), typeof(OrderMiniDetailTabItem), new PropertyMetadata((PropertyChangedCallback)null));
+        public static DependencyProperty ProductInfoProperty = DependencyProperty.Register("ProductInfo", typeof(SaleOrderDetailsModel), typeof(OrderMiniDetailTabItem), new PropertyMetadata(null));
         /// <summary>
         /// Every item starts with the shared default product image until GoodImage is assigned.
         /// </summary>

@@ -32,7 +32,7 @@ namespace Raldalin.RetailPos.UI
             this.PayAmount = saleOrder.PaymentAmount == 0 ? saleOrder.OrderAmount : saleOrder.PaymentAmount;
             foreach (SaleOrderDetailsModel detail in saleOrder.Details)
             {
-                this.StackImage.Children.Add(new Image() { Width = 64, Height = 64, Margin = new System.Windows.Thickness(10, 0, 0, 0), Source = ImageHelper.GetRemoteImage(detail.ImageHttpUrl) });
+                this.StackImage.Children.Add(new Image() { Width = 64, Height = 64, Margin = new Thickness(10, 0, 0, 0), Source = ImageHelper.GetRemoteImage(detail.ImageHttpUrl) });
                 // The check runs after the add, so at most five pictures are shown and any further
                 // details are ignored. No details leaves the row empty.
                 if (StackImage.Children.Count >= 5) break;
@@ -59,7 +59,7 @@ namespace Raldalin.RetailPos.UI
             set { SetValue(OrderStateProperty, value); }
         }
 
-        private void Detail_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void Detail_Click(object sender, RoutedEventArgs e)
         {
             var view = Api.NavService.NavigateToPage<OrderMiniDetailView>();
             view.SetCode("");
