@@ -60,7 +60,7 @@ namespace Raldalin.RetailPos.UI
                 OrderInfo = result.Data;
 
                 string str = "";
-                CreateTime = Common.Formater.GetDateTimeSection(result.Data.CreateTime);
+                CreateTime = Formater.GetDateTimeSection(result.Data.CreateTime);
 
                 // Fully subsidised orders and orders put on account have no payment rows to list,
                 // so the payment detail button is hidden and a fixed label is shown.

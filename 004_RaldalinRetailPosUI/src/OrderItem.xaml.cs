@@ -16,7 +16,7 @@ namespace Raldalin.RetailPos.UI
         /// callback then receives.
         /// </summary>
         public static DependencyProperty InfoProperty = DependencyProperty.Register("Info"
-            , typeof(Raldalin.RetailPos.Common.HistoricalListModel), typeof(OrderItem)
+            , typeof(HistoricalListModel), typeof(OrderItem)
             , new PropertyMetadata(null));
         public static DependencyProperty IdProperty = DependencyProperty.Register("Id"
             , typeof(string), typeof(OrderItem)
@@ -48,7 +48,7 @@ namespace Raldalin.RetailPos.UI
         /// <summary>
         /// The model must not be null. Id and Memo are copied as they are.
         /// </summary>
-        public OrderItem(Raldalin.RetailPos.Common.HistoricalListModel historicalListModel) : this()
+        public OrderItem(HistoricalListModel historicalListModel) : this()
         {
             this.Info = historicalListModel;
             this.Id = historicalListModel.Id;
@@ -56,9 +56,9 @@ namespace Raldalin.RetailPos.UI
             this.OrderTime = historicalListModel.ListTime.ToString("yyyy-MM-dd HH:mm:ss");
             this.Memo = historicalListModel.Memo;
         }
-        public Raldalin.RetailPos.Common.HistoricalListModel Info
+        public HistoricalListModel Info
         {
-            get { return (Raldalin.RetailPos.Common.HistoricalListModel)GetValue(InfoProperty); }
+            get { return (HistoricalListModel)GetValue(InfoProperty); }
             set { SetValue(InfoProperty, value); }
         }
         public string Id

@@ -42,7 +42,7 @@ namespace Raldalin.RetailPos.UI
             if (retModel != null && retModel.Successed)
             {
                 OrderInfo = retModel.Data;
-                CreateTime = Raldalin.RetailPos.Common.Formater.GetDateTimeSection(retModel.Data.CreateTime);
+                CreateTime = Formater.GetDateTimeSection(retModel.Data.CreateTime);
                 // The totals are recomputed from the detail lines rather than taken from the
                 // server, and they overwrite the fields on the loaded model.
                 OrderInfo.ProductTotalNum = OrderInfo.Details.Sum(o => o.TotalNum);

@@ -246,12 +246,12 @@ namespace Raldalin.RetailPos.UI
                                 }
                                 // The pager is shown only when there are at least two pages. With
                                 // a single page of 12 or fewer rows, it stays hidden.
-                                this.pageInfo.Visibility = result.Data.PageCount >= 2 ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+                                this.pageInfo.Visibility = result.Data.PageCount >= 2 ? Visibility.Visible : Visibility.Collapsed;
                                 this.pageInfo.ResetPage(result.Data.PageSize, result.Data.Page, result.Data.TotalCount);
                             }
                             else
                             {
-                                this.pageInfo.Visibility = System.Windows.Visibility.Collapsed;
+                                this.pageInfo.Visibility = Visibility.Collapsed;
                             }
 
 
@@ -266,12 +266,12 @@ namespace Raldalin.RetailPos.UI
                                     OrderRefundListItem OrderItem = new OrderRefundListItem(order);
                                     this.StackResult.Children.Add(OrderItem);
                                 }
-                                this.pageInfo.Visibility = result.Data.PageCount >= 2 ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+                                this.pageInfo.Visibility = result.Data.PageCount >= 2 ? Visibility.Visible : Visibility.Collapsed;
                                 this.pageInfo.ResetPage(result.Data.PageSize, result.Data.Page, result.Data.TotalCount);
                             }
                             else
                             {
-                                this.pageInfo.Visibility = System.Windows.Visibility.Collapsed;
+                                this.pageInfo.Visibility = Visibility.Collapsed;
                             }
 
                         }

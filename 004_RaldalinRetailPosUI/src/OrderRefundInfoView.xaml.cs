@@ -47,9 +47,9 @@ namespace Raldalin.RetailPos.UI
                 // The refund-progress button only appears while the refund is still in the NoPay
                 // state (its money not yet paid back).
                 if (OrderInfo.State == EOrderState.NoPay)
-                    Btn_RefundQuery.Visibility = System.Windows.Visibility.Visible;
+                    Btn_RefundQuery.Visibility = Visibility.Visible;
                 else
-                    Btn_RefundQuery.Visibility = System.Windows.Visibility.Collapsed;
+                    Btn_RefundQuery.Visibility = Visibility.Collapsed;
                 CreateTime = Formater.GetDateTimeSection(_result.Data.CreateTime);
                 OrderInfo.ProductTotalNum = OrderInfo.Details.Sum(o => o.TotalNum);
                 // Line amount is BetweenThePrice times TotalNum, e.g. 2 items at 3.50 add 7.00.
@@ -59,13 +59,13 @@ namespace Raldalin.RetailPos.UI
                 // payment-detail button.
                 if (OrderInfo.BillType == EOrderBillType.NoMoney)
                 {
-                    paymentDetail.Visibility = System.Windows.Visibility.Collapsed;
+                    paymentDetail.Visibility = Visibility.Collapsed;
                     psy = "免单";
                 }
 
                 if (OrderInfo.BillType == EOrderBillType.Hang)
                 {
-                    paymentDetail.Visibility = System.Windows.Visibility.Collapsed;
+                    paymentDetail.Visibility = Visibility.Collapsed;
                     psy = "挂账";
                 }
                 // Any payment records re-show the payment-detail button even for NoMoney or Hang
@@ -73,7 +73,7 @@ namespace Raldalin.RetailPos.UI
                 // separator.
                 if (OrderInfo.PaymentDetails.Count() > 0)
                 {
-                    paymentDetail.Visibility = System.Windows.Visibility.Visible;
+                    paymentDetail.Visibility = Visibility.Visible;
                     foreach (var model in OrderInfo.PaymentDetails)
                     {
                         if (model.State == EPaymentState.Success)

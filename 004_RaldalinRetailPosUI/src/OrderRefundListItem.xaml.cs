@@ -183,7 +183,7 @@ namespace Raldalin.RetailPos.UI
                     // Set on the fetched data before it reaches the printer, so this print is
                     // marked as a reprint.
                     model.Data.IsRePrintOrder = true;
-                    Raldalin.RetailPos.Interface.IModelPropertyCollection orderItemList = new OrderPropertyCollection();
+                    IModelPropertyCollection orderItemList = new OrderPropertyCollection();
 
                     // Exchange and refund receipts share this template.
                     Api.PrinterSettingsService.Print(orderItemList, model.Data, "ChangeAndRefundOrderTemplate.xml");

@@ -28,7 +28,7 @@ namespace Raldalin.RetailPos.UI
             };
             // Static event subscription that is never removed; IsAlive keeps hidden instances from
             // navigating away on Esc.
-            Raldalin.RetailPos.Interface.KeyEventCenter.EscPressed += (s, e) =>
+            KeyEventCenter.EscPressed += (s, e) =>
             {
                 if (!IsAlive)
                     return;

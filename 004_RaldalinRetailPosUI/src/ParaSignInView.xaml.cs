@@ -48,7 +48,7 @@ namespace Raldalin.RetailPos.UI
             };
             // EscPressed is a static event and this handler is never removed, so it outlives the
             // view; IsAlive limits it to the time between Loaded and Unloaded.
-            Raldalin.RetailPos.Interface.KeyEventCenter.EscPressed += (s, e) =>
+            KeyEventCenter.EscPressed += (s, e) =>
             {
                 if (!IsAlive)
                     return;
@@ -76,8 +76,8 @@ namespace Raldalin.RetailPos.UI
             // Frame 1 is whoever called CurrentView, so the region name is the caller's declaring
             // type, here ParaSignInView when called from GetViews; calling it from elsewhere
             // changes the name.
-            MethodBase method = new System.Diagnostics.StackTrace().GetFrame(1).GetMethod();
-            return new Raldalin.RetailPos.Interface.RegionView<ParaSignInView>("MainContent", method.ReflectedType.Name);
+            MethodBase method = new StackTrace().GetFrame(1).GetMethod();
+            return new RegionView<ParaSignInView>("MainContent", method.ReflectedType.Name);
         }
         /// <summary>
         /// 登录

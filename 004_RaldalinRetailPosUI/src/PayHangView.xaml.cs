@@ -28,7 +28,7 @@ namespace Raldalin.RetailPos.UI
 
             // Shared static event, never unsubscribed. The IsAlive check stops a hidden dialog
             // from navigating on Esc.
-            Interface.KeyEventCenter.EscPressed += (s, e) =>
+            KeyEventCenter.EscPressed += (s, e) =>
             {
                 if (!IsAlive) return;
                 Cancel_Click(null, null);
@@ -64,7 +64,7 @@ namespace Raldalin.RetailPos.UI
         private void Close_Click(object sender, EventArgs e)
         {
             // Returns to the pay view without changing the payment completion state.
-            Interface.Api.NavService.NavigateToPage<PayView>(true);
+            Api.NavService.NavigateToPage<PayView>(true);
         }
 
         private void Enter_Click(object sender, EventArgs e)
@@ -73,7 +73,7 @@ namespace Raldalin.RetailPos.UI
             ErpEventCenter.SetPayCompleted(true);
             // The completion flag is raised before navigating, so listeners react first and then
             // the success view is shown.
-            Interface.Api.NavService.NavigateToPage<PaySucceedView>(true);
+            Api.NavService.NavigateToPage<PaySucceedView>(true);
         }
 
 

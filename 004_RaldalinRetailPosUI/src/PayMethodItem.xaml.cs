@@ -52,7 +52,7 @@ namespace Raldalin.RetailPos.UI
         /// <returns></returns>
         private string GetHotKey(Int64 value)
         {
-            List<System.Windows.Input.Key> hotkeys = Api.HotkeyService.Keys;
+            List<Key> hotkeys = Api.HotkeyService.Keys;
             // If no key list has been loaded, show no hint rather than fail.
             if (hotkeys == null)
                 return "";

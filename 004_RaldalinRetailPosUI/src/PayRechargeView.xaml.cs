@@ -493,7 +493,7 @@ namespace Raldalin.RetailPos.UI
 
                     var paymentInfo = Api.PayService.EquipmentNotify(notify);
 
-                    if (paymentInfo.Data.RechargeOrder.OrderState == Common.ERechargeOrderState.Success)//订单已支付
+                    if (paymentInfo.Data.RechargeOrder.OrderState == ERechargeOrderState.Success)//订单已支付
                     {
                         NavService.NavigateToPage<MovieNullView>();
                         // 打印小票

@@ -142,7 +142,7 @@ namespace Raldalin.RetailPos.UI
 
                 StackMultiPayResult.Children.Add(m);
             }            
-            TbDetail.Visibility = paymentList.Count == 0 ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
+            TbDetail.Visibility = paymentList.Count == 0 ? Visibility.Collapsed : Visibility.Visible;
         }       
     }
 }

@@ -49,7 +49,7 @@ namespace Raldalin.RetailPos.UI
 
             // Each constructed view adds a handler to this static event, so IsAlive limits Esc to
             // the view that is currently loaded.
-            Raldalin.RetailPos.Interface.KeyEventCenter.EscPressed += (s, e) =>
+            KeyEventCenter.EscPressed += (s, e) =>
             {
                 if (IsAlive == false) return;
 
@@ -335,18 +335,18 @@ namespace Raldalin.RetailPos.UI
             // zero. The first failure shows its notice and stops.
             if (RetailPrice <= 0)
             {
-                MessageCenter.ShowMessage(Common.NoticeDatas.TipChangePriceBelowZero);
+                MessageCenter.ShowMessage(NoticeDatas.TipChangePriceBelowZero);
                 return;
             }
 
             if (Price > 0 && RetailPrice > Price)
             {
-                MessageCenter.ShowMessage(Common.NoticeDatas.TipChangePrice);
+                MessageCenter.ShowMessage(NoticeDatas.TipChangePrice);
                 return;
             }
             if (Num <= 0)
             {
-                MessageCenter.ShowMessage(Common.NoticeDatas.TipQtyBelowZero);
+                MessageCenter.ShowMessage(NoticeDatas.TipQtyBelowZero);
                 return;
             }
             ShoppingCartItemRequestModel model = new ShoppingCartItemRequestModel();

@@ -35,7 +35,7 @@ namespace Raldalin.RetailPos.UI
         /// instance that never sets SalesImage.
         /// </summary>
         public static DependencyProperty SalesImageProperty = DependencyProperty.Register("SalesImage"
-            , typeof(System.Windows.Media.ImageSource), typeof(SalesItem)
+            , typeof(ImageSource), typeof(SalesItem)
             , new PropertyMetadata(Application.Current.FindResource("Images.Demo.Sales.Default") as BitmapImage));
 
         public SalesItem()
@@ -73,9 +73,9 @@ namespace Raldalin.RetailPos.UI
             get { return (string)GetValue(SalesIdProperty); }
             set { SetValue(SalesIdProperty, value); }
         }
-        public System.Windows.Media.ImageSource SalesImage
+        public ImageSource SalesImage
         {
-            get { return (System.Windows.Media.ImageSource)GetValue(SalesImageProperty); }
+            get { return (ImageSource)GetValue(SalesImageProperty); }
             set { SetValue(SalesImageProperty, value); }
         }
         private void Enter_Click(object sender, RoutedEventArgs e)

@@ -35,7 +35,7 @@ namespace Raldalin.RetailPos.UI
                 ErpEventCenter.ReloadShopCart(true);
             };
 
-            Raldalin.RetailPos.Interface.KeyEventCenter.EscPressed += (s, e) =>
+            KeyEventCenter.EscPressed += (s, e) =>
             {
                 if (IsAlive == false) return;
 
@@ -80,7 +80,7 @@ namespace Raldalin.RetailPos.UI
             }
             else
             {
-                MessageCenter.ShowMessage(Common.NoticeDatas.TipRequestFail);
+                MessageCenter.ShowMessage(NoticeDatas.TipRequestFail);
             }
         }
 

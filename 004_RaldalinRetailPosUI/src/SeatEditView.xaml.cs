@@ -39,7 +39,7 @@ namespace Raldalin.RetailPos.UI
             "CurrentInfo",
             typeof(ProductContainerModel),
             typeof(SeatEditView),
-            new System.Windows.PropertyMetadata());
+            new PropertyMetadata());
 
         public ProductContainerModel CurrentInfo
         {

@@ -41,8 +41,8 @@ namespace Raldalin.RetailPos.UI
         {
             // Frame 1 is the method calling CurrentView; its declaring type's name becomes the
             // region view name.
-            MethodBase method = new System.Diagnostics.StackTrace().GetFrame(1).GetMethod();
-            return new Raldalin.RetailPos.Interface.RegionView<ShopView>("MainContent", method.ReflectedType.Name);
+            MethodBase method = new StackTrace().GetFrame(1).GetMethod();
+            return new RegionView<ShopView>("MainContent", method.ReflectedType.Name);
         }
         #region 跳转         
 

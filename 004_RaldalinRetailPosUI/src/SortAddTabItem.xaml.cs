@@ -240,7 +240,7 @@ namespace Raldalin.RetailPos.UI
                     return;
                 }
 
-                StockTakingDetail product = Raldalin.RetailPos.Interface.Api.SortService.GetProductByKeyword(Code);
+                StockTakingDetail product = Api.SortService.GetProductByKeyword(Code);
                 if (product != null)
                 {
                     // Rejects a product already entered on another row, so each SKU appears only
@@ -274,7 +274,7 @@ namespace Raldalin.RetailPos.UI
                     // several products match the barcode, so the clerk picks one on
                     // MultiCodeSelectView. Only when that list is empty is the product treated as
                     // missing.
-                    if (Interface.Api.SortService.ListStockTakingDetails.Count == 0)
+                    if (Api.SortService.ListStockTakingDetails.Count == 0)
                     {
                         this.Code = "";
                         this.Notice = "商品不存在";
@@ -284,7 +284,7 @@ namespace Raldalin.RetailPos.UI
                     // selection page is open. A null pick in the callback sets it back to false,
                     // clears the code and refocuses the input.
                     IsOk = true;
-                    var page = Interface.Api.NavService.NavigateToPage<MultiCodeSelectView>(true, null);
+                    var page = Api.NavService.NavigateToPage<MultiCodeSelectView>(true, null);
                     page.multi_CallBack = new Action<StockTakingDetail>(detail =>
                     {
                         if (detail == null)

@@ -76,25 +76,25 @@ namespace Raldalin.RetailPos.UI
          
         }
 
-        private void Back_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void Back_Click(object sender, RoutedEventArgs e)
         {
             NavService.NavigateToPage<ShopView>(true);
         }
 
-        private void New_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void New_Click(object sender, RoutedEventArgs e)
         {
             NavService.NavigateToPage<SortAddView>(true);
         }
 
-        private void Sorting_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void Sorting_Click(object sender, RoutedEventArgs e)
         {
             NavService.NavigateToPage<SortingView>(true);
         }
-        private void SortingDifference_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void SortingDifference_Click(object sender, RoutedEventArgs e)
         {
             NavService.NavigateToPage<SortDifferenceConformView>(true);
         }
-        private void Verify_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void Verify_Click(object sender, RoutedEventArgs e)
         {
             NavService.NavigateToPage<SortAuditView>(true);
         }
@@ -102,7 +102,7 @@ namespace Raldalin.RetailPos.UI
         /// This overload takes RoutedEventArgs, so it is a separate method from the EventArgs one
         /// above; this one opens the profit page.
         /// </summary>
-        private void Detail_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void Detail_Click(object sender, RoutedEventArgs e)
         {
             NavService.NavigateToPage<SortProfitView>(true);
         }

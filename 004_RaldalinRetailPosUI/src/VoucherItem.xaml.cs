@@ -7,33 +7,33 @@ namespace Raldalin.RetailPos.UI
     /// <summary>
     /// VoucherItem.xaml 的交互逻辑
     /// </summary>
-    public partial class VoucherItem : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector
+    public partial class VoucherItem : UserControl, System.Windows.Markup.IComponentConnector
     {
         /// <summary>
         /// All properties are display strings, so callers format the value and dates before setting
         /// them. The defaults are placeholder captions.
         /// </summary>
-        public static System.Windows.DependencyProperty VoucherValueProperty = System.Windows.DependencyProperty.Register("VoucherValue", typeof(string), typeof(VoucherItem), new PropertyMetadata("优惠金额"));
+        public static DependencyProperty VoucherValueProperty = DependencyProperty.Register("VoucherValue", typeof(string), typeof(VoucherItem), new PropertyMetadata("优惠金额"));
 
         /// <summary>
         /// True turns the border orange. IsValid false halves the opacity. The two triggers set
         /// different properties, so a checked, invalid card shows both.
         /// </summary>
-        public static System.Windows.DependencyProperty IsCheckProperty = System.Windows.DependencyProperty.Register("IsCheck", typeof(bool), typeof(VoucherItem), new PropertyMetadata(false));
+        public static DependencyProperty IsCheckProperty = DependencyProperty.Register("IsCheck", typeof(bool), typeof(VoucherItem), new PropertyMetadata(false));
 
         /// <summary>
         /// Defaults to true, so a card is fully opaque unless a caller marks it invalid. It only
         /// changes appearance and does not stop a caller from checking the card.
         /// </summary>
-        public static System.Windows.DependencyProperty IsValidProperty = System.Windows.DependencyProperty.Register("IsValid", typeof(bool), typeof(VoucherItem), new PropertyMetadata(true));
+        public static DependencyProperty IsValidProperty = DependencyProperty.Register("IsValid", typeof(bool), typeof(VoucherItem), new PropertyMetadata(true));
 
-        public static System.Windows.DependencyProperty VoucherCaseProperty = System.Windows.DependencyProperty.Register("VoucherCase", typeof(string), typeof(VoucherItem), new PropertyMetadata("优惠条件"));
+        public static DependencyProperty VoucherCaseProperty = DependencyProperty.Register("VoucherCase", typeof(string), typeof(VoucherItem), new PropertyMetadata("优惠条件"));
 
-        public static System.Windows.DependencyProperty VoucherTypeProperty = System.Windows.DependencyProperty.Register("VoucherType", typeof(string), typeof(VoucherItem), new PropertyMetadata("优惠类型"));
+        public static DependencyProperty VoucherTypeProperty = DependencyProperty.Register("VoucherType", typeof(string), typeof(VoucherItem), new PropertyMetadata("优惠类型"));
 
-        public static System.Windows.DependencyProperty DateBeginProperty = System.Windows.DependencyProperty.Register("DateBegin", typeof(string), typeof(VoucherItem), new PropertyMetadata("优惠开始"));
+        public static DependencyProperty DateBeginProperty = DependencyProperty.Register("DateBegin", typeof(string), typeof(VoucherItem), new PropertyMetadata("优惠开始"));
 
-        public static System.Windows.DependencyProperty DateEndProperty = System.Windows.DependencyProperty.Register("DateEnd", typeof(string), typeof(VoucherItem), new PropertyMetadata("优惠结束"));
+        public static DependencyProperty DateEndProperty = DependencyProperty.Register("DateEnd", typeof(string), typeof(VoucherItem), new PropertyMetadata("优惠结束"));
 
         public VoucherItem()
         {

@@ -9,7 +9,7 @@ namespace Raldalin.RetailPos.UI
     /// <summary>
     /// VoucherSelectModule.xaml 的交互逻辑
     /// </summary>
-    public partial class VoucherSelectModule : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector
+    public partial class VoucherSelectModule : UserControl, IComponentConnector
     {
         /// <summary>
         /// Each button only raises its event, with this control as sender and empty arguments. The

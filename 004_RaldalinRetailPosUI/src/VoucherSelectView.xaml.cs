@@ -30,7 +30,7 @@ namespace Raldalin.RetailPos.UI
 
             // Each constructed view attaches to this static event, so IsAlive keeps Esc to the
             // loaded view.
-            Raldalin.RetailPos.Interface.KeyEventCenter.EscPressed += (s, e) =>
+            KeyEventCenter.EscPressed += (s, e) =>
             {
                 if (IsAlive == false) return;
 

@@ -1377,7 +1377,7 @@ namespace Raldalin.RetailPos.UI
         /// <summary>
         /// 输入框：跳转
         /// </summary>
-        private void PayView_PreviewKeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        private void PayView_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             // Any key press pulls focus back to the amount box, so the keyboard always edits the
             // amount.
