@@ -59,7 +59,7 @@ namespace Raldalin.RetailPos.UI
             {
                 OrderInfo = result.Data;
 
-                string str = "";
+                string payMethod = "";
                 CreateTime = Formater.GetDateTimeSection(result.Data.CreateTime);
 
                 // Fully subsidised orders and orders put on account have no payment rows to list,
@@ -67,14 +67,14 @@ namespace Raldalin.RetailPos.UI
                 if (OrderInfo.BillType == EOrderBillType.NoMoney)
                 {
                     paymentDetail.Visibility = Visibility.Collapsed;
-                    str = "免单";
+                    payMethod = "免单";
                 }
                 else
                 {
                     if (OrderInfo.IsGuaZhang)
                     {
                         paymentDetail.Visibility = Visibility.Collapsed;
-                        str = "挂账";
+                        payMethod = "挂账";
                     }
                     else
                     {
@@ -85,14 +85,14 @@ namespace Raldalin.RetailPos.UI
                         {
                             if (item.State == EPaymentState.Success)
                             {
-                                str += item.PayWayName + "、";
+                                payMethod += item.PayWayName + "、";
                             }
                         }
-                        str = string.IsNullOrEmpty(str) ? "" : str.Substring(0, str.Length - 1);
+                        payMethod = string.IsNullOrEmpty(payMethod) ? "" : payMethod.Substring(0, payMethod.Length - 1);
                     }
                 }
 
-                PayMethod = str;
+                PayMethod = payMethod;
 
                 // Cleared first so loading a second order does not append its items below the
                 // first one's.

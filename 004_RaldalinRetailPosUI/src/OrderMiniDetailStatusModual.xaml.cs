@@ -77,11 +77,11 @@ namespace Raldalin.RetailPos.UI
             // must be set afterwards for them to reflect this order.
             this.OrderInfo = saleOrder;
 
-            var m = saleOrder.Delivery;
-            this.TimeBegin = m.SelfMentionStartTime;
-            this.TimeEnd = m.SelfMentionEndTime;
-            this.Deliveryer = m.Deliveryer;
-            this.DeliveryerMobile = m.DeliveryMobile;
+            var delivery = saleOrder.Delivery;
+            this.TimeBegin = delivery.SelfMentionStartTime;
+            this.TimeEnd = delivery.SelfMentionEndTime;
+            this.Deliveryer = delivery.Deliveryer;
+            this.DeliveryerMobile = delivery.DeliveryMobile;
         }
         public void SetCode(string code)
         {

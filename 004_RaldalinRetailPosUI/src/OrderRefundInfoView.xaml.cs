@@ -54,19 +54,19 @@ namespace Raldalin.RetailPos.UI
                 OrderInfo.ProductTotalNum = OrderInfo.Details.Sum(o => o.TotalNum);
                 // Line amount is BetweenThePrice times TotalNum, e.g. 2 items at 3.50 add 7.00.
                 OrderInfo.ProductTotalAmount = OrderInfo.Details.Sum(o => o.BetweenThePrice * o.TotalNum);
-                var psy = "";
+                var payMethod = "";
                 // NoMoney and Hang orders start PayMethod with their bill label and hide the
                 // payment-detail button.
                 if (OrderInfo.BillType == EOrderBillType.NoMoney)
                 {
                     paymentDetail.Visibility = Visibility.Collapsed;
-                    psy = "免单";
+                    payMethod = "免单";
                 }
 
                 if (OrderInfo.BillType == EOrderBillType.Hang)
                 {
                     paymentDetail.Visibility = Visibility.Collapsed;
-                    psy = "挂账";
+                    payMethod = "挂账";
                 }
                 // Any payment records re-show the payment-detail button even for NoMoney or Hang
                 // orders; successful payments are appended after the label, each followed by a
@@ -78,14 +78,14 @@ namespace Raldalin.RetailPos.UI
                     {
                         if (model.State == EPaymentState.Success)
                         {
-                            psy += model.PayWayName + "、";
+                            payMethod += model.PayWayName + "、";
                         }
                     }
                     // Drops the trailing separator, e.g. "A、B、" becomes "A、B". With no successful
                     // payment the label alone also loses its last character.
-                    psy = string.IsNullOrEmpty(psy) ? "" : psy.Substring(0, psy.Length - 1);
+                    payMethod = string.IsNullOrEmpty(payMethod) ? "" : payMethod.Substring(0, payMethod.Length - 1);
                 }
-                PayMethod = psy;
+                PayMethod = payMethod;
                 // Clears previous rows so a repeated SetContent, such as after a refund query,
                 // does not duplicate lines.
                 StackOrder.Children.Clear();

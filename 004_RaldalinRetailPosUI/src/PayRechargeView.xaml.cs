@@ -226,18 +226,18 @@ namespace Raldalin.RetailPos.UI
                                             // exactly two decimals, so 100 is sent as "100.00";
                                             // the Payment code is the only field that differs from
                                             // the 900002 branch.
-                                            var txt = new RaldalinPayModel()
+                                            var payModel = new RaldalinPayModel()
                                             {
                                                 TradeType = "01",
                                                 Payment = "03",
                                                 SerialNo = t.Data.CrmTrade.TradeNo,
                                                 Amount = RechargeMoney.ToString("f2")
                                             };
-                                            var txtjson = JsonHelper.ToJson(txt);
+                                            var payModelJson = JsonHelper.ToJson(payModel);
                                             // Sending the request does not finish the payment. The
                                             // result comes back through ErpEventCenter.PayResult,
                                             // and PosEventCenter_WQ3PayResult releases isRunning.
-                                            RaldalinSocketServer.StartPay(Pay, txt);
+                                            RaldalinSocketServer.StartPay(Pay, payModel);
                                         }
                                         else
                                         {
@@ -288,15 +288,15 @@ namespace Raldalin.RetailPos.UI
                                             Pay.Type = RaldalinSocketSendType.Pay; //等于1代表支付
                                             Pay.DeviceNo = SSJRaldalinSocketClientModel.DeviceNo;
 
-                                            var txt = new RaldalinPayModel()
+                                            var payModel = new RaldalinPayModel()
                                             {
                                                 TradeType = "01",
                                                 Payment = "01",
                                                 SerialNo = t.Data.CrmTrade.TradeNo,
                                                 Amount = RechargeMoney.ToString("f2")
                                             };
-                                            var txtjson = JsonHelper.ToJson(txt);
-                                            RaldalinSocketServer.StartPay(Pay, txt);
+                                            var payModelJson = JsonHelper.ToJson(payModel);
+                                            RaldalinSocketServer.StartPay(Pay, payModel);
                                         }
                                         else
                                         {
@@ -476,11 +476,11 @@ namespace Raldalin.RetailPos.UI
             if (!IsAlive) return;
             Application.Current.Dispatcher.Invoke(new Action(() =>
             {
-                var model2 = (PayResultModel)PayResult;
+                var payResultModel = (PayResultModel)PayResult;
 
                 // ResultState has to be "True" or "False" in any letter case; any other text, or
                 // null, makes bool.Parse throw inside the dispatcher call.
-                var resultState = bool.Parse(model2.ResultState);
+                var resultState = bool.Parse(payResultModel.ResultState);
                 if (resultState)
                 {
                     // The success reported by the terminal is forwarded to the server under the
@@ -514,7 +514,7 @@ namespace Raldalin.RetailPos.UI
                     // Result code "02" is treated as a cancellation and returns to the empty pay
                     // page. Every other failure opens PayFailView, which gets a message only when
                     // one was supplied.
-                    if (model2.ResultCode == "02")
+                    if (payResultModel.ResultCode == "02")
                     {
                         NavService.NavigateToPage<MovieNullView>();
                         NavService.NavigateToPage<PayNullView>();
@@ -524,9 +524,9 @@ namespace Raldalin.RetailPos.UI
                     {
                         NavService.NavigateToPage<MovieNullView>();
                         var payFailView = NavService.NavigateToPage<PayFailView>();
-                        if (!string.IsNullOrEmpty(model2.ResultMessage))
+                        if (!string.IsNullOrEmpty(payResultModel.ResultMessage))
                         {
-                            payFailView.Set(EPaymentOrderType.Recharge, model2.ResultMessage);
+                            payFailView.Set(EPaymentOrderType.Recharge, payResultModel.ResultMessage);
                         }
                     }
                 }

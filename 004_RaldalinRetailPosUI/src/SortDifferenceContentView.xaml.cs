@@ -132,8 +132,8 @@ namespace Raldalin.RetailPos.UI
 
         private void GetData()
         {
-            var request = Api.SortService.ResponseStockTakingListQueryIdModel(Api.SortService.CurrentStocktakingInfo.id);
-            var lst = request.DataInfo.ListDetails;
+            var response = Api.SortService.ResponseStockTakingListQueryIdModel(Api.SortService.CurrentStocktakingInfo.id);
+            var lst = response.DataInfo.ListDetails;
             StackSort.Children.Clear();
             foreach (var item in lst)
             {
@@ -154,11 +154,11 @@ namespace Raldalin.RetailPos.UI
 
             // These header fields are set only after all lines are built. If the response has no
             // details, the loop throws first and they stay unchanged.
-            Warehouse = request.DataInfo.storeName;
-            SortId = request.DataInfo.no;
-            SortTime = request.DataInfo.createTime;
-            Op = request.DataInfo.createUserName;
-            Id = request.DataInfo.id;
+            Warehouse = response.DataInfo.storeName;
+            SortId = response.DataInfo.no;
+            SortTime = response.DataInfo.createTime;
+            Op = response.DataInfo.createUserName;
+            Id = response.DataInfo.id;
         }
     }
 }
