@@ -145,7 +145,7 @@ namespace Raldalin.RetailPos.UI
                 MessageCenter.ShowCautionMessage("请填写下放余额！");
                 return;
             }
-            ShiftsFlowingPassRequestModel m = new ShiftsFlowingPassRequestModel();
+            ShiftsFlowingPassRequestModel request = new ShiftsFlowingPassRequestModel();
             // Text such as "." that input filtering may let through is rejected here, and the
             // decimal point is read independently of the current culture.
             double endAmount;
@@ -154,9 +154,9 @@ namespace Raldalin.RetailPos.UI
                 MessageCenter.ShowCautionMessage("请填写下放余额！");
                 return;
             }
-            m.endAmount = endAmount;
-            m.id = Info.Id;
-            var data = Api.ShiftService.PassShiftsFlowing(m);
+            request.endAmount = endAmount;
+            request.id = Info.Id;
+            var data = Api.ShiftService.PassShiftsFlowing(request);
             if (data != null && data.Successed)
             {
                 var rb = MessageCenter.ShowSucceedMessage(data.Message);

@@ -126,21 +126,21 @@ namespace Raldalin.RetailPos.UI
                 return;
 
             // One row per payment, in list order.
-            foreach (PaymentInfoModel i in paymentList)
+            foreach (PaymentInfoModel payment in paymentList)
             {
                 // Each row is a fixed 200 by 40 and is shifted 20 units left by the negative
                 // margin.
-                MultiPayResultItem m = new MultiPayResultItem()
+                MultiPayResultItem item = new MultiPayResultItem()
                 {
-                    Method = i.PayWayName,
-                    Amount = i.PaymentAmount,
+                    Method = payment.PayWayName,
+                    Amount = payment.PaymentAmount,
                     Margin = new Thickness(-20, 0, 0, 0),
                     Width = 200,
                     Height = 40,
                     HorizontalAlignment = HorizontalAlignment.Left,
                 };
 
-                StackMultiPayResult.Children.Add(m);
+                StackMultiPayResult.Children.Add(item);
             }            
             TbDetail.Visibility = paymentList.Count == 0 ? Visibility.Collapsed : Visibility.Visible;
         }       

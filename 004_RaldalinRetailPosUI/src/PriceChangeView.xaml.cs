@@ -78,17 +78,17 @@ namespace Raldalin.RetailPos.UI
             viewModel = productModel;
             // ProductSkus must hold at least one SKU. When it is empty, FirstOrDefault gives null
             // and the next line throws.
-            var d = productModel.ProductSkus.FirstOrDefault();
+            var sku = productModel.ProductSkus.FirstOrDefault();
             this.ProductSkuId = productModel.ProductSkus.FirstOrDefault().Id;
             GoodName = productModel.ProductName;
-            Code = d.BarCode;
+            Code = sku.BarCode;
             // Formatting with "f2" and parsing back rounds to two decimals, e.g. 12.3456 becomes
             // 12.35.
-            Price = decimal.Parse(d.SysPrice.ToString("f2"));
-            Unit = d.UnitName;
-            RetailPrice = decimal.Parse(d.SysPrice.ToString("f2"));
+            Price = decimal.Parse(sku.SysPrice.ToString("f2"));
+            Unit = sku.UnitName;
+            RetailPrice = decimal.Parse(sku.SysPrice.ToString("f2"));
             Num = 1;
-            Amount = decimal.Parse(d.SysPrice.ToString("f2"));
+            Amount = decimal.Parse(sku.SysPrice.ToString("f2"));
             // amount keeps the starting total so that switching modes can restore Amount.
             amount = Amount;
             IniPrice = RetailPrice;
@@ -352,10 +352,10 @@ namespace Raldalin.RetailPos.UI
             ShoppingCartItemRequestModel model = new ShoppingCartItemRequestModel();
             if (viewModel != null)
             {
-                var d = viewModel.ProductSkus.FirstOrDefault();
+                var sku = viewModel.ProductSkus.FirstOrDefault();
                 model.ProductType = EOrderProductType.Normal;
-                model.ProductSkuId = d.Id;
-                model.BarCode = d.BarCode;
+                model.ProductSkuId = sku.Id;
+                model.BarCode = sku.BarCode;
                 model.ChangePrice = RetailPrice;
                 model.Num = Num;
             }

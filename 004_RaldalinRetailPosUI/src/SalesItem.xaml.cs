@@ -43,15 +43,15 @@ namespace Raldalin.RetailPos.UI
             this.InitializeComponent();
         }
         /// <summary>
-        /// o must not be null. Account and Id are turned into display strings, while the full model
+        /// guide must not be null. Account and Id are turned into display strings, while the full model
         /// is kept in ShoppGuideInfo. SalesImage keeps its default.
         /// </summary>
-        public SalesItem(ShoppingGuideListResponseModel o) : this()
+        public SalesItem(ShoppingGuideListResponseModel guide) : this()
         {
-            this.ShoppGuideInfo = o;
-            this.SalesName = o.UserName;
-            this.SalesNo = o.Account.ToString();
-            this.SalesId = o.Id.ToString();
+            this.ShoppGuideInfo = guide;
+            this.SalesName = guide.UserName;
+            this.SalesNo = guide.Account.ToString();
+            this.SalesId = guide.Id.ToString();
         }
         public ShoppingGuideListResponseModel ShoppGuideInfo
         {

@@ -94,7 +94,7 @@ namespace Raldalin.RetailPos.UI
                 StackSeat.Children.Clear();
                 foreach (var item in seatData)
                 {
-                    SeatTabItem dd = new SeatTabItem
+                    SeatTabItem seatItem = new SeatTabItem
                     {
                         SeatId = item.ContainerNo,
                         GoodQty = item.ProductNum.ToString(),
@@ -102,7 +102,7 @@ namespace Raldalin.RetailPos.UI
                         UpdateOp = item.UserName,
                         Id = item.Id.ToString()
                     };
-                    StackSeat.Children.Add(dd);
+                    StackSeat.Children.Add(seatItem);
                 }
                 // Unlike the member tabs, the pager is shown after every successful load, even
                 // when there is a single page or no rows.

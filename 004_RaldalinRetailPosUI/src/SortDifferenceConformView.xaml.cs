@@ -129,8 +129,7 @@ namespace Raldalin.RetailPos.UI
                     StocktakingInfo = item,
                     IsDiff = RbYes.IsChecked == true
                 };
-                SortDifferenceConformTabItem control = tab;
-                StackSort.Children.Add(control);
+                StackSort.Children.Add(tab);
             }
         }
 

@@ -291,10 +291,10 @@ namespace Raldalin.RetailPos.UI
                 }
             }
         }
-        private void AddSortingOrderTabItem(StockTakingDetail o)
+        private void AddSortingOrderTabItem(StockTakingDetail detail)
         {
             // A detail can be shown only once; duplicates are found by detail id, not by barcode.
-            if (IsItemExist(o.id))
+            if (IsItemExist(detail.id))
             {
                 Message = "商品已存在";
             }
@@ -302,12 +302,12 @@ namespace Raldalin.RetailPos.UI
             {
                 SortingOrderTabItem sortItem = new SortingOrderTabItem()
                 {
-                    GoodCode = o.barCode,
-                    GoodName = o.productName,
-                    Unit = o.unit,
-                    Batch = o.batchNo,
-                    ManuDate =Formater.GetDateSection(o.productionDate),
-                    StockTakingDetail = o,
+                    GoodCode = detail.barCode,
+                    GoodName = detail.productName,
+                    Unit = detail.unit,
+                    Batch = detail.batchNo,
+                    ManuDate =Formater.GetDateSection(detail.productionDate),
+                    StockTakingDetail = detail,
                 };
                 StackSort.Children.Add(sortItem);
                 this.GoodCode = "";

@@ -1397,12 +1397,12 @@ namespace Raldalin.RetailPos.UI
             if (txt != null)
             {
                 //全部选中值
-                string all1 = txt.Text;
-                string all = txt.SelectedText;
+                string text = txt.Text;
+                string selectedText = txt.SelectedText;
 
                 // A period is blocked when the box is empty or its whole text is selected, so the
                 // amount cannot start with a period.
-                if ((all1.Length < 1 || all1 == all) && (e.Key == Key.OemPeriod || e.Key == Key.Decimal))
+                if ((text.Length < 1 || text == selectedText) && (e.Key == Key.OemPeriod || e.Key == Key.Decimal))
                 {
                     e.Handled = true;
                 }
