@@ -1,44 +1,94 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Markup;
 using Raldalin.RetailPos.Common;
 using Raldalin.RetailPos.Interface;
 using Raldalin.RetailPos.Style;
 
 namespace Raldalin.RetailPos.UI
 {
-    public partial class OrderMiniListItem : UserControl
+    public partial class OrderListItem : UserControl, IComponentConnector
     {
-        public static DependencyProperty OrderInfoProperty = DependencyProperty.Register("OrderInfo", typeof(SaleOrderInfoModel), typeof(OrderMiniListItem), new PropertyMetadata(null));
-        public static DependencyProperty PayAmountProperty = DependencyProperty.Register("PayAmount", typeof(decimal), typeof(OrderMiniListItem), new PropertyMetadata(0m));
-        public static DependencyProperty OrderStateProperty = DependencyProperty.Register("OrderState", typeof(string), typeof(OrderMiniListItem), new PropertyMetadata(""));
+        /// <summary>
+        /// Registered as dependency properties so the row's XAML, whose DataContext is this
+        /// control, can bind to them. The string defaults are placeholder captions that show until
+        /// the order constructor sets real values.
+        /// </summary>
+        public static DependencyProperty OrderInfoProperty = DependencyProperty.Register("OrderInfo", typeof(SaleOrderInfoModel), typeof(OrderListItem), new PropertyMetadata(null));
 
-        public OrderMiniListItem()
+        public static DependencyProperty OrderIdProperty = DependencyProperty.Register("OrderId", typeof(long), typeof(OrderListItem), new PropertyMetadata(0L));
+
+        public static DependencyProperty OrderNoProperty = DependencyProperty.Register("OrderNo", typeof(string), typeof(OrderListItem), new PropertyMetadata("订单号"));
+
+        public static DependencyProperty CreateTimeProperty = DependencyProperty.Register("CreateTime", typeof(string), typeof(OrderListItem), new PropertyMetadata("创建时间"));
+
+        public static DependencyProperty CashierNameProperty = DependencyProperty.Register("CashierName", typeof(string), typeof(OrderListItem), new PropertyMetadata("收银员"));
+
+        public static DependencyProperty SalesNameProperty = DependencyProperty.Register("SalesName", typeof(string), typeof(OrderListItem), new PropertyMetadata("导购员"));
+
+        public static DependencyProperty GoodCountProperty = DependencyProperty.Register("GoodCount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+
+        public static DependencyProperty MemberNameProperty = DependencyProperty.Register("MemberName", typeof(string), typeof(OrderListItem), new PropertyMetadata(""));
+
+        public static DependencyProperty GiftScoreProperty = DependencyProperty.Register("GiftScore", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+
+        public static DependencyProperty ReturnScoreProperty = DependencyProperty.Register("ReturnScore", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+
+        public static DependencyProperty DeductScoreProperty = DependencyProperty.Register("DeductScore", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+
+        public static DependencyProperty PurchaseAmountProperty = DependencyProperty.Register("PurchaseAmount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+
+        public static DependencyProperty PayAmountProperty = DependencyProperty.Register("PayAmount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+
+        public static DependencyProperty SubZeroProperty = DependencyProperty.Register("SubZero", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+
+        public static DependencyProperty DiscountAmountProperty = DependencyProperty.Register("DiscountAmount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+
+        public static DependencyProperty UnpayAmountProperty = DependencyProperty.Register("UnpayAmount", typeof(decimal), typeof(OrderListItem), new PropertyMetadata(0m));
+
+        public static DependencyProperty StatusProperty = DependencyProperty.Register("Status", typeof(string), typeof(OrderListItem), new PropertyMetadata(""));
+
+        public OrderListItem()
         {
             InitializeComponent();
         }
 
         /// <summary>
-        /// saleOrder and its Details must not be null.
+        /// Copies the order's fields once, because nothing here binds to saleOrder. A later change
+        /// to saleOrder does not update the row. saleOrder and its Details must be non-null, or the
+        /// constructor throws.
         /// </summary>
-        public OrderMiniListItem(SaleOrderInfoModel saleOrder)
+        public OrderListItem(SaleOrderInfoModel saleOrder)
             : this()
         {
-            this.OrderInfo = saleOrder;
-            // A returned order shows its return type name instead of the order state name.
-            this.OrderState = OrderInfo.ReturnType == EOrderReturnState.AllRefund ? OrderInfo.ReturnTypeName : OrderInfo.StateName;
-            // A zero payment amount falls back to the order amount. For example, a payment of 0
-            // and an order amount of 38.50 shows 38.50.
-            this.PayAmount = saleOrder.PaymentAmount == 0 ? saleOrder.OrderAmount : saleOrder.PaymentAmount;
-            foreach (SaleOrderDetailsModel detail in saleOrder.Details)
-            {
-                this.StackImage.Children.Add(new Image() { Width = 64, Height = 64, Margin = new System.Windows.Thickness(10, 0, 0, 0), Source = ImageHelper.GetRemoteImage(detail.ImageHttpUrl) });
-                // The check runs after the add, so at most five pictures are shown and any further
-                // details are ignored. No details leaves the row empty.
-                if (StackImage.Children.Count >= 5) break;
-            }
-            // Cancel, return and exchange are offered only for orders delivered by the store.
-            StackDeliever.Visibility = saleOrder.DeliveryMethod == EOrderDeliveryType.Delivery ? Visibility.Visible : Visibility.Collapsed;
+
+        OrderInfo = saleOrder;
+        OrderId = saleOrder.Id;
+        OrderNo = saleOrder.OrderNo;
+        CashierName = saleOrder.CashierName;
+        SalesName = saleOrder.GuiderName;
+        GoodCount = saleOrder.ProductTotalNum;
+        GiftScore = saleOrder.GiveIntegralTotal;
+        DeductScore = saleOrder.DeductionIntegral;
+        PayAmount = saleOrder.PaymentAmount;
+        PurchaseAmount = saleOrder.TotalAmount;
+        SubZero = saleOrder.WipeZeroAmount;
+        DiscountAmount = saleOrder.TotalDeductionAmount;
+        UnpayAmount = saleOrder.SurplusAmount;
+        Status = saleOrder.StateName;
+        CreateTime = Formater.GetDateTimeSection(saleOrder.CreateTime);
+        // When BuyerName is null or empty the row shows the walk-in label. Otherwise it shows
+        // BuyerMobilePhone.
+        MemberName = !string.IsNullOrEmpty(saleOrder.BuyerName) ? saleOrder.BuyerMobilePhone : "散客";
+        // Shows at most five pictures. The count is checked after each add, so with seven details
+        // the fifth image ends the loop. Because the check returns from the constructor, any code
+        // added after this loop would be skipped whenever five images are reached.
+        foreach (var item in saleOrder.Details)
+        {
+            StackImage.Children.Add(new Image() { Width = 64, Height = 64, Margin = new Thickness(10,0,0,0), Source = ImageHelper.GetRemoteImage(item.ImageHttpUrl) });
+            if (StackImage.Children.Count >= 5) return;
+        }
         }
 
         public SaleOrderInfoModel OrderInfo
@@ -47,56 +97,143 @@ namespace Raldalin.RetailPos.UI
             set { SetValue(OrderInfoProperty, value); }
         }
 
+        public long OrderId
+        {
+            get { return (long)GetValue(OrderIdProperty); }
+            set { SetValue(OrderIdProperty, value); }
+        }
+
+        public string OrderNo
+        {
+            get { return (string)GetValue(OrderNoProperty); }
+            set { SetValue(OrderNoProperty, value); }
+        }
+
+        public string CreateTime
+        {
+            get { return (string)GetValue(CreateTimeProperty); }
+            set { SetValue(CreateTimeProperty, value); }
+        }
+
+        public string CashierName
+        {
+            get { return (string)GetValue(CashierNameProperty); }
+            set { SetValue(CashierNameProperty, value); }
+        }
+
+        public string SalesName
+        {
+            get { return (string)GetValue(SalesNameProperty); }
+            set { SetValue(SalesNameProperty, value); }
+        }
+
+        public decimal GoodCount
+        {
+            get { return (decimal)GetValue(GoodCountProperty); }
+            set { SetValue(GoodCountProperty, value); }
+        }
+
+        public string MemberName
+        {
+            get { return (string)GetValue(MemberNameProperty); }
+            set { SetValue(MemberNameProperty, value); }
+        }
+
+        public decimal GiftScore
+        {
+            get { return (decimal)GetValue(GiftScoreProperty); }
+            set { SetValue(GiftScoreProperty, value); }
+        }
+
+        public decimal DeductScore
+        {
+            get { return (decimal)GetValue(DeductScoreProperty); }
+            set { SetValue(DeductScoreProperty, value); }
+        }
+
+        public decimal PurchaseAmount
+        {
+            get { return (decimal)GetValue(PurchaseAmountProperty); }
+            set { SetValue(PurchaseAmountProperty, value); }
+        }
+
         public decimal PayAmount
         {
             get { return (decimal)GetValue(PayAmountProperty); }
             set { SetValue(PayAmountProperty, value); }
         }
 
-        public string OrderState
+        public decimal SubZero
         {
-            get { return (string)GetValue(OrderStateProperty); }
-            set { SetValue(OrderStateProperty, value); }
+            get { return (decimal)GetValue(SubZeroProperty); }
+            set { SetValue(SubZeroProperty, value); }
         }
 
-        private void Detail_Click(object sender, System.Windows.RoutedEventArgs e)
+        public decimal DiscountAmount
         {
-            var view = Api.NavService.NavigateToPage<OrderMiniDetailView>();
-            view.SetCode("");
-            view.SetContent(this.OrderInfo.Id);
+            get { return (decimal)GetValue(DiscountAmountProperty); }
+            set { SetValue(DiscountAmountProperty, value); }
+        }
+
+        public decimal UnpayAmount
+        {
+            get { return (decimal)GetValue(UnpayAmountProperty); }
+            set { SetValue(UnpayAmountProperty, value); }
+        }
+
+        public string Status
+        {
+            get { return (string)GetValue(StatusProperty); }
+            set { SetValue(StatusProperty, value); }
+        }
+
+        private void Detail_Click(object sender, RoutedEventArgs e)
+        {
+            // The page instance comes back from navigation and is given the order id afterwards.
+            var orderDetail = Api.NavService.NavigateToPage<OrderDetailView>();
+            orderDetail.SetContent(OrderId);
         }
 
         private void Refund_Click(object sender, RoutedEventArgs e)
         {
-            // A return is blocked only when the setting forbids returns after a points deduction
-            // and this order used points. Zero points never blocks.
-            if(Api.LoginService.AllIntegralSetting.DeductionLimit == EDeductionLimit.Not && this.OrderInfo.DeductionIntegral > 0)
+            // Checks run in order. First, an order that deducted points is refused, but only while
+            // the deduction limit is Not. Then an order flagged IsGuaZhang is refused. The
+            // refund page opens only when neither applies.
+            if (Api.LoginService.AllIntegralSetting.DeductionLimit == EDeductionLimit.Not && OrderInfo.DeductionIntegral > 0)
             {
                 MessageCenter.ShowCautionMessage("积分抵扣订单不允许退货");
-                return;
             }
-            var view = Api.NavService.NavigateToPage<OrderRefundDetailView>();
-            view.SetContent(this.OrderInfo.Id);
+            else if (OrderInfo.IsGuaZhang)
+            {
+                MessageCenter.ShowCautionMessage("挂账订单不允许退货");
+            }
+            else
+            {
+                var orderDetail = Api.NavService.NavigateToPage<OrderRefundDetailView>();
+                orderDetail.SetContent(OrderInfo.Id);
+            }
         }
 
         private void Change_Click(object sender, RoutedEventArgs e)
         {
-            Api.NavService.NavigateToPage<OrderChangeDetailView>();
+            var orderChange = Api.NavService.NavigateToPage<OrderChangeDetailView>();
         }
 
         private void Print_Click(object sender, RoutedEventArgs e)
         {
+            // Any exception from fetching or printing is caught and shown as a print failure, so
+            // the click handler never lets it escape.
             try
             {
-                // The full order is fetched again because the list model is not used for printing.
-                var result = Api.OrderService.GetSaleOrderDetail(this.OrderInfo.Id);
+                // Prints from a freshly fetched order detail rather than from OrderInfo. A null or
+                // unsuccessful result shows a message and prints nothing.
+                var result = Api.OrderService.GetSaleOrderDetail(OrderInfo.Id);
                 if (result != null && result.Successed)
                 {
-                    var model = result.Data;
-                    // Marks the receipt as a reprint before printing.
-                    model.IsRePrintOrder = true;
-                    var properties = new OrderPropertyCollection();
-                    Api.PrinterSettingsService.Print(properties, model, "OrderTemplate.xml");
+                    // Marks the fetched data as a reprint before it reaches the template.
+                    result.Data.IsRePrintOrder = true;
+                    var arg = new OrderPropertyCollection();
+                    Api.PrinterSettingsService.Print(arg, result.Data, "OrderTemplate.xml");
                 }
                 else
                 {
@@ -104,27 +241,32 @@ namespace Raldalin.RetailPos.UI
                     return;
                 }
             }
-            catch (Exception)
+            catch (Exception exception)
             {
-                // Any exception while fetching or printing ends here with a single print-failure
-                // message.
                 MessageCenter.ShowCautionMessage("打印失败");
             }
         }
 
-        private void CloseTransaction_Click(object sender, RoutedEventArgs e)
+        private void Cancel_Click(object sender, RoutedEventArgs e)
         {
-            MiniAppOrderCancelRequestModel miniAppOrderCancelRequestModel = new MiniAppOrderCancelRequestModel();
-            miniAppOrderCancelRequestModel.Id = this.OrderInfo.Id;
-            var result = Api.OrderService.MiniAppOrderCancel(miniAppOrderCancelRequestModel);
-            if (result != null && result.Successed)
+            // Only an explicit true from the confirmation cancels. Any other result leaves the
+            // order untouched.
+            if (MessageCenter.ShowMessage(NoticeDatas.TipBeforeCancelOrder) == true)
             {
-                MessageCenter.ShowCautionMessage("取消成功");
-
-            }
-            else
-            {
-                MessageCenter.ShowCautionMessage("取消失败");
+                var cancel = new MiniAppOrderCancelRequestModel();
+                cancel.Id = OrderInfo.Id;
+                var cancelResult = Api.OrderService.MiniAppOrderCancel(cancel);
+                if (cancelResult != null && cancelResult.Successed)
+                {
+                    MessageCenter.ShowCautionMessage("取消成功");
+                    // After a successful cancel the order list page is opened. On failure the user
+                    // stays where they are.
+                    Api.NavService.NavigateToPage<OrderView>();
+                }
+                else
+                {
+                    MessageCenter.ShowCautionMessage("取消失败");
+                }
             }
         }
     }

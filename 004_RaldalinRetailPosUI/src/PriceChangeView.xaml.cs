@@ -49,7 +49,7 @@ namespace Raldalin.RetailPos.UI
 
             // Each constructed view adds a handler to this static event, so IsAlive limits Esc to
             // the view that is currently loaded.
-            Raldalin.RetailPos.Interface.KeyEventCenter.EscPressed += (s, e) =>
+            KeyEventCenter.EscPressed += (s, e) =>
             {
                 if (IsAlive == false) return;
 
@@ -78,17 +78,17 @@ namespace Raldalin.RetailPos.UI
             viewModel = productModel;
             // ProductSkus must hold at least one SKU. When it is empty, FirstOrDefault gives null
             // and the next line throws.
-            var d = productModel.ProductSkus.FirstOrDefault();
+            var sku = productModel.ProductSkus.FirstOrDefault();
             this.ProductSkuId = productModel.ProductSkus.FirstOrDefault().Id;
             GoodName = productModel.ProductName;
-            Code = d.BarCode;
+            Code = sku.BarCode;
             // Formatting with "f2" and parsing back rounds to two decimals, e.g. 12.3456 becomes
             // 12.35.
-            Price = decimal.Parse(d.SysPrice.ToString("f2"));
-            Unit = d.UnitName;
-            RetailPrice = decimal.Parse(d.SysPrice.ToString("f2"));
+            Price = decimal.Parse(sku.SysPrice.ToString("f2"));
+            Unit = sku.UnitName;
+            RetailPrice = decimal.Parse(sku.SysPrice.ToString("f2"));
             Num = 1;
-            Amount = decimal.Parse(d.SysPrice.ToString("f2"));
+            Amount = decimal.Parse(sku.SysPrice.ToString("f2"));
             // amount keeps the starting total so that switching modes can restore Amount.
             amount = Amount;
             IniPrice = RetailPrice;
@@ -335,27 +335,27 @@ namespace Raldalin.RetailPos.UI
             // zero. The first failure shows its notice and stops.
             if (RetailPrice <= 0)
             {
-                MessageCenter.ShowMessage(Common.NoticeDatas.TipChangePriceBelowZero);
+                MessageCenter.ShowMessage(NoticeDatas.TipChangePriceBelowZero);
                 return;
             }
 
             if (Price > 0 && RetailPrice > Price)
             {
-                MessageCenter.ShowMessage(Common.NoticeDatas.TipChangePrice);
+                MessageCenter.ShowMessage(NoticeDatas.TipChangePrice);
                 return;
             }
             if (Num <= 0)
             {
-                MessageCenter.ShowMessage(Common.NoticeDatas.TipQtyBelowZero);
+                MessageCenter.ShowMessage(NoticeDatas.TipQtyBelowZero);
                 return;
             }
             ShoppingCartItemRequestModel model = new ShoppingCartItemRequestModel();
             if (viewModel != null)
             {
-                var d = viewModel.ProductSkus.FirstOrDefault();
+                var sku = viewModel.ProductSkus.FirstOrDefault();
                 model.ProductType = EOrderProductType.Normal;
-                model.ProductSkuId = d.Id;
-                model.BarCode = d.BarCode;
+                model.ProductSkuId = sku.Id;
+                model.BarCode = sku.BarCode;
                 model.ChangePrice = RetailPrice;
                 model.Num = Num;
             }

@@ -35,7 +35,7 @@ namespace Raldalin.RetailPos.UI
         /// instance that never sets SalesImage.
         /// </summary>
         public static DependencyProperty SalesImageProperty = DependencyProperty.Register("SalesImage"
-            , typeof(System.Windows.Media.ImageSource), typeof(SalesItem)
+            , typeof(ImageSource), typeof(SalesItem)
             , new PropertyMetadata(Application.Current.FindResource("Images.Demo.Sales.Default") as BitmapImage));
 
         public SalesItem()
@@ -43,15 +43,15 @@ namespace Raldalin.RetailPos.UI
             this.InitializeComponent();
         }
         /// <summary>
-        /// o must not be null. Account and Id are turned into display strings, while the full model
+        /// guide must not be null. Account and Id are turned into display strings, while the full model
         /// is kept in ShoppGuideInfo. SalesImage keeps its default.
         /// </summary>
-        public SalesItem(ShoppingGuideListResponseModel o) : this()
+        public SalesItem(ShoppingGuideListResponseModel guide) : this()
         {
-            this.ShoppGuideInfo = o;
-            this.SalesName = o.UserName;
-            this.SalesNo = o.Account.ToString();
-            this.SalesId = o.Id.ToString();
+            this.ShoppGuideInfo = guide;
+            this.SalesName = guide.UserName;
+            this.SalesNo = guide.Account.ToString();
+            this.SalesId = guide.Id.ToString();
         }
         public ShoppingGuideListResponseModel ShoppGuideInfo
         {
@@ -73,9 +73,9 @@ namespace Raldalin.RetailPos.UI
             get { return (string)GetValue(SalesIdProperty); }
             set { SetValue(SalesIdProperty, value); }
         }
-        public System.Windows.Media.ImageSource SalesImage
+        public ImageSource SalesImage
         {
-            get { return (System.Windows.Media.ImageSource)GetValue(SalesImageProperty); }
+            get { return (ImageSource)GetValue(SalesImageProperty); }
             set { SetValue(SalesImageProperty, value); }
         }
         private void Enter_Click(object sender, RoutedEventArgs e)
