@@ -35,7 +35,7 @@ namespace Raldalin.RetailPos.UI
                 Cancel_Click(null, null);
             };
             //绑定分页
-            pageInfo.GridPaging += new GridPagingEventHandler(GridPagingEventArgs);
+            pageInfo.GridPaging += new GridPagingEventHandler(Pager_GridPaging);
         }
 
         private bool IsAlive { get; set; }
@@ -128,7 +128,7 @@ namespace Raldalin.RetailPos.UI
         /// <summary>
         /// 分页
         /// </summary>
-        public void GridPagingEventArgs(object sender, GridPagingEventArgs e)
+        public void Pager_GridPaging(object sender, GridPagingEventArgs e)
         {
             // Only the page number is stored here; GetData then fetches that page and resets the
             // pager from the response.

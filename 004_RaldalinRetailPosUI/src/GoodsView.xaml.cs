@@ -61,10 +61,10 @@ namespace Raldalin.RetailPos.UI
                 }
             };
 
-            pageInfo.GridPaging += GridPagingEventArgs;
+            pageInfo.GridPaging += Pager_GridPaging;
         }
 
-        public void GridPagingEventArgs(object sender, GridPagingEventArgs e)
+        public void Pager_GridPaging(object sender, GridPagingEventArgs e)
         {
             // A page change keeps the existing filters and only swaps the page number before
             // searching again.

@@ -75,14 +75,14 @@ namespace Raldalin.RetailPos.UI
                     return;
                 Back_Click(null, null);
             };
-            memberPageInfo.GridPaging += GridPagingEventArgs;
+            memberPageInfo.GridPaging += Pager_GridPaging;
           
         }
         /// <summary>
         /// Keeps the chosen page and reloads whichever tab is active. When no list tab is active,
         /// it hides the pager instead.
         /// </summary>
-        public void GridPagingEventArgs(object sender, GridPagingEventArgs e)
+        public void Pager_GridPaging(object sender, GridPagingEventArgs e)
         {
             _page = e.PageIndex;
             switch (TabType)

@@ -32,7 +32,7 @@ namespace Raldalin.RetailPos.UI
 
 
             // Changing page stores the new index and runs the same keyword search again.
-            pageInfo.GridPaging += GridPagingEventArgs;
+            pageInfo.GridPaging += Pager_GridPaging;
 
         }
 
@@ -41,7 +41,7 @@ namespace Raldalin.RetailPos.UI
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        public void GridPagingEventArgs(object sender, GridPagingEventArgs e)
+        public void Pager_GridPaging(object sender, GridPagingEventArgs e)
         {
             _page = e.PageIndex;
             Find_Click(null, null);

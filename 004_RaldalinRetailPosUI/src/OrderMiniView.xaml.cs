@@ -48,13 +48,13 @@ namespace Raldalin.RetailPos.UI
                 };
             Reset();
 
-            this.pageInfo.GridPaging += new GridPagingEventHandler(GridPagingEventArgs);
+            this.pageInfo.GridPaging += new GridPagingEventHandler(Pager_GridPaging);
         }
         /// <summary>
         /// Stores the chosen page before querying, because GetQueryInfo reads _page. Afterwards it
         /// scrolls back to the first row of the new page.
         /// </summary>
-        public void GridPagingEventArgs(object sender, GridPagingEventArgs e)
+        public void Pager_GridPaging(object sender, GridPagingEventArgs e)
         {
             this._page = e.PageIndex;
             this.Find_Click(null, null);

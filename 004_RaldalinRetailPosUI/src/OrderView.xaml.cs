@@ -58,7 +58,7 @@ namespace Raldalin.RetailPos.UI
             };
             // Reset runs in the constructor, so the filters keep their values across later visits.
             Reset();
-            pageInfo.GridPaging += GridPagingEventArgs;
+            pageInfo.GridPaging += Pager_GridPaging;
         }
         private void GetView()
         {
@@ -92,7 +92,7 @@ namespace Raldalin.RetailPos.UI
         /// <summary>
         /// The pager reports the chosen page; a fresh query is then run with that index.
         /// </summary>
-        public void GridPagingEventArgs(object sender, GridPagingEventArgs e)
+        public void Pager_GridPaging(object sender, GridPagingEventArgs e)
         {
             _page = e.PageIndex;
             Find_Click(null, null);

@@ -64,12 +64,12 @@ namespace Raldalin.RetailPos.UI
                     return;
                 Cancel_Click(null, null);
             };
-            pageInfo.GridPaging += GridPagingEventArgs;
+            pageInfo.GridPaging += Pager_GridPaging;
         }
         /// <summary>
         /// Remembers the chosen page and reloads that page from the server.
         /// </summary>
-        public void GridPagingEventArgs(object sender, GridPagingEventArgs e)
+        public void Pager_GridPaging(object sender, GridPagingEventArgs e)
         {
             _page = e.PageIndex;
             GetData();

@@ -17,7 +17,7 @@ namespace Raldalin.RetailPos.UI
     public partial class StorageView : UserControl
     {
         /// <summary>
-        /// Page numbers start at 1; the pager changes this through GridPagingEventArgs, and the search button resets it to 1.
+        /// Page numbers start at 1; the pager changes this through Pager_GridPaging, and the search button resets it to 1.
         /// </summary>
         private int _page = 1;
         private int _pageSize = 10;
@@ -30,11 +30,11 @@ namespace Raldalin.RetailPos.UI
             // The first query runs in the constructor, before the pager handler is attached, so it
             // does not come from a paging event.
             GetData();
-            storagePageInfo.GridPaging += GridPagingEventArgs;
+            storagePageInfo.GridPaging += Pager_GridPaging;
         }
 
         //分页事件
-        public void GridPagingEventArgs(object sender, GridPagingEventArgs e)
+        public void Pager_GridPaging(object sender, GridPagingEventArgs e)
         {
             _page = e.PageIndex;
             GetData();
