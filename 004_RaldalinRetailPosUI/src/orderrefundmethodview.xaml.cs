@@ -132,10 +132,19 @@ namespace Raldalin.RetailPos.UI
             DeliverFee = refundModel.DeliveryAmont;
             IsRefundDeliverFee = false;
             RefundInfo = refundModel;
-            refundModel.IsCalculation = true;
-            refundModel.isRefundDeliveryAmont = IsRefundDeliverFee;
             SaleType = saleType;
-            var result = Api.OrderService.Refund(refundModel);
+            Calculate();
+        }
+
+        /// <summary>
+        /// The calculation-only refund call for RefundInfo with the current delivery-fee choice; on
+        /// success it shows the quantity and amount and reloads the split.
+        /// </summary>
+        private void Calculate()
+        {
+            RefundInfo.IsCalculation = true;
+            RefundInfo.isRefundDeliveryAmont = IsRefundDeliverFee;
+            var result = Api.OrderService.Refund(RefundInfo);
             if (result != null && result.Successed)
             {
                 Qty = result.Data.ProductNum;
@@ -258,21 +267,7 @@ namespace Raldalin.RetailPos.UI
         private void DeliverFee_Click(object sender, RoutedEventArgs e)
         {
             if (RefundInfo != null)
-            {
-                RefundInfo.IsCalculation = true;
-                RefundInfo.isRefundDeliveryAmont = IsRefundDeliverFee;
-                var result = Api.OrderService.Refund(RefundInfo);
-                if (result != null && result.Successed)
-                {
-                    Qty = result.Data.ProductNum;
-                    RefundAmount = result.Data.ReturnAmount;
-                }
-                else
-                {
-                    MessageCenter.ShowCautionMessage(result?.Message);
-                }
-                GetRefundShowDetails();
-            }
+                Calculate();
         }
 
         #endregion
