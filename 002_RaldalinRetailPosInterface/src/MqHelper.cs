@@ -35,19 +35,18 @@ namespace Raldalin.RetailPos.Interface
         #endregion
         /// <summary>
         /// Order matters: the connection must exist before CreateConsumerChannel, and the queue is
-        /// declared there before it is bound. Any failure here is only logged, and in that case
+        /// declared there before it is bound. An open connection is kept, so a replaced channel
+        /// or a reconnect runs this again. Any failure here is only logged, and in that case
         /// RunReconnectTimer is never reached.
         /// </summary>
         public static void Initialization()
         {
             try
             {
-                _connection = factory.CreateConnection();
+                if (!IsConnected) _connection = factory.CreateConnection();
                 _consumerChannel = CreateConsumerChannel();
                 _consumerChannel.QueueBind(RabbitCommon.QueueName, RabbitCommon.ExchangeName, RabbitCommon.RoutingKey);
                 var consumer = new EventingBasicConsumer(_consumerChannel);
-                // autoAck is false, so a message stays unacknowledged until the BasicAck below.
-                _consumerChannel.BasicConsume(RabbitCommon.QueueName, false, consumer);
                 // This runs on the client's consumer thread, not on the WPF UI thread.
                 consumer.Received += (ch, ea) =>
                 {
@@ -63,9 +62,8 @@ namespace Raldalin.RetailPos.Interface
                                 MiniAppOrderReqModel miniAppOrderReqModel = JsonConvert.DeserializeObject<MiniAppOrderReqModel>(model.Content);
 
                                 // PlaySync blocks, so the lock makes alerts that arrive together
-                                // play one after another. NewOrderArrived is called only after the
-                                // sound finishes, and it is skipped when the download or playback
-                                // throws.
+                                // play one after another. NewOrderArrived is called after the
+                                // sound finishes, or after the download or playback has failed.
                                 lock (locker)
                                 {
                                     try
@@ -80,20 +78,20 @@ namespace Raldalin.RetailPos.Interface
                                         _player.SoundLocation = path;
                                         _player.PlaySync();
                                         _player.Dispose();
-                                        Api.NoticeService.NewOrderArrived(miniAppOrderReqModel.OrderId);
                                     }
                                     catch (Exception ex)
                                     {
                                         LogHelper.Log("语音播报异常" + ex.Message);
                                     }
+                                    Api.NoticeService.NewOrderArrived(miniAppOrderReqModel.OrderId);
                                 }
 
                                 break;
                         }
                         // Reached for every matching message, including types with no case.
                         // Messages with another routing key, or that deserialize to null, are
-                        // never acknowledged here.
-                        _consumerChannel.BasicAck(ea.DeliveryTag, false);
+                        // never acknowledged here. The ack goes to the channel that delivered it.
+                        consumer.Model.BasicAck(ea.DeliveryTag, false);
 
                     }
                     else
@@ -103,11 +101,17 @@ namespace Raldalin.RetailPos.Interface
                     }
 
                 };
+                // Consuming starts once the handler is attached, so no delivery arrives unhandled.
+                // autoAck is false, so a message stays unacknowledged until the BasicAck above.
+                _consumerChannel.BasicConsume(RabbitCommon.QueueName, false, consumer);
+                // An exception in the handler leaves the channel open and consuming; a closed
+                // channel is replaced by a bound one with its consumer.
                 _consumerChannel.CallbackException += (sender, ea) =>
                 {
-                    if (_consumerChannel != null)
-                        _consumerChannel.Dispose();
-                    _consumerChannel = CreateConsumerChannel();
+                    if (_consumerChannel.IsOpen)
+                        return;
+                    _consumerChannel.Dispose();
+                    Initialization();
                 };
                 RunReconnectTimer();
             }
@@ -167,10 +171,11 @@ namespace Raldalin.RetailPos.Interface
         }
         public static void HeaderRabbitConnection(object source, ElapsedEventArgs e)
         {
-            // Runs on a thread-pool thread, not the UI thread.
+            // Runs on a thread-pool thread, not the UI thread. A new connection gets its channel,
+            // binding and consumer again.
             if (!IsConnected)
             {
-               _connection = factory.CreateConnection();
+               Initialization();
             }
         }
 

@@ -249,8 +249,9 @@ namespace Raldalin.RetailPos.Tests
         {
             // The alert plays the sound shipped beside the program. Mono plays it through ALSA, and this machine has no sound
             // card: ALSA gets a null device (Mono's own fallback for no device never finishes a sound).
-            string alsa = Path.GetFullPath("alsa-null.conf");
-            Assert.True(File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "订单提醒.wav")), "No sound beside the program.");
+            string alsa = Path.GetFullPath("alsa-null.conf"), sound = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "订单提醒.wav");
+            Assert.True(File.Exists(sound), "No sound beside the program.");
+            byte[] wave = File.ReadAllBytes(sound);
             File.WriteAllText(alsa, "pcm.!default { type null }\n");
             string alsaBefore = Environment.GetEnvironmentVariable("ALSA_CONFIG_PATH");
             Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", alsa);
@@ -266,23 +267,49 @@ namespace Raldalin.RetailPos.Tests
 
                 // The back office publishes the new order to the store's routing key.
                 var factory = new ConnectionFactory { HostName = RabbitCommon.RabbitHost, UserName = RabbitCommon.RabbitUserName, Password = RabbitCommon.RabbitPassword };
-                using (var connection = factory.CreateConnection())
-                using (var channel = connection.CreateModel())
+                void Publish(string body)
                 {
-                    var alert = new RaldalinStoreIntegrationEvent
-                    {
-                        RaldalinStoreType = ERaldalinStoreType.MiniAppOrder,
-                        Content = JsonConvert.SerializeObject(new MiniAppOrderReqModel { OrderId = UnpaidOrder }),
-                    };
-                    channel.BasicPublish(RabbitCommon.ExchangeName, "raldalin.erp.store.1.101", null, Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(alert)));
+                    using (var connection = factory.CreateConnection())
+                    using (var channel = connection.CreateModel())
+                        channel.BasicPublish(RabbitCommon.ExchangeName, "raldalin.erp.store.1.101", null, Encoding.UTF8.GetBytes(body));
                 }
-
-                Assert.True(tips.TryTake(out var shown, 15000), "No tip was shown.");
-                Assert.Equal(UnpaidOrder, shown.OrderId);
+                void Alert(long orderId) => Publish(JsonConvert.SerializeObject(new RaldalinStoreIntegrationEvent
+                {
+                    RaldalinStoreType = ERaldalinStoreType.MiniAppOrder,
+                    Content = JsonConvert.SerializeObject(new MiniAppOrderReqModel { OrderId = orderId }),
+                }));
+                void Shown(long orderId)
+                {
+                    Assert.True(tips.TryTake(out var shown, 15000), "No tip was shown.");
+                    Assert.Equal(orderId, shown.OrderId);
+                }
+                Alert(UnpaidOrder);
+                Shown(UnpaidOrder);
                 Assert.Equal(UnpaidOrder, ((NoticeService)Api.NoticeService).LatestMiniOrderId);
+
+                // A message that is no alert leaves the next one still heard.
+                Publish("not an alert");
+                Alert(PickUpOrder);
+                Shown(PickUpOrder);
+
+                // A sound that can't be had (no file, and none can be fetched in its place) still leaves the tip.
+                File.Delete(sound);
+                Directory.CreateDirectory(sound);
+                Alert(DeliveryOrder);
+                Shown(DeliveryOrder);
+                Directory.Delete(sound);
+                File.WriteAllBytes(sound, wave);
+
+                // The timer's tick after the connection is lost listens again.
+                MqHelper._connection.Close();
+                MqHelper.HeaderRabbitConnection(null, null);
+                Alert(UnpaidOrder);
+                Shown(UnpaidOrder);
             }
             finally
             {
+                if (Directory.Exists(sound)) Directory.Delete(sound);
+                File.WriteAllBytes(sound, wave);
                 ErpEventCenter.TipShowed -= onTip;
                 MqHelper.QueueUnind();
                 MqHelper.StopTimer();
