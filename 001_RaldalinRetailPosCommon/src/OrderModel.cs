@@ -1,3 +1,4 @@
+using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Windows.Media;
@@ -126,12 +127,11 @@ namespace Raldalin.RetailPos.Common
         object ICloneable.Clone() => Clone();
 
         /// <summary>
-        /// MemberwiseClone is shallow: the Order list and the ModelDelieve, ModelInvoice and
-        /// ModelPayInfo instances are shared with the source, so adding a cart line or changing pay
-        /// info on the clone also changes the original. Only value-type amounts and string
-        /// references are independent.
+        /// A deep copy: the Order list and the ModelDelieve, ModelInvoice and ModelPayInfo
+        /// instances are copied too, so adding a cart line or changing pay info on the clone
+        /// leaves the original as it was.
         /// </summary>
-        public OrderModel Clone() => (OrderModel)MemberwiseClone();
+        public OrderModel Clone() => JsonConvert.DeserializeObject<OrderModel>(JsonConvert.SerializeObject(this));
 
     }
 

@@ -20,6 +20,19 @@ namespace Raldalin.RetailPos.Tests
         }
 
         [Fact]
+        public void AClonedOrderChangesApartFromItsSource()
+        {
+            var order = new OrderModel { Order = { new CartItemModel { GoodName = "Cola", Qty = 1 } }, ModelPayInfo = new PayInfoModel { PayAmount = 5 } };
+            var copy = order.Clone();
+            copy.Order[0].Qty = 2;
+            copy.Order.Add(new CartItemModel());
+            copy.ModelPayInfo.PayAmount = 9;
+            Assert.Equal(1, Assert.Single(order.Order).Qty);
+            Assert.Equal(5, order.ModelPayInfo.PayAmount);
+            Assert.Equal("Cola", copy.Order[0].GoodName);
+        }
+
+        [Fact]
         public void ShorterCutsByDisplayWidth()
         {
             Assert.Equal("abcdefgh...", Formater.Shorter("abcdefghij"));
