@@ -425,12 +425,12 @@ namespace Raldalin.RetailPos.UI
                         OrderInfo = res.Data;
                         OrderId = res.Data.Id;
 
+                        isRunning = false;
+
                         if (OrderInfo.State == EOrderState.Complete)
                         {
                             //完成支付
                             PlayVoice("订单已完成");
-
-                            isRunning = false;
 
                             PaySuccessed();
                         }
@@ -482,7 +482,9 @@ namespace Raldalin.RetailPos.UI
                                     if (OrderInfo.State == EOrderState.Complete)
                                     {
                                         //完成支付
+                                        isRunning = false;
                                         PaySuccessed();
+                                        return;
                                     }
                                 }
                                 else
@@ -1342,6 +1344,7 @@ namespace Raldalin.RetailPos.UI
 
                         //重置状态
                         searchTradeService.IsTrade = false;
+                        isRunning = false;
 
                         break;
 
@@ -1351,6 +1354,7 @@ namespace Raldalin.RetailPos.UI
 
                         //失败页面
                         searchTradeService.IsTrade = false;
+                        isRunning = false;
                         NavService.NavigateToPage<PayFailView>(true);
 
                         break;
@@ -1549,7 +1553,7 @@ namespace Raldalin.RetailPos.UI
             if (!IsAlive) return;
             if (isRunning) return;
 
-            var paymentPayType = payWayConfigModels.Where(o => o.PayWayGroupBaseId == 900002).FirstOrDefault();
+            var paymentPayType = payWayConfigModels.Where(o => o.PayWayGroupBaseId == 900001).FirstOrDefault();
             if (paymentPayType != null)
             {
                 PayWayClick(900001);
