@@ -16,11 +16,12 @@ namespace Raldalin.RetailPos.UI
         public ShopPayModule()
         {
             InitializeComponent();
-            // Each time the panel loads, the input and displayed balance are cleared and focus
-            // goes to the card number box.
+            // Each time the panel loads, the input, the chosen card and displayed balance are
+            // cleared and focus goes to the card number box.
             Loaded += (s, e) =>
             {
                 TbCode.Text = "";
+                CardInfo = null;
                 this.CardBalance = 0;
                 TbCode.Focus();
             };
@@ -93,6 +94,8 @@ namespace Raldalin.RetailPos.UI
                 return;
             }
               
+            // A new lookup drops the card chosen before it, so a refused one leaves none.
+            CardInfo = null;
             var result = Api.MemberService.FindMemberShipCardByCardNo(TbCode.Text);
             if (result != null && result.Successed)
             {
