@@ -300,9 +300,10 @@ namespace Raldalin.RetailPos.UI
                                         }
                                         else
                                         {
-                                            // Unlike the 900001 branch, a failed Pay here leaves
-                                            // the paying page on screen, because this return skips
-                                            // the navigation to MovieNullView below.
+                                            // As in the 900001 branch, a failed Pay takes the
+                                            // paying page down, since this return skips the
+                                            // navigation to MovieNullView below.
+                                            NavService.NavigateToPage<MovieNullView>();
                                             MessageCenter.ShowCautionMessage($"支付异常，获取支付单号失败。"); //支付失败
                                             isRunning = false;
                                             return;
