@@ -116,6 +116,7 @@ namespace Raldalin.RetailPos.UI
             {
                 productName = Keyword,
                 inventoryNo = SortId,
+                auditUid = Auditor,
                 PageSize =20,
                 storeId = Api.LoginService.CurrentLoginUserInfo.Store.Id.ToString()
             };
