@@ -148,24 +148,28 @@ namespace Raldalin.RetailPos.UI
         private void ChargeInfo_Click(object sender, RoutedEventArgs e)
         {
             TabType = 1;
+            _page = 1;
             GetRechargeData();
         }
 
         private void DealInfo_Click(object sender, RoutedEventArgs e)
         {
             TabType = 2;
+            _page = 1;
             GetDealData();
         }
 
         private void VoucherInfo_Click(object sender, RoutedEventArgs e)
         {
             TabType = 3;
+            _page = 1;
             GetVoucherData();
         }
 
         private void CardInfo_Click(object sender, RoutedEventArgs e)
         {
             TabType = 4;
+            _page = 1;
             GetCardData();
         }
 

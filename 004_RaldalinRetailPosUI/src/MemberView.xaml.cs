@@ -70,7 +70,7 @@ namespace Raldalin.RetailPos.UI
         /// <param name="e"></param>
         private void Find_Click(object sender, RoutedEventArgs e)
         {
-            // A click on the search button starts again from page one; pager and Enter calls pass no sender.
+            // A search by button or Enter starts again from page one; pager calls pass no sender.
             if (sender != null) _page = 1;
             StackResult.Children.Clear();
 
@@ -127,7 +127,7 @@ namespace Raldalin.RetailPos.UI
         {
             if (e.Key == Key.Return)
             {
-                Find_Click(null, null);
+                Find_Click(sender, null);
             }
         }
 

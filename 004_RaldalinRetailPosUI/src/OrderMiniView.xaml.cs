@@ -187,10 +187,11 @@ namespace Raldalin.RetailPos.UI
             if (OrderType != EOrderType.Refund)
             {
                 OrderType = EOrderType.Refund;
-                // Setting IsChecked from code does not raise Click, so MailOrder_Click is not run
-                // by this line.
+                // Setting IsChecked from code does not raise Click, so MailOrder_Click is called
+                // to swap the state list and delivery type with it.
                 RbMail.IsChecked = true;
-                Find_Click(null, null);
+                MailOrder_Click(null, null);
+                Find_Click(sender, null);
             }
         }
 
@@ -203,7 +204,8 @@ namespace Raldalin.RetailPos.UI
             {
                 OrderType = EOrderType.Sale;
                 RbMail.IsChecked = true;
-                Find_Click(null, null);
+                MailOrder_Click(null, null);
+                Find_Click(sender, null);
             }
         }
         void Reset()
@@ -290,7 +292,7 @@ namespace Raldalin.RetailPos.UI
         {
             GetSaleOrderRequestModel query = new GetSaleOrderRequestModel();
 
-            // _page keeps its last value between queries. Only the pager and the search button change it.
+            // _page keeps its last value between queries. Only the pager, the tabs and the search button change it.
             query.Page = _page;
             query.PageSize = _pageSize;
             query.StoreId = Api.LoginService.CurrentLoginUserInfo.Store.Id;
@@ -396,7 +398,7 @@ namespace Raldalin.RetailPos.UI
 
         private void Find_Click(object sender, RoutedEventArgs e)
         {
-            // A click on the search button starts again from page one; pager and tab calls pass no sender.
+            // A click on the search button or a tab starts again from page one; pager calls pass no sender.
             if (sender != null) _page = 1;
             GetData();
         }

@@ -104,7 +104,7 @@ namespace Raldalin.RetailPos.UI
             MenuType = 1;
             OrderType = EOrderType.Sale;
             OrderTypeStack.Visibility = Visibility.Visible;
-            GetData();
+            Find_Click(sender, null);
         }
         private void RbRefund_Click(object sender, RoutedEventArgs e)
         {
@@ -113,7 +113,7 @@ namespace Raldalin.RetailPos.UI
             // skips it.
             OrderTypeStack.Visibility = Visibility.Collapsed;
             OrderType = EOrderType.Refund;
-            GetData();
+            Find_Click(sender, null);
         }
         private void Reset()
         {
@@ -242,7 +242,7 @@ namespace Raldalin.RetailPos.UI
         }
         private void Find_Click(object sender, RoutedEventArgs e)
         {
-            // A click on the search button starts again from page one; pager calls pass no sender.
+            // A click on the search button or a tab starts again from page one; pager calls pass no sender.
             if (sender != null) _page = 1;
             GetData();
         }

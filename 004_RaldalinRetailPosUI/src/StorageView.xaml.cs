@@ -17,7 +17,7 @@ namespace Raldalin.RetailPos.UI
     public partial class StorageView : UserControl
     {
         /// <summary>
-        /// Page numbers start at 1; the pager changes this through Pager_GridPaging, and the search button resets it to 1.
+        /// Page numbers start at 1; the pager changes this through Pager_GridPaging, and a search (button or Enter) or a tab change resets it to 1.
         /// </summary>
         private int _page = 1;
         private int _pageSize = 10;
@@ -53,23 +53,22 @@ namespace Raldalin.RetailPos.UI
             // element.
             if (e.Key == Key.Return)
             {
-                GetData();
+                Find_Click(null, null);
             }
         }
         //确定
         private void In_Click(object sender, RoutedEventArgs e)
         {
-            // _page is not reset when the tab changes, so the other tab's query uses the current
-            // page number.
+            // A tab change starts its list again from page one.
             _auditState = EAuditState.AuditPass;
-            GetData();
+            Find_Click(null, null);
         }
 
         //待确定
         private void UnIn_Click(object sender, RoutedEventArgs e)
         {
             _auditState = EAuditState.Unaudited;
-            GetData();
+            Find_Click(null, null);
         }
 
         //搜索
