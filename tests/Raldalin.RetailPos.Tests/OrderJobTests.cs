@@ -297,8 +297,6 @@ namespace Raldalin.RetailPos.Tests
                 Directory.CreateDirectory(sound);
                 Alert(DeliveryOrder);
                 Shown(DeliveryOrder);
-                Directory.Delete(sound);
-                File.WriteAllBytes(sound, wave);
 
                 // The timer's tick after the connection is lost listens again.
                 MqHelper._connection.Close();
